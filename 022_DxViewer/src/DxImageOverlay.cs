@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using amy_dx;
+using ImageOverlay;
 
 using System.IO;
 using System.Threading;
@@ -21,7 +21,7 @@ namespace DxViewer
     /// <summary>
     /// 描画ダイレクトＸクラス。
     /// </summary>
-    public class DxImageOverlay : DxRendererBase, System.IDisposable
+    public class DxImageOverlay : ImageView, System.IDisposable
     {
     #region フィールド値
 
@@ -377,22 +377,22 @@ namespace DxViewer
         /// <summary>
         /// フレーム座標の座標リスト
         /// </summary>
-        private PointCoord2D[] m_apt2dCrossFrontBuf;
+        private Pt2d[] m_apt2dCrossFrontBuf;
 
         /// <summary>
         /// スライス平面の座標リスト
         /// </summary>
-        private PointCoord2D[] m_apt2dCrossPlaneBuf;
+        private Pt2d[] m_apt2dCrossPlaneBuf;
 
         /// <summary>
         /// メモリ座標の座標リスト
         /// </summary>
-        private PointCoord2D[] m_apt2dCrossBackBuf;
+        private Pt2d[] m_apt2dCrossBackBuf;
 
         /// <summary>
         /// フレーム座標の座標リストの座標
         /// </summary>
-        private PointCoord2D[] m_apt2dCrossCornerBuf;
+        private Pt2d[] m_apt2dCrossCornerBuf;
 
         // コーナーの直線の表示
         private bool m_isNewAdxShCrossDraw;
@@ -431,7 +431,7 @@ namespace DxViewer
         private float m_fWidthCorrespondBuf;
 
         // 交差線表示の交点
-        private PointCoord2D m_pt2dCorrespondBuf;
+        private Pt2d m_pt2dCorrespondBuf;
 
         // 交差線表示
         private bool m_isNewAdxShCorrespondDraw;
@@ -589,7 +589,7 @@ namespace DxViewer
             m_strError = null;
 
             //--- 状態
-            m_state = state.Non;
+            m_state = state.unloaded;
 
             //---
             m_isRedrawManual = false;
@@ -645,6 +645,8 @@ namespace DxViewer
 
             m_isNewDxFont1Draw = true;
             m_dxFont1Draw = null;
+
+            m_isNewArea1Draw = true;
 
             m_strText1Buf = null;
 
@@ -766,7 +768,7 @@ namespace DxViewer
             m_colCorrespondBuf = Color.Red;
             m_isDashCorrespondBuf = false;
             m_fWidthCorrespondBuf = 1.0f;
-            m_pt2dCorrespondBuf = new PointCoord2D();
+            m_pt2dCorrespondBuf = new Pt2d();
 
             m_isNewAdxShCorrespondDraw = true;
             m_adxShCorrespondDraw = null;
@@ -790,6 +792,7 @@ namespace DxViewer
             m_fDpmXBuf = 1.0f;
             m_fDpmYBuf = 1.0f;
 
+            m_isNewDxShRulerDraw = true;
             m_dxShRulerDraw = null;
 
             // スクロール表示
@@ -976,7 +979,7 @@ namespace DxViewer
         /// <summary>
         /// 表示コントロールに見えている画面の画像を返す
         /// </summary>
-        public override Bitmap bmpCtrl
+        public override Bitmap ControlBitmap
         {
             // データを返す
             get 
@@ -2078,7 +2081,7 @@ namespace DxViewer
         /// <summary>
         /// フレーム座標(X,Y)
         /// </summary>
-        public override PointCoord2D[] apt2dFrontCross
+        public override Pt2d[] apt2dFrontCross
         {
             // 保存データを返す
             get { return m_apt2dCrossFrontBuf; }
@@ -2101,7 +2104,7 @@ namespace DxViewer
         /// <summary>
         /// スライス平面座標(X,Y)
         /// </summary>
-        public override PointCoord2D[] apt2dPlaneCross
+        public override Pt2d[] apt2dPlaneCross
         {
             // 保存データを返す
             get { return m_apt2dCrossPlaneBuf; }
@@ -2124,7 +2127,7 @@ namespace DxViewer
         /// <summary>
         /// メモリ座標(X,Y)
         /// </summary>
-        public override PointCoord2D[] apt2dBackCross
+        public override Pt2d[] apt2dBackCross
         {
             // 保存データを返す
             get { return m_apt2dCrossBackBuf; }
@@ -2147,7 +2150,7 @@ namespace DxViewer
         /// <summary>
         /// コーナー交差線座標(X,Y)
         /// </summary>
-        public override PointCoord2D[] apt2dCornerCross
+        public override Pt2d[] apt2dCornerCross
         {
             // 保存データを返す
             get { return m_apt2dCrossCornerBuf; }
@@ -2264,7 +2267,7 @@ namespace DxViewer
         /// <summary>
         /// 交差線表示（ユーザー図形）の交点
         /// </summary>
-        public override PointCoord2D pt2dCorrespond
+        public override Pt2d pt2dCorrespond
         {
             // 保存データを返す
             get { return m_pt2dCorrespondBuf; }
@@ -2412,7 +2415,7 @@ namespace DxViewer
         /// <summary>
         /// １メートルの横方向の解像度
         /// </summary>
-        public override float fPpmX
+        public override float PixelsPerMeterX
         {
             // 保存データを返す
             get { return m_fDpmXBuf; }
@@ -2443,7 +2446,7 @@ namespace DxViewer
         /// <summary>
         /// １メートルの縦方向の解像度
         /// </summary>
-        public override float fPpmY
+        public override float PixelsPerMeterY
         {
             // 保存データを返す
             get { return m_fDpmYBuf; }
@@ -2627,22 +2630,24 @@ namespace DxViewer
         public override bool initialize(Form frmViewArg, Control ctrlViewArg)
         {
             // 初期化済みなら、戻る
-            if (m_state != state.Non)
+            if (m_state != state.unloaded)
             {
                 return true;
             }
 
             // 状態変更
-            m_state = state.Initializing;
+            m_state = state.initializing;
 
             // 必要データセット
             if (frmViewArg == null)
             {
+                m_state = state.unloaded;
                 return true;
             }
 
             if (ctrlViewArg == null)
             {
+                m_state = state.unloaded;
                 return true;
             }
 
@@ -2664,6 +2669,7 @@ namespace DxViewer
             }
             catch
             {
+                m_state = state.unloaded;
                 return true;
             }
 
@@ -2724,7 +2730,7 @@ namespace DxViewer
                         }
                         catch
                         {
-                            m_state = state.Non;
+                            m_state = state.unloaded;
 
                             // 失敗
                             return true;
@@ -2750,7 +2756,7 @@ namespace DxViewer
             m_dxSprite = new Sprite(m_dxDev);                // 描画用スプライト
 
             // 描ける
-            m_state = state.Ready;
+            m_state = state.loaded;
 
             // デスクトップが有効になっている
             m_isOkDwmFlush = true;
@@ -2765,7 +2771,7 @@ namespace DxViewer
         public override void Dispose()
         {
             // 現在状態
-            m_state = state.Dispose;
+            m_state = state.disposing;
 
             // 各ローカル領域の開放
             try
@@ -2885,7 +2891,7 @@ namespace DxViewer
             m_isNewYSCrDraw = true;
 
             // 状態変更
-            m_state = state.Non;
+            m_state = state.unloaded;
         }
 
         /// <summary>
@@ -3351,7 +3357,7 @@ namespace DxViewer
         public override void redraw()
         {
             // 初期化出来ないなら、戻る(使用中も含む)
-            if (m_state != state.Ready)
+            if (m_state != state.loaded)
             {
                 return;
             }
@@ -3366,7 +3372,7 @@ namespace DxViewer
             }
 
             // 現在状態を 描画中（終了時はReadyに戻す）
-            m_state = state.Drawing;
+            m_state = state.drawing;
 
             bool isChanged = false;
 
@@ -3999,19 +4005,19 @@ namespace DxViewer
                         m_adxShCorrespondDraw = new DxShape[4];
 
                         // 上に伸びる座標を作る
-                        Line2d ln2dUp = new Line2d(new PointCoord2D(fX, 0), new PointCoord2D(fX, fY - 10), null);
+                        Line2d ln2dUp = new Line2d(new Pt2d(fX, 0), new Pt2d(fX, fY - 10), null);
                         m_adxShCorrespondDraw[0] = getDxShapeOfShape(ln2dUp, m_colCorrespondBuf, m_isDashCorrespondBuf, m_fWidthCorrespondBuf);
 
                         // 右の座標
-                        Line2d ln2dRt = new Line2d(new PointCoord2D(m_ctrlView.ClientSize.Width, fY), new PointCoord2D(fX + 10, fY), null);
+                        Line2d ln2dRt = new Line2d(new Pt2d(m_ctrlView.ClientSize.Width, fY), new Pt2d(fX + 10, fY), null);
                         m_adxShCorrespondDraw[1] = getDxShapeOfShape(ln2dRt, m_colCorrespondBuf, m_isDashCorrespondBuf, m_fWidthCorrespondBuf);
 
                         // 下に伸びる座標
-                        Line2d ln2dDn = new Line2d(new PointCoord2D(fX, m_ctrlView.ClientSize.Height), new PointCoord2D(fX, fY + 10), null);
+                        Line2d ln2dDn = new Line2d(new Pt2d(fX, m_ctrlView.ClientSize.Height), new Pt2d(fX, fY + 10), null);
                         m_adxShCorrespondDraw[2] = getDxShapeOfShape(ln2dDn, m_colCorrespondBuf, m_isDashCorrespondBuf, m_fWidthCorrespondBuf);
 
                         // 左の座標
-                        Line2d ln2dLt = new Line2d(new PointCoord2D(0, fY), new PointCoord2D(fX - 10, fY), null);
+                        Line2d ln2dLt = new Line2d(new Pt2d(0, fY), new Pt2d(fX - 10, fY), null);
                         m_adxShCorrespondDraw[3] = getDxShapeOfShape(ln2dLt, m_colCorrespondBuf, m_isDashCorrespondBuf, m_fWidthCorrespondBuf);
                     }
                 }
@@ -4196,14 +4202,14 @@ namespace DxViewer
             catch
             {
                 // 使われていない
-                m_state = state.Ready;
+                m_state = state.loaded;
 
                 // 中断
                 return;
             }
 
             // 現在状態を描画可能に戻す
-            m_state = state.Ready;
+            m_state = state.loaded;
         }
 
         /// <summary>
