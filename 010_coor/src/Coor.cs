@@ -62,7 +62,7 @@ namespace coor
 		}
 		//------------------------------------------------------------
 		// 長さ
-		protected static double calcDLen( double[] adArg )
+		public static double calcDLen( double[] adArg )
 		{
 			if ( null == adArg ) return D_ERROR;
 			return Math.Sqrt( calcDInPro( adArg, adArg ) );

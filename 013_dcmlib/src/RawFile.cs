@@ -8,7 +8,7 @@ namespace dcm_lib
     using coor;
     using FileSysPrinerix;
     using img_prinerix;
-    using misc_prinerix;
+    using misc;
     using mime_ext;
 
     public class RawFile

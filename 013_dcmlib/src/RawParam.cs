@@ -1,5 +1,5 @@
-using bufPrinerix;
-using miscPrinerix;
+using buf_prinerix;
+using misc;
 using img_prinerix;
 
 namespace dcm_lib

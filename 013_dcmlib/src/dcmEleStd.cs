@@ -64,15 +64,16 @@ namespace dcm_lib
                     // and max bounds are parsed separately below.
                     bool isMask = (0 <= sTag1.IndexOf( 'X' )) ||
                                   (0 <= sTag2.IndexOf( 'X' ));
+                    string sLo1 = sTag1, sLo2 = sTag2;
                     if( isMask ){
-                        sTag1.Replace('X', '0');
-                        sTag2.Replace('X', '0');
+                        sLo1 = sTag1.Replace('X', '0');
+                        sLo2 = sTag2.Replace('X', '0');
                     }
 
                     int iGrp1, iTag1;
                     try{
-                        iGrp1 = Convert.ToInt32( sTag1, 16 );
-                        iTag1 = Convert.ToInt32( sTag2, 16 );
+                        iGrp1 = Convert.ToInt32( sLo1, 16 );
+                        iTag1 = Convert.ToInt32( sLo2, 16 );
                     }
                     catch{
                         continue;
@@ -86,11 +87,11 @@ namespace dcm_lib
 
                     int iGrp2 = 0, iTag2 = 0;
                     if( isMask ){
-                        sTag1.Replace('X', 'F');
-                        sTag2.Replace('X', 'F');
+                        string sHi1 = sTag1.Replace('X', 'F');
+                        string sHi2 = sTag2.Replace('X', 'F');
                         try{
-                            iGrp2 = Convert.ToInt32( sTag1, 16 );
-                            iTag2 = Convert.ToInt32( sTag2, 16 );
+                            iGrp2 = Convert.ToInt32( sHi1, 16 );
+                            iTag2 = Convert.ToInt32( sHi2, 16 );
                         }
                         catch{
                             continue;

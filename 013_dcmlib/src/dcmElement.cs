@@ -1184,7 +1184,7 @@ namespace dcm_lib
 
                 if (m_vr == dcmEleStd.VR.empty ||
                     m_vr == dcmEleStd.VR.error ||
-                    m_vr == dcmEleStd.VR.none)
+                    m_vr == dcmEleStd.VR.undefined)
                     m_vr = vrAct;
             }
             else
@@ -1265,7 +1265,7 @@ namespace dcm_lib
                             dcmEleStd.VR vrHeadTmp = m_eleStd.vr1st;
                             if (vrHeadTmp == dcmEleStd.VR.empty)
                                 return dcmEleStd.VR.UN;
-                            if (vrHeadTmp == dcmEleStd.VR.none)
+                            if (vrHeadTmp == dcmEleStd.VR.undefined)
                                 return dcmEleStd.VR.UN;
                             if (vrHeadTmp == dcmEleStd.VR.error)
                                 return dcmEleStd.VR.UN;
@@ -2157,7 +2157,7 @@ namespace dcm_lib
             {
                 //Binary
                 int iLenDataBin = data.Length;
-                m_bstrData = new bString(new bBuf(data), iLenDataBin + (iLenDataBin % 2), 0);
+                m_bstrData = new bString(new bBuf(data), 0, iLenDataBin + (iLenDataBin % 2));
             }
             return false;
         }
@@ -2229,7 +2229,7 @@ namespace dcm_lib
             }
 
             int iLenData = data.Length;
-            m_bstrData = new bString(new bBuf(data), iLenData + (iLenData % 2), 0);//The data part of the Element is replaced.
+            m_bstrData = new bString(new bBuf(data), 0, iLenData + (iLenData % 2));//The data part of the Element is replaced.
             return false;
         }
 

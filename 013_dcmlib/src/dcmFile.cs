@@ -724,6 +724,7 @@ namespace dcm_lib{
 						string.Format(dcmFile_str._EX_MSG,ex.Message)+"\n"+
 						ex.StackTrace+"\n"
 					);
+					return true;
 				}
 				try{
 					iIns = Convert.ToInt32(asVal[3]);
@@ -1749,6 +1750,11 @@ namespace dcm_lib{
 		public int iImgNestIdx{
 			get{ return m_iImgNestIdx; }
 			set{ m_iImgNestIdx = value; }
+		}
+		public int iNoNewByIOld(int iOldArg){	//old index: item index of the nest (index 0 and short items counted), new: number in m_lstINestIdx
+			if(this.reloadDcm()) return -1;
+			if(!isNest) return iOldArg;
+			return m_lstINestIdx.IndexOf(iOldArg);
 		}
 		public bString bstrImgNestOk(int iIdxArg){
 			if(null==m_lstINestIdx) return null;

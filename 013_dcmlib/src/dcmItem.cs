@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using miscPrinerix;
-using bufPrinerix;
+using misc;
+using buf_prinerix;
 using System.Diagnostics;
 using img_prinerix;
 

@@ -405,7 +405,7 @@ namespace dcm_lib {
 		public override string ToString( ) {
 			string strRet = "";
 			if ( m_df != null ) {
-				if ( m_df.status == dcmFile.state.unread ) {
+				if ( m_df.status == dcmFile.state.unloaded ) {
 					m_df.reloadDcm( );
 				}
 				strRet = m_df.strFile;
@@ -562,7 +562,7 @@ namespace dcm_lib {
 		public bool isUnread {
 			get {
 				if ( m_df == null && m_raw == null ) { return true; }
-				if ( m_df != null && m_df.status == dcmFile.state.unread ) { return true; }
+				if ( m_df != null && m_df.status == dcmFile.state.unloaded ) { return true; }
 				return false;
 			}
 		}
@@ -613,7 +613,7 @@ namespace dcm_lib {
 			}
 			
 			m_dtSrc = m_df.dtFile;
-			if ( m_df.status == dcmFile.state.unread ) {
+			if ( m_df.status == dcmFile.state.unloaded ) {
 				m_df.reloadDcm( );
 			}
 

@@ -172,9 +172,9 @@ namespace path_scr {
                     // the read and uses the literal fallback in argument 3, if any.
                     if ( dcmFileArg != null && 0 < cmd_i.i16Arg(1) && 0 < cmd_i.i16Arg(2) ) {
                         string strTmp = dcmFileArg.getStringCwPathOfTag(cmd_i.i16Arg(1), cmd_i.i16Arg(2));
+                        if (strTmp == null) continue;
                         // A trailing "%00" is stripped from values read from the image.
                         if (strTmp.EndsWith("%00")) strTmp = strTmp.Substring(0, strTmp.Length - 3);
-                        if (strTmp == null) continue;
                         // toNamePart is applied only when building a path, so a value cannot add
                         // folder levels.
                         strPath = isPathArg ? toNamePart(strTmp) : strTmp; continue;
@@ -671,10 +671,10 @@ namespace path_scr {
             if (isPathArg) {
                 // Every character that is invalid in a file name becomes '_'. ':' and '\\' are
                 // kept so that a script can still force a drive or folder structure; '/' is not
-                // kept.
+                // kept, except where it is the system's folder separator (Mono on Linux).
                 char[] acInv = System.IO.Path.GetInvalidFileNameChars();
                 foreach(char cTmp in acInv) {
-                    if (':' != cTmp && '\\' != cTmp) { // ':'と'\\'はディレクトリをforceしたい時に使う
+                    if (':' != cTmp && '\\' != cTmp && System.IO.Path.DirectorySeparatorChar != cTmp) { // ':'と'\\'はディレクトリをforceしたい時に使う
             // With isCrLfOk, CR and LF are kept, because exported text needs line feeds.
             if (!isCrLfOk || ('\r' != cTmp && '\n' != cTmp)) // これはexportの時LFが必要になるので
                         strPath = strPath.Replace(cTmp, '_');
