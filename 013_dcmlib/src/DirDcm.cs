@@ -67,8 +67,8 @@ namespace dcm_lib {
 		/// <summary>読んだファイルの中身をメモリに残す</summary>
 		public bool isCacheSrcOnMem { get { return m_isCacheSrcOnMem; } set { m_isCacheSrcOnMem = value; } }
 
-		public string strCacheDir { get { return m_strDirPath + "\\" + STR_INF_DIR; } }
-		public string strIdxPath { get { return strCacheDir + "\\" + STR_IDX_FILE; } }
+		public string strCacheDir { get { return Path.Combine( m_strDirPath, STR_INF_DIR ); } }
+		public string strIdxPath { get { return Path.Combine( strCacheDir, STR_IDX_FILE ); } }
 		#endregion
 
 		#region ■読込・保存

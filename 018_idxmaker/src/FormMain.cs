@@ -122,6 +122,20 @@ namespace idx_maker {
             return strRetVal;
         } // getStrCurPath() }}}
 
+        /// サブディレクトリ一覧
+        /// <summary>
+        /// Directory.GetDirectories with each entry written as the given parent, '\' and the name,
+        /// the form getStrCurPath builds; Mono joins them with '/', which the walk's comparisons
+        /// would not match.
+        /// </summary>
+        private static string[] getDirs(string strParentArg) { //{{{
+            string[] strDir = System.IO.Directory.GetDirectories(strParentArg);
+            for (int i = 0; i < strDir.Length; i++) {
+                strDir[i] = strParentArg + "\\" + System.IO.Path.GetFileName(strDir[i]);
+            }
+            return strDir;
+        } // getDirs() }}}
+
         /// 次のディレクトリに行く
         private bool findNextDir() { //{{{
             // Advances one step in a depth-first walk over sorted folders, skipping _DCM_INF.
@@ -152,7 +166,7 @@ namespace idx_maker {
                 return true; // 終了
             }
             // }}}
-            string[] strDir = System.IO.Directory.GetDirectories(strCurPath);
+            string[] strDir = getDirs(strCurPath);
             if (strDir != null && 0 < strDir.Length) {
                 Array.Sort(strDir);
                 foreach(string strDd in strDir) { //substr after parent
@@ -183,7 +197,7 @@ namespace idx_maker {
                 for (int i = 0; i < m_lstStrDir.Count - 1; i++) {
                     strParent += "\\" + m_lstStrDir[i];
                 }
-                strDir = System.IO.Directory.GetDirectories(strParent);
+                strDir = getDirs(strParent);
                 Array.Sort(strDir);
                 strCurPath = getStrCurPath();
                 for (int i = 0; i < strDir.Length; i++) {
@@ -255,7 +269,7 @@ namespace idx_maker {
 
                 // インデックス作成
                 string strDir = getStrCurPath();
-                if (strDir.EndsWith(@"\_DCM_INF")) return;
+                if (strDir.EndsWith(@"\_DCM_INF")) { this.m_isProcessing = false; return; }
                 updateStatusText(FormMain_str.processOneDir_ProcessingDirStatus + strDir);
                 DirDcm dirTmp = new DirDcm();
                 dirTmp.strDirPath = strDir;
@@ -372,7 +386,7 @@ namespace idx_maker {
             foreach (string strDv1 in strDv) {
                 isErrd = false;
                 string strParent = getStrCurPath();
-                string[] strDir = System.IO.Directory.GetDirectories(strParent);
+                string[] strDir = getDirs(strParent);
                 Array.Sort(strDir);
                 this.m_lstStrDir.Add(strDv1);
                 string strCurPath = getStrCurPath();

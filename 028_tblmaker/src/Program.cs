@@ -31,14 +31,14 @@ namespace tbl_maker {
             m_mutex = new Mutex( false, @"Table Maker | TELSAVEX DICOM Tools" );
             //多重起動が見つかった時
             if ( true == ( false == m_mutex.WaitOne( 0, false ) ) ) {
-                // Only the first argument is wrapped in quotes; later ones are appended after a
-                // space as they are, e.g. a and b give "a" b.
+                // Each argument is wrapped in quotes unless it already starts with one, and they
+                // are joined by spaces, e.g. a and b give "a" "b".
                 string[] args = Environment.GetCommandLineArgs();
                 string fdo = "";
                 if ( 2 <= args.Length ) {
                     for ( int i = 1; i < args.Length; i++ ) {
                         if ( 1 < i )    fdo += " ";
-                        if ( fdo.StartsWith( @"""" ) ) { fdo += args[i]; }
+                        if ( args[i].StartsWith( @"""" ) ) { fdo += args[i]; }
                         else { fdo = fdo + @"""" + args[i] + @""""; }
                     }
                 }
@@ -46,7 +46,7 @@ namespace tbl_maker {
                 // message.
                 try {
                     //クライアントのチャンネル
-                    ChannelServices.RegisterChannel( new IpcChannel(), true );
+                    ChannelServices.RegisterChannel( new IpcChannel(), false );
                     RemotingConfiguration.RegisterWellKnownClientType( typeof( rem_obj.RemObjTableMaker ), rem_obj.RemObjTableMaker.strIpcUrl );
                     rem_obj.RemObjTableMaker rm_sObj = new rem_obj.RemObjTableMaker();
                     // A non-empty return is error text from the running copy; empty or null means
@@ -88,7 +88,7 @@ namespace tbl_maker {
                 // Low filtering limits what the server will deserialize; the call passes only a
                 // string.
                 srvProv.TypeFilterLevel = TypeFilterLevel.Low;
-                ChannelServices.RegisterChannel( new IpcChannel( chProps, null, srvProv ), true );
+                ChannelServices.RegisterChannel( new IpcChannel( chProps, null, srvProv ), false );
                 RemotingConfiguration.RegisterWellKnownServiceType( typeof( rem_obj.RemObjTableMaker ), "RemoteObject", WellKnownObjectMode.Singleton );
                 // The remote object reaches the form through this delegate; until it is set, calls
                 // from a second copy have no handler.

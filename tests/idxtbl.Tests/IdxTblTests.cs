@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using dcm_lib;
+using Xunit;
+
+// One class: the tbl_maker test changes the current folder, so nothing here runs in parallel.
+public class IdxTblTests : IDisposable
+{
+    readonly string m_strDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "idxtbl_" + Guid.NewGuid().ToString("N"))).FullName;
+    public void Dispose() { Directory.Delete(m_strDir, true); }
+
+    // A DICOM file (preamble, explicit VR little endian) of 2x2 16-bit frames.
+    static byte[] makeDcm(string strName, string strInst, int iFrames)
+    {
+        MemoryStream ms = new MemoryStream();
+        ms.Write(new byte[128], 0, 128);
+        ms.Write(Encoding.ASCII.GetBytes("DICM"), 0, 4);
+        MemoryStream meta = new MemoryStream();
+        ele(meta, 0x0002, 0x0010, "UI", txt("1.2.840.10008.1.2.1", '\0'));
+        ele(ms, 0x0002, 0x0000, "UL", BitConverter.GetBytes((int)meta.Length));
+        meta.WriteTo(ms);
+        ele(ms, 0x0008, 0x0060, "CS", txt("CT", ' '));
+        ele(ms, 0x0010, 0x0010, "PN", txt(strName, ' '));
+        ele(ms, 0x0020, 0x0013, "IS", txt(strInst, ' '));
+        ele(ms, 0x0020, 0x0032, "DS", txt("0\\0\\5", ' '));
+        ele(ms, 0x0020, 0x0037, "DS", txt("1\\0\\0\\0\\1\\0", ' '));
+        ele(ms, 0x0028, 0x0002, "US", BitConverter.GetBytes((short)1));
+        ele(ms, 0x0028, 0x0004, "CS", txt("MONOCHROME2", ' '));
+        ele(ms, 0x0028, 0x0008, "IS", txt(iFrames.ToString(), ' '));
+        ele(ms, 0x0028, 0x0010, "US", BitConverter.GetBytes((short)2));
+        ele(ms, 0x0028, 0x0011, "US", BitConverter.GetBytes((short)2));
+        ele(ms, 0x0028, 0x0030, "DS", txt("0.5\\0.5", ' '));
+        ele(ms, 0x0028, 0x0100, "US", BitConverter.GetBytes((short)16));
+        ele(ms, 0x0028, 0x0101, "US", BitConverter.GetBytes((short)12));
+        ele(ms, 0x0028, 0x0102, "US", BitConverter.GetBytes((short)11));
+        ele(ms, 0x0028, 0x0103, "US", BitConverter.GetBytes((short)0));
+        ele(ms, 0x7FE0, 0x0010, "OW", new byte[8 * iFrames]);
+        return ms.ToArray();
+    }
+    static byte[] txt(string s, char chPad) { if (s.Length % 2 == 1) s += chPad; return Encoding.ASCII.GetBytes(s); }
+    static void ele(Stream s, int g, int e, string vr, byte[] val)
+    {
+        BinaryWriter bw = new BinaryWriter(s);
+        bw.Write((short)g); bw.Write((short)e); bw.Write(Encoding.ASCII.GetBytes(vr));
+        if (vr == "OB" || vr == "OW") { bw.Write((short)0); bw.Write(val.Length); } else { bw.Write((short)val.Length); }
+        bw.Write(val);
+        bw.Flush();
+    }
+
+    // DirDcm as idx_maker drives it (FormMain.processOneDir).
+    static void index(string strDir, bool isIgnorePrev)
+    {
+        DirDcm dirTmp = new DirDcm();
+        dirTmp.strDirPath = strDir;
+        dirTmp.isIgnorePrevIdx = isIgnorePrev;
+        dirTmp.isCacheImgOnFile = false;
+        dirTmp.isCacheImgOnMem = false;
+        dirTmp.isCacheSrcOnMem = false;
+        dirTmp.loadDirLite();
+        dirTmp.close();
+    }
+    string idxPath { get { return Path.Combine(m_strDir, "_DCM_INF", "index.txt"); } }
+
+    [Fact]
+    public void DirDcm_WritesIndexOfFolder_ReadBackAsSlices()
+    {
+        File.WriteAllBytes(Path.Combine(m_strDir, "m.dcm"), makeDcm("DOE^ANNA", "12", 2));
+        File.WriteAllBytes(Path.Combine(m_strDir, "s.dcm"), makeDcm("DOE^JOHN", "7", 1));
+        File.WriteAllText(Path.Combine(m_strDir, "note.txt"), "not DICOM");
+
+        index(m_strDir, false);
+
+        string[] astrLine = File.ReadAllLines(idxPath);
+        Assert.Equal(4, astrLine.Length);
+        List<dcmSlice2> lst = new List<dcmSlice2>();
+        foreach (string strLine in astrLine) lst.Add(new dcmSlice2(strLine, m_strDir, null));
+        Assert.Equal(new[] { "m.dcm", "m.dcm", "note.txt", "s.dcm" }, lst.ConvertAll(sl => sl.strFile).ToArray());
+        Assert.True(lst[0].isDcm && lst[1].isDcm && lst[3].isDcm);
+        Assert.Equal(new[] { 0, 1 }, new[] { lst[0].iNo, lst[1].iNo });
+        Assert.True(lst[2].isNc);
+        Assert.Equal(12, lst[0].iInId);
+        Assert.Equal(2, lst[3].iImgWidth);
+        Assert.Equal(File.GetLastWriteTime(Path.Combine(m_strDir, "s.dcm")).ToString(), lst[3].dtSrc.ToString());
+    }
+
+    [Fact]
+    public void DirDcm_KeepsLinesOfUnchangedFiles_UnlessIgnorePrev()
+    {
+        File.WriteAllBytes(Path.Combine(m_strDir, "s.dcm"), makeDcm("DOE^JOHN", "7", 1));
+        index(m_strDir, false);
+        // a mark after the line's fields shows whether the line was kept or made anew
+        File.WriteAllText(idxPath, File.ReadAllText(idxPath).TrimEnd() + "\tMARK\n");
+        File.WriteAllText(Path.Combine(m_strDir, "new.txt"), "added");
+
+        index(m_strDir, false);
+        string[] astrKept = File.ReadAllLines(idxPath);
+        Assert.Equal(2, astrKept.Length);
+        Assert.StartsWith("new.txt\t", astrKept[0]);
+        Assert.EndsWith("\tMARK", astrKept[1]);
+
+        index(m_strDir, true);
+        Assert.DoesNotContain("MARK", File.ReadAllText(idxPath));
+        Assert.Equal(2, File.ReadAllLines(idxPath).Length);
+    }
+
+    [Fact]
+    public void TblMaker_CommandString_BuildsAndSavesTable()
+    {
+        File.WriteAllBytes(Path.Combine(m_strDir, "a.dcm"), makeDcm("DOE^ANNA", "12", 1));
+        File.WriteAllText(Path.Combine(m_strDir, "b.txt"), "not DICOM");
+        string strCwd = Environment.CurrentDirectory;
+        // Paths given relative to the current folder: words starting with '/' are commands.
+        Environment.CurrentDirectory = m_strDir;
+        tbl_maker.FormMain frm = new tbl_maker.FormMain();
+        try
+        {
+            frm.Show();
+            MethodInfo miCmd = typeof(tbl_maker.FormMain).Assembly.GetType("tbl_maker.Program")
+                .GetMethod("strCmdByStr", BindingFlags.NonPublic | BindingFlags.Static);
+            Func<string, string> cmd = s => (string)miCmd.Invoke(null, new object[] { s });
+
+            Assert.Equal("normal", cmd("\"/WNDSTATE\""));
+            Assert.Equal("", cmd("\"/ADDFILE\" \"a.dcm\" \"b.txt\" \"/ADDTAG\" \"0010\" \"0010\" \"/ADDTAG\" \"0020\" \"0013\" \"/SAVETABLE\" \"t.csv\""));
+            Assert.Equal("", cmd("\"/SAVETABLE\" \"t.txt\""));
+            frm.onIdle(null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "\"a.dcm\",\"DICOM\",\"DOE^ANNA\",\"12\"", "\"b.txt\",\"non DICOM\",," },
+                File.ReadAllLines(Path.Combine(m_strDir, "t.csv")));
+            Assert.Equal(new[] { "a.dcm\tDICOM\tDOE^ANNA\t12", "b.txt\tnon DICOM\t\t" },
+                File.ReadAllLines(Path.Combine(m_strDir, "t.txt")));
+        }
+        finally
+        {
+            frm.Dispose();
+            Environment.CurrentDirectory = strCwd;
+        }
+    }
+}
