@@ -166,6 +166,8 @@ namespace dcm_lib{
 				if(2 >= ele.iTag1) continue;
 				if(ele.setExIm(isExArg)) return true;
 			}
+			if(false==isExArg) m_fmtDcm = FmtDcm.imLit;
+			else if(FmtDcm.imLit==m_fmtDcm) m_fmtDcm = FmtDcm.exLit;
 			return false;
 		}
 		private enum KeyType{ NC, GRP, TAG, SET };
@@ -1773,7 +1775,7 @@ namespace dcm_lib{
 				if(state.goodDicom!=m_status) return 0;
 				if(this.m_isCheckedIFrameCount==false){
 					int iFC = (int)(this.bstrImgAll.lLen/this.lLenFrame);
-					if(iFC < m_iFrameCount) m_iFrameCount = iFC;
+					if(iFC < m_iFrameCount && false==m_fmtDcm.isCmp) m_iFrameCount = iFC;
 					this.m_isCheckedIFrameCount = true;
 				}
 				return m_iFrameCount;
@@ -2421,7 +2423,7 @@ namespace dcm_lib{
 				Plane.TypeImg typImg = default(Plane.TypeImg);
 				if(FmtDcm.jp2kLess==fmtArg) typImg = Plane.TypeImg.jp2kLosslessFi;
 				else if(FmtDcm.jp2kLossy==fmtArg) typImg = Plane.TypeImg.jp2kLossyFi;
-				else if(FmtDcm.jpgEx==fmtArg) typImg = Plane.TypeImg.jpegFi;
+				else if(FmtDcm.jpgEx==fmtArg || FmtDcm.jpgBase==fmtArg) typImg = Plane.TypeImg.jpegFi;
 				bstr = Plane.calcBstrFromPl(plArg,typImg,out strErr);
 				if(null!=strErr) this.addError(strErr);
 			}else if(fmtArg.isLs){
@@ -2431,6 +2433,16 @@ namespace dcm_lib{
 				byte[] aby = Plane.calcAbyFromPlaneByCharLs(plArg,iNearRes,out strErr);
 				if(null==aby){
 					string strE = "bstrImgFromPl(): plane.calcAbyFromPlaneByCharLs() returns null.";
+					if(strErr!=null) strE += "\n"+strErr;
+					this.addError(strE);
+					return null;
+				}
+				bstr = new bString(new bBuf(aby),0,aby.LongLength);
+			}else if(fmtArg.isLess){
+				string strErr = null;
+				byte[] aby = Plane.calcAbyFromPlaneByIjgLess(plArg,out strErr);
+				if(null==aby){
+					string strE = "bstrImgFromPl(): plane.calcAbyFromPlaneByIjgLess() returns null.";
 					if(strErr!=null) strE += "\n"+strErr;
 					this.addError(strE);
 					return null;
@@ -2569,31 +2581,34 @@ namespace dcm_lib{
 				bstr.writeFromInt(m_iImgWidth,m_isBigEndian);
 				this.overWriteTag(0x0028,0x0011,bstr);
 			}
+			int iDep = Plane.iDepByTyp(typArg);
 			if(fmtArg.isCmp){
-				if(m_iBitAlloc!=8){
-					m_iBitAlloc = 8;
+				if(this.setExIm(true)) return true;
+				if(m_iBitAlloc!=8*iDep){
+					m_iBitAlloc = 8*iDep;
 					bString bstr = new bString(2);
 					bstr.writeFromInt(m_iBitAlloc,m_isBigEndian);
 					this.overWriteTag(0x0028,0x0100,bstr);
 				}
-				if(m_iBitStored!=8){
-					m_iBitStored = 8;
+				if(m_iBitStored!=8*iDep){
+					m_iBitStored = 8*iDep;
 					bString bstr = new bString(2);
 					bstr = new bString(2);
 					bstr.writeFromInt(m_iBitStored,m_isBigEndian);
 					this.overWriteTag(0x0028,0x0101,bstr);
 				}
-				if(m_iBitHigh!=7){
-					m_iBitHigh = 7;
+				if(m_iBitHigh!=(8*iDep-1)){
+					m_iBitHigh = 8*iDep-1;
 					bString bstr = new bString(2);
 					bstr.writeFromInt(m_iBitHigh,m_isBigEndian);
 					this.overWriteTag(0x0028,0x0102,bstr);
 				}
 				if(1==m_eleImg.iType || 2==m_eleImg.iType){
-					m_eleImg.iType = 5;
+					m_eleImg.iType = 6;
 				}else if(3==m_eleImg.iType){
-					m_eleImg.iType = 7;
+					m_eleImg.iType = 8;
 				}
+				m_eleImg.vr = dcmEleStd.VR.OB;
 				m_eleImg.clearNest();
 				bBuf bbufMap = new bBuf(4*aplArg.Length);
 				long ltmp = 0;
@@ -2611,7 +2626,6 @@ namespace dcm_lib{
 					ltmp += bstr.lLen+8;
 				}
 			}else{
-				int iDep = Plane.iDepByTyp(typArg);
 				if(m_iBitAlloc!=8*iDep){
 					m_iBitAlloc = 8*iDep;
 					bString bstr = new bString(2);
@@ -3171,7 +3185,7 @@ namespace dcm_lib{
 				if(-0.0000001<m_dRS && m_dRS<0.0000001) m_dRS = 1;
 				m_iBitLow = m_iBitHigh+1-m_iBitStored;
 				m_isRI0RS1 = (0.999<m_dRS && m_dRS<1.001 && -0.5<m_dRI && m_dRI<0.5);
-				if(false==m_fmtDcm.isCmp){
+				if(false==m_fmtDcm.isCmp || FmtDcm.rle==m_fmtDcm){
 					m_iDepth = (8>=m_iBitStored) ? 1 : (int)Math.Ceiling(m_iBitStored/8.0);
 				}
 				if(m_status == state.goodDicom) filterInvEndian();
