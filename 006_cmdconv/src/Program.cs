@@ -171,10 +171,11 @@ namespace cmd_conv
                     for (int i = 0; i < args.Length; i++)
                     {
                         strParam = args[i];
-                        // A token starting with '/' or with '-' followed by a non-digit names an
-                        // option; "-5" is kept as a value so negative numbers such as window
-                        // levels can be passed.
-                        if (strParam.StartsWith("/"))
+                        // A token starting with '/' (and holding no other '/', so that a Linux
+                        // path such as /tmp/in stays a value) or with '-' followed by a non-digit
+                        // names an option; "-5" is kept as a value so negative numbers such as
+                        // window levels can be passed.
+                        if (strParam.StartsWith("/") && strParam.IndexOf('/', 1) < 0)
                         {
                             strProp = strParam.Substring(1).Trim().ToLower();
                         }
@@ -859,20 +860,21 @@ namespace cmd_conv
                                         for (int i = 0; i < lstArgInFile.Count; i++)
                                         {
                                             string strPath = lstArgInFile[i];
-                                            // The substring keeps the leading backslash, so the
+                                            // The file name gets a leading backslash, so the
                                             // result appends straight onto the output directory;
-                                            // an input path without a backslash would be used
-                                            // whole, since LastIndexOf returns -1 and
-                                            // Substring(-1) throws.
-                                            String strMinDirAndFile = strPath.Substring(strPath.LastIndexOf('\\'));
+                                            // an input path with '/' or without any separator
+                                            // gives its file name as well.
+                                            String strMinDirAndFile = @"\" + MyPath.strNameFileFromPath(strPath);
                                             lstArgOutFile.Add(strArgOutDir + strMinDirAndFile);
                                         }
                                     }
                                     break;
                             }
                             {
+                                int iArgWlAll = iArgWl, iArgWwAll = iArgWw, iArgWAll = iArgW, iArgHAll = iArgH;
                                 for (int i = 0; i < lstArgInFile.Count; i++)
                                 {
+                                    iArgWl = iArgWlAll; iArgWw = iArgWwAll; iArgW = iArgWAll; iArgH = iArgHAll;
                                     String strInFile = lstArgInFile[i];
                                     string strOutFile = lstArgOutFile[i];
 
@@ -1033,10 +1035,9 @@ namespace cmd_conv
                                                     }
 
                                                     Wlww wlww = dcm.wlwwOrg;
-                                                    // iArgWl and iArgWw are shared across all files in
-                                                    // the loop, so once filled from the first file's
-                                                    // header they stay fixed and later files no longer
-                                                    // fall back to their own window values.
+                                                    // iArgWl and iArgWw are reset to the given values for
+                                                    // each file, so a file without /wl or /ww uses its own
+                                                    // window values.
                                                     if (iArgWl == I_UNDEF) { iArgWl = wlww.iWl; }
                                                     if (iArgWw == I_UNDEF) { iArgWw = wlww.iWw; }
                                                     if (wlww.iWw != iArgWw || wlww.iWl != iArgWl)
@@ -1063,10 +1064,8 @@ namespace cmd_conv
                                                             }
                                                         }
                                                     }
-                                                    // Like the window values, iArgW and iArgH are set
-                                                    // from the first image file and then reused for
-                                                    // every later file, because they are no longer
-                                                    // I_UNDEF.
+                                                    // Like the window values, iArgW and iArgH not given
+                                                    // are set from each file's own image size.
                                                     if (iArgW == I_UNDEF)
                                                     {
                                                         if (iArgH == I_UNDEF)
@@ -1139,10 +1138,10 @@ namespace cmd_conv
                                                         if (lstOutNo == null || lstOutNo.Contains(j))
                                                         {
                                                             // iMaxFrm is compared with the zero-based index
-                                                            // using >=, so /maxfrm 3 lets frames 0 to 3 through,
-                                                            // four frames in all; the default Int32.MaxValue
+                                                            // using >, so /maxfrm 3 lets frames 0 to 2 through,
+                                                            // three frames in all; the default Int32.MaxValue
                                                             // lets every frame through.
-                                                            if (iMaxFrm >= j)
+                                                            if (iMaxFrm > j)
                                                             {
                                                                 if (swLog != null && (3 <= iLogLevel)) 
                                                                 {
@@ -1242,6 +1241,8 @@ namespace cmd_conv
                                                                             // in the per-frame save.
                                                                             if (fmtOut == Fmt.dcm || fmtOut == Fmt.xml) { continue; }
                                                                             string strOutSv = strBaseFile + strExtOfFmt(fmtOut);
+                                                                            // Image.Save gets no MONO_IOMAP: its path is given with this system's separator.
+                                                                            strOutSv = strOutSv.Replace('\\', Path.DirectorySeparatorChar);
                                                                             bmpB.Save(strOutSv, imgFmtOf(fmtOut));
                                                                         }
                                                                     }
@@ -1251,6 +1252,7 @@ namespace cmd_conv
                                                     }
                                                     //*FileSaveEnd
                                                 }
+                                            }
                                                 if (lstArgFmtTmp.Contains(Fmt.xml))
                                                 {
                                                     //*XmlSaveStart
@@ -1316,7 +1318,6 @@ namespace cmd_conv
                                                 }
 
                                                 dcm.saveMemDcm(false);
-                                            }
                                         }
                                     }
                                 }

@@ -65,7 +65,7 @@ namespace conveyer
                 System.Reflection.Assembly my = System.Reflection.Assembly.GetExecutingAssembly();
                 // The target exe is looked up next to this launcher, not on PATH.
                 string strPathSelf = FileSysPrinerix.MyPath.strPathDirFromFile(my.Location);
-                strPathSelf = strPathSelf + "\\";
+                strPathSelf = strPathSelf + System.IO.Path.DirectorySeparatorChar;
 
                 // パラメータ作成
                 string strParam = "";
@@ -229,7 +229,7 @@ namespace conveyer
                 {
                     // The name is matched without the .exe extension. Any running instance, of any
                     // user or path, counts.
-                    Process[] ps2 = Process.GetProcessesByName("pacs_client");
+                    Process[] ps2 = rem_obj.RemObjProc.aprcByName("pacs_client");
                     if ((null == ps2) || (ps2.Length < 1))
                     {
                         i_pacs_conv_cnts = 0;
@@ -241,7 +241,7 @@ namespace conveyer
                 {
                     // Levels 1 and 2 are dropped when no dcm_viewer process exists. Level 3 is not
                     // checked and always launches.
-                    Process[] ps2 = Process.GetProcessesByName("dcm_viewer");
+                    Process[] ps2 = rem_obj.RemObjProc.aprcByName("dcm_viewer");
                     if ((null == ps2) || (ps2.Length < 1))
                     {
                         i_viewer_conv_cnts = 0;
@@ -263,9 +263,9 @@ namespace conveyer
                             {
                                 // IPCチャネル登録
                                 System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(
-                                    new System.Runtime.Remoting.Channels.Ipc.IpcChannel(), true);
+                                    new System.Runtime.Remoting.Channels.Ipc.IpcChannel(), false);
                                 System.Runtime.Remoting.RemotingConfiguration.RegisterWellKnownClientType(
-                                    typeof(rem_obj.RemObjViewer), "Ipc://TELSAVEX_DCM_VIEWER/RemoteObject");
+                                    typeof(rem_obj.RemObjViewer), "ipc://TELSAVEX_DCM_VIEWER/RemoteObject");
 
                                 // オブジェクトのクリエイト 
                                 rem_obj.RemObjViewer obj = new rem_obj.RemObjViewer();

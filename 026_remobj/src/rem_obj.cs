@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Runtime.InteropServices;
 
 namespace rem_obj
@@ -8,7 +9,7 @@ namespace rem_obj
     public  const    string strIpcPort = "TELSAVEX_DCM_VIEWER";	// IPCポート番号
     public  const    string strIpcObj  = "GazeAby";              // IPCオブジェクト
     public  static   string strIpcUrl  { 			// IPC呼び出しのためのURL
-      get{ return "Ipc://"+strIpcPort+"/"+strIpcObj; }		// URL返却
+      get{ return "ipc://"+strIpcPort+"/"+strIpcObj; }		// URL返却
     }
     public  delegate string DeleStrByAby( byte[] abyGazeArg );	// ストリング・バイト列取得のデリゲート
     /// <summary>
@@ -34,7 +35,7 @@ namespace rem_obj
     public  const    string strIpcPort = "TELSAVEX_DCM_VIEWER";	// IPCポート番号
     public  const    string strIpcObj  = "RemoteObject";        // IPCオブジェクト
     public  static   string strIpcUrl  { 			// IPC呼び出しのためのURL
-      get{ return "Ipc://"+strIpcPort+"/"+strIpcObj; }		// URL返却
+      get{ return "ipc://"+strIpcPort+"/"+strIpcObj; }		// URL返却
     }
     public  delegate string DeleStrByStr( string strArg );	// ストリング・ストリング型のデリゲート
     public  static   DeleStrByStr sm_deleStrByStrCmd;		// 各言語でのコールバック用デリゲート
@@ -50,7 +51,7 @@ namespace rem_obj
     public  const    string strIpcPort = "TELSAVEX_DCM_TABLEMAKER";	// IPCポート番号
     public  const    string strIpcObj  = "RemoteObject";        // IPCオブジェクト
     public  static   string strIpcUrl  { 			// IPC呼び出しのためのURL
-      get{ return "Ipc://"+strIpcPort+"/"+strIpcObj; }		// URL返却
+      get{ return "ipc://"+strIpcPort+"/"+strIpcObj; }		// URL返却
     }
     public  delegate string DeleStrByStr( string strArg );	// ストリング・ストリング型のデリゲート
     public  static   DeleStrByStr sm_deleStrByStrCmd;		// 各言語でのコールバック用デリゲート
@@ -60,6 +61,31 @@ namespace rem_obj
       return sm_deleStrByStrCmd(strArg);			// コールバック関数を呼出し、処理結果の返却
     }
   } // class RemObjTableMaker
+
+  /// <summary>
+  /// Process.GetProcessesByName for the programs that talk over these ports. Under Mono every managed
+  /// program runs as the runtime's process ("mono-sgen"), so there the name is looked for as the
+  /// program file (name.exe) on each process's command line instead.
+  /// </summary>
+  public static class RemObjProc
+  {
+    public static Process[] aprcByName( string strNameArg )
+    {
+      if( Type.GetType("Mono.Runtime") == null ){ return Process.GetProcessesByName(strNameArg); }
+      System.Collections.Generic.List<Process> lstRet = new System.Collections.Generic.List<Process>();
+      foreach( Process prc in Process.GetProcesses() ){
+        try{
+          if( !prc.ProcessName.StartsWith("mono") ){ continue; }
+          foreach( string strArg in System.IO.File.ReadAllText("/proc/"+prc.Id+"/cmdline").Split('\0') ){
+            if( !strArg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase) ){ continue; }
+            if( string.Equals(System.IO.Path.GetFileNameWithoutExtension(strArg.Replace('\\','/')), strNameArg, StringComparison.OrdinalIgnoreCase) ){ lstRet.Add(prc); }
+            break;
+          }
+        }catch{ }
+      }
+      return lstRet.ToArray();
+    }
+  } // class RemObjProc
 
   /// <summary>
   /// Sequential layout with twelve floats and four ints gives 64 bytes in field order; reordering
