@@ -161,7 +161,7 @@ namespace dcm_lib
                 { numPixWidth.Value = Share.withinMaxMin((decimal)m_rawParam.adSzPix[0], numPixWidth.Maximum, numPixWidth.Minimum); }
                 dec = (decimal)(double)m_rawParam.adSzPix[1];
                 if (numPixHeight.Minimum <= dec && dec <= numPixHeight.Maximum)
-                { numPixHeight.Value = Share.withinMaxMin((decimal)m_rawParam.adSzPix[1], numPixHeight.Maximum, numPixWidth.Minimum); }
+                { numPixHeight.Value = Share.withinMaxMin((decimal)m_rawParam.adSzPix[1], numPixHeight.Maximum, numPixHeight.Minimum); }
             }
             //
             double dbl = m_rawParam.dInterval;

@@ -426,7 +426,7 @@ namespace dcm_lib {
             bool isExUse = false;
             // These are the standard datatype codes. Code 32 is complex64 in the format, yet here
             // it maps to i64, an 8-byte type with the same width. Code 128 is treated as RGB only
-            // when bitpix is 4; in every other case it leaves numType unchanged while isExUse
+            // when bitpix is 24; in every other case it leaves numType unchanged while isExUse
             // stays false.
             switch (i16DataType) {
             case 2:
@@ -449,9 +449,9 @@ namespace dcm_lib {
                 break;
             case 128:
                 // rgb | alpha
-                if (4 == i16BitPix) {
+                if (24 == i16BitPix) {
                     rParamArg.numType = img_prinerix.Plane.TypData.ui8_1Ch;
-                    rParamArg.iSamples = 4;
+                    rParamArg.iSamples = 3;
                 }
                 break;
             default:

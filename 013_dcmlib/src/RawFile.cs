@@ -154,9 +154,9 @@ namespace dcm_lib
             m_isOnceRead = true;
             m_dtLoaded = DateTime.Now;
 
-            double dFC = (double)m_bufAll.lLen / (double)m_lBySizeFrame;
+            double dFC = (double)(m_bufAll.lLen - m_param.lOffset) / (double)m_lBySizeFrame;
             m_iFrameCount = (int)Math.Floor (dFC);
-            m_lRemainder = m_bufAll.lLen - (m_lBySizeFrame * m_iFrameCount);
+            m_lRemainder = m_bufAll.lLen - m_param.lOffset - (m_lBySizeFrame * m_iFrameCount);
 
             return false;
         }
@@ -290,6 +290,7 @@ namespace dcm_lib
                         if (getLPos (aiSmpOrd,s,x,y,iFrameArg, out lPosSrc, out lPosDst)) { isErr=true; break; }
                         if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 2); }
                         asht[lPosDst] = BitConverter.ToInt16 (m_bufAll.abyData, (int)lPosSrc);
+                        if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 2); }
                     }
                     pl=new Plane (asht, m_param.iHeight, m_param.iWidth, m_param.iSamples, m_param.dRs,m_param.dRi);
                     break;
@@ -302,6 +303,7 @@ namespace dcm_lib
                         if (getLPos (aiSmpOrd,s,x,y,iFrameArg, out lPosSrc, out lPosDst)) { isErr=true; break; }
                         if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 2); }
                         ausht[lPosDst] = BitConverter.ToUInt16 (m_bufAll.abyData, (int)lPosSrc);
+                        if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 2); }
                     }
                     pl=new Plane (ausht, m_param.iHeight, m_param.iWidth, m_param.iSamples, m_param.dRs,m_param.dRi);
                     break;
@@ -314,6 +316,7 @@ namespace dcm_lib
                         if (getLPos (aiSmpOrd,s,x,y,iFrameArg, out lPosSrc, out lPosDst)) { isErr=true; break; }
                         if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 4); }
                         a32i[lPosDst] = BitConverter.ToInt32 (m_bufAll.abyData, (int)lPosSrc);
+                        if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 4); }
                     }
                     pl=new Plane (a32i, m_param.iHeight, m_param.iWidth, m_param.iSamples, m_param.dRs,m_param.dRi);
                     break;
@@ -326,6 +329,7 @@ namespace dcm_lib
                         if (getLPos (aiSmpOrd,s,x,y,iFrameArg, out lPosSrc, out lPosDst)) { isErr=true; break; }
                         if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 4); }
                         a32u[lPosDst] = BitConverter.ToUInt32 (m_bufAll.abyData, (int)lPosSrc);
+                        if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 4); }
                     }
                     pl=new Plane (a32u, m_param.iHeight, m_param.iWidth, m_param.iSamples, m_param.dRs,m_param.dRi);
                     break;
@@ -338,6 +342,7 @@ namespace dcm_lib
                         if (getLPos (aiSmpOrd,s,x,y,iFrameArg, out lPosSrc, out lPosDst)) { isErr=true; break; }
                         if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 8); }
                         a64i[lPosDst] = BitConverter.ToInt64 (m_bufAll.abyData, (int)lPosSrc);
+                        if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 8); }
                     }
                     pl=new Plane (a64i, m_param.iHeight, m_param.iWidth, m_param.iSamples, m_param.dRs,m_param.dRi);
                     break;
@@ -350,6 +355,7 @@ namespace dcm_lib
                         if (getLPos (aiSmpOrd,s,x,y,iFrameArg, out lPosSrc, out lPosDst)) { isErr=true; break; }
                         if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 8); }
                         a64u[lPosDst] = BitConverter.ToUInt64 (m_bufAll.abyData, (int)lPosSrc);
+                        if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 8); }
                     }
                     pl=new Plane (a64u, m_param.iHeight, m_param.iWidth, m_param.iSamples, m_param.dRs,m_param.dRi);
                     break;
@@ -362,6 +368,7 @@ namespace dcm_lib
                         if (getLPos (aiSmpOrd,s,x,y,iFrameArg, out lPosSrc, out lPosDst)) { isErr=true; break; }
                         if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 4); }
                         af[lPosDst] = BitConverter.ToSingle (m_bufAll.abyData, (int)lPosSrc);
+                        if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 4); }
                     }
                     pl=new Plane (af, m_param.iHeight, m_param.iWidth, m_param.iSamples, m_param.dRs,m_param.dRi);
                     break;
@@ -374,6 +381,7 @@ namespace dcm_lib
                         if (getLPos (aiSmpOrd,s,x,y,iFrameArg, out lPosSrc, out lPosDst)) { isErr=true; break; }
                         if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 8); }
                         ad[lPosDst] = BitConverter.ToDouble (m_bufAll.abyData, (int)lPosSrc);
+                        if (m_param.isBigEndian) { Array.Reverse (m_bufAll.abyData, (int)lPosSrc, 8); }
                     }
                     pl=new Plane (ad, m_param.iHeight, m_param.iWidth, m_param.iSamples, m_param.dRs,m_param.dRi);
                     break;
@@ -387,7 +395,7 @@ namespace dcm_lib
 
         public Plane plImgFrame (int iFrameArg)
         {
-            m_dtFile = DateTime.Now;
+            m_dtRef = DateTime.Now;
             if (m_aplImgFrame!=null && iFrameArg<m_aplImgFrame.Length)
             {
                 Plane pl = m_aplImgFrame[iFrameArg];
@@ -585,7 +593,7 @@ namespace dcm_lib
             if (m_aplImgFrame==null) { return true; }
             if (m_aplImgFrame.Length<=iFrameArg) { return true; }
 
-            if (isImgOnFileArg && isImgFrameCachedOnFile (iFrameArg))
+            if (isImgOnFileArg && !isImgFrameCachedOnFile (iFrameArg))
             {
                 if (cacheImgInFile (iFrameArg)) { return true; }
             }
