@@ -84,7 +84,7 @@ namespace file_mover
 		string       m_strPathIni;    // absolute path for autosave ini-file
 		string       m_strPathIniDefault;
 
-		ini          m_ini;              //send data to the other
+		IniFile      m_ini;              //send data to the other
 
 		//flag fo display onece
 		bool         m_isShown;
@@ -414,7 +414,7 @@ namespace file_mover
 				// after its first character. Example: root C:\in and path C:\in\p1\s2\f.dcm leave
 				// \p1\s2\f.dcm, so p1 and then s2 are matched. With only \f.dcm left, the index is
 				// 0 and the loop stops.
-				if ( strArg.Substring(str_root.Length).LastIndexOf('\\') <= 0 ) { break; }
+				if ( strArg.Substring(str_root.Length).LastIndexOf(Path.DirectorySeparatorChar) <= 0 ) { break; }
 				is_found					= true;
 				// Sorted the same way processOneFile sorts, so the stored indexes point at the
 				// entries the walk would have used.
@@ -908,7 +908,7 @@ namespace file_mover
 			m_strPathIniDefault		= System.IO.Path.Combine(m_strIniDir,	"default.ini");
 			// Settings first come from default.ini. myShown may later swap m_ini for an autosave
 			// file.
-			m_ini						= new ini(m_strPathIniDefault);
+			m_ini						= new IniFile(m_strPathIniDefault);
 
 		//Set language : 
 		//					"en" for en-US
@@ -962,7 +962,10 @@ namespace file_mover
 					if (Arr[1].ToLower().EndsWith(".ini")) {
 						IsContinued	= true;
 						string	strArg				= Arr[1];
-						m_ini	= new ini(strArg);
+						m_ini	= new IniFile(strArg);
+						// Until now the form holds default.ini; the run goes on with its own settings.
+						lstBTarget.Items.Clear();
+						loadFormFromIni();
 						if (File.Exists(strArg)) { File.Delete(strArg); }
 					} else {
 						// Any other argument is a settings file. It is loaded without dialogs and
@@ -1006,8 +1009,10 @@ namespace file_mover
 					iScannedCount		= m_ini.readInt("iScannedCount",	0);
 					iDicomCount			= m_ini.readInt("iDicomCount",		0);
 					iProcessedCount		= m_ini.readInt("iProcessedCount",	0);
+					// Read first: the isStarted setter writes isPaused=False to the ini.
+					bool	is_paused	= m_ini.readBool("isPaused", false);
 					isStarted			= true;
-					if (m_ini.readBool("isPaused", false)) {
+					if (is_paused) {
 						isPaused		= true;
 					}
 				}
@@ -1026,7 +1031,8 @@ namespace file_mover
 				txtBMsg.Text	= FormMain_str.timerMain_Tick_MsgCompleted;
 				txtBMsg.Refresh();
 				// Only runs started from the command line close themselves after a normal finish.
-				if (false == m_isVerbose) { Close(); }
+				// Posted, because FormClosing waits for this tick to end.
+				if (false == m_isVerbose) { BeginInvoke(new MethodInvoker(Close)); }
 			} else {
 				txtBMsg.Text	= FormMain_str.timerMain_Tick_MsgAborted;
 				addLog(FormMain_str.timerMain_Tick_MsgAborted);
@@ -1103,9 +1109,9 @@ namespace file_mover
 						m_iTryTimes						= 0;
 					}
 				} else {
-					// The last succeeded path is the resume point that resumeLstDir looks for
-					// after a restart.
-					m_ini					.writeString("strPathSucceeded",	ret.strPath);
+					// The last file done (copied or skipped) is the resume point that
+					// resumeLstDir looks for after a restart.
+					m_ini					.writeString("strPathSucceeded",	getStrCurFile());
 					m_iTryTimes							= 0;
 					m_iFilePos							+= 1;
 				}
@@ -1504,7 +1510,7 @@ namespace file_mover
 		void btnOutOpen2_Click(object sender, EventArgs e)
 		{
 			try {
-				if (txtBOutDir1 == null || txtBOutDir2.Text == null || txtBOutDir2.Text.Length < 1) {
+				if (txtBOutDir2 == null || txtBOutDir2.Text == null || txtBOutDir2.Text.Length < 1) {
 						MessageBox.Show(this, FormMain_str.btnOutOpen_Click_DirNotSet, FormMain_str._MOVER_NAME);
 						return;
 				}

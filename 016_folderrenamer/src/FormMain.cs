@@ -356,7 +356,7 @@ namespace folder_renamer {
         /// declined a retry. Returns false when the folder was moved or needed no rename. If the
         /// last of MaxTry failed moves is answered Yes, the loop ends and false is returned too.
         /// </summary>
-        bool renameFolder(string strDirArg, string strDirNewArg) {
+        bool renameFolder(string strDirArg, ref string strDirNewArg) {
             
             if(strDirArg == strDirNewArg) {
                 return false;
@@ -372,6 +372,8 @@ namespace folder_renamer {
                 for(;System.IO.Directory.Exists(strDirNewArg + "-" + iFol.ToString());iFol++) { }
                 strDirNewDstArg = strDirNewArg + "-" + iFol.ToString();
             }
+            // The caller goes on (times) with the name actually used.
+            strDirNewArg = strDirNewDstArg;
             
             // 同じ名前のフォルダ
             if(strDirArg == strDirNewDstArg) {
@@ -557,7 +559,7 @@ namespace folder_renamer {
 
                             // シリーズ情報の名前でフォルダ名を変更
                             string strDirNew = strPathArg + "\\" + strName;
-                            if(renameFolder(strPath, strDirNew)) {
+                            if(renameFolder(strPath, ref strDirNew)) {
                                 if (DialogResult.Yes == MessageBox.Show(this,
                                     FormMain_str.procSeriesInfo_RenameFailed + "\n" +
                                     string.Format(FormMain_str._FILE, strPathArg),
@@ -608,17 +610,6 @@ namespace folder_renamer {
                     }
 
                     
-                    // seriesinfo.txtがあるなら、seriesinfo.txtを処理し、ディレクトリ階層の探索は中止
-                    if(System.IO.File.Exists(strDirArg + "\\seriesinfo.txt")) {
-                        // procSeriesInfo returns false when the file was handled or the user chose
-                        // to skip it.
-                        if (!procSeriesInfo(strDirArg)) {
-                            continue;
-                        }
-                        // 全体処理中断
-                        return true;
-                    }
-                    
                     // サブディレクトリ内の正常なDCMファイルを探す
                     bool bDcmFound=false;
                     dcm_lib.dcmFile dfSeries=null;
@@ -629,6 +620,19 @@ namespace folder_renamer {
                             bDcmFound=true;
                             break;
                         }
+                    }
+                    
+                    // seriesinfo.txtがあるなら、seriesinfo.txtを処理し、ディレクトリ階層の探索は中止
+                    if(System.IO.File.Exists(strDirArg + "\\seriesinfo.txt")) {
+                        // The study is still named from a header found here.
+                        if(bDcmFound) { m_df = dfSeries; }
+                        // procSeriesInfo returns false when the file was handled or the user chose
+                        // to skip it. It has renamed the folders this loop still lists: stop here.
+                        if (!procSeriesInfo(strDirArg)) {
+                            break;
+                        }
+                        // 全体処理中断
+                        return true;
                     }
                     
                     // 正常なDCMファイルが見つかったなら、ディレクトリ名を属性情報に基づいて変更
@@ -649,7 +653,7 @@ namespace folder_renamer {
                         System.Threading.Thread.Sleep(100);
                         
                         // フォルダ名変更
-                        if(renameFolder(strPath, strDirNew)) {
+                        if(renameFolder(strPath, ref strDirNew)) {
                             // 全体処理中断
                             return true;
                         }
@@ -782,7 +786,7 @@ namespace folder_renamer {
                 System.Threading.Thread.Sleep(100);
 
                 // フォルダ名変更
-                if(renameFolder(strDirArg, strDirNew)) {
+                if(renameFolder(strDirArg, ref strDirNew)) {
                     // このフォルダを中断
                     return true;
                 }

@@ -179,7 +179,8 @@ namespace shortcut_maker
         // フォルダ生成
         string strMakeDir = Path.GetDirectoryName( strFile ) ;
         // The template may contain subfolders, so the parent folder of the output is created
-        // first. This is a no-op if it already exists.
+        // first. This is a no-op if it already exists; a result without a folder has none.
+        if( !string.IsNullOrEmpty( strMakeDir ) )
         Directory.CreateDirectory( strMakeDir ) ;
 
         // シェルリンク

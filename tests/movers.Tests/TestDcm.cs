@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+
+// Test data made in code: a small DICOM file (explicit VR little endian) with the tags the movers read.
+static class TestDcm
+{
+    public static void Write(string strPath, string strPtId, string strStDate, string strStUid, string strSeUid,
+                             string strInUid, string strSeDesc, string strSeTime)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(strPath));
+        MemoryStream msMeta = new MemoryStream(), msData = new MemoryStream();
+        ele(msMeta, 0x0002, 0x0001, "OB", new byte[] { 0, 1 });
+        ele(msMeta, 0x0002, 0x0002, "UI", "1.2.840.10008.5.1.4.1.1.7");
+        ele(msMeta, 0x0002, 0x0003, "UI", strInUid);
+        ele(msMeta, 0x0002, 0x0010, "UI", "1.2.840.10008.1.2.1");
+        ele(msData, 0x0008, 0x0016, "UI", "1.2.840.10008.5.1.4.1.1.7");
+        ele(msData, 0x0008, 0x0018, "UI", strInUid);
+        ele(msData, 0x0008, 0x0020, "DA", strStDate);
+        ele(msData, 0x0008, 0x0021, "DA", strStDate);
+        ele(msData, 0x0008, 0x0030, "TM", "101500");
+        ele(msData, 0x0008, 0x0031, "TM", strSeTime);
+        ele(msData, 0x0008, 0x0060, "CS", "CT");
+        ele(msData, 0x0008, 0x103E, "LO", strSeDesc);
+        ele(msData, 0x0010, 0x0010, "PN", "DOE^JOHN");
+        ele(msData, 0x0010, 0x0020, "LO", strPtId);
+        ele(msData, 0x0020, 0x000D, "UI", strStUid);
+        ele(msData, 0x0020, 0x000E, "UI", strSeUid);
+        ele(msData, 0x0028, 0x0002, "US", BitConverter.GetBytes((ushort)1));
+        ele(msData, 0x0028, 0x0004, "CS", "MONOCHROME2");
+        ele(msData, 0x0028, 0x0010, "US", BitConverter.GetBytes((ushort)2));
+        ele(msData, 0x0028, 0x0011, "US", BitConverter.GetBytes((ushort)2));
+        ele(msData, 0x0028, 0x0100, "US", BitConverter.GetBytes((ushort)16));
+        ele(msData, 0x0028, 0x0101, "US", BitConverter.GetBytes((ushort)12));
+        ele(msData, 0x0028, 0x0102, "US", BitConverter.GetBytes((ushort)11));
+        ele(msData, 0x0028, 0x0103, "US", BitConverter.GetBytes((ushort)0));
+        ele(msData, 0x7FE0, 0x0010, "OW", new byte[8]);
+        using (FileStream fs = File.Create(strPath))
+        {
+            fs.Write(new byte[128], 0, 128);
+            fs.Write(Encoding.ASCII.GetBytes("DICM"), 0, 4);
+            MemoryStream msLen = new MemoryStream();
+            ele(msLen, 0x0002, 0x0000, "UL", BitConverter.GetBytes((uint)msMeta.Length));
+            msLen.WriteTo(fs); msMeta.WriteTo(fs); msData.WriteTo(fs);
+        }
+    }
+
+    static void ele(Stream s, int iGrp, int iEle, string strVr, string strVal)
+    {
+        if (strVal.Length % 2 == 1) { strVal += (strVr == "UI") ? "\0" : " "; }
+        ele(s, iGrp, iEle, strVr, Encoding.ASCII.GetBytes(strVal));
+    }
+
+    static void ele(Stream s, int iGrp, int iEle, string strVr, byte[] abyVal)
+    {
+        BinaryWriter bw = new BinaryWriter(s);
+        bw.Write((ushort)iGrp); bw.Write((ushort)iEle); bw.Write(Encoding.ASCII.GetBytes(strVr));
+        if (strVr == "OB" || strVr == "OW") { bw.Write((ushort)0); bw.Write((uint)abyVal.Length); }
+        else { bw.Write((ushort)abyVal.Length); }
+        bw.Write(abyVal);
+        bw.Flush();
+    }
+
+    public static string TempDir()
+    {
+        string str = Path.Combine(Path.GetTempPath(), "movers_t_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(str);
+        return str;
+    }
+}
+
+// A program's FormMain as it runs: its own (private) members reached by name.
+class Frm<TForm> : IDisposable where TForm : Form, new()
+{
+    public readonly TForm f = new TForm();
+    const BindingFlags BF = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+    public T C<T>(string strName) { return (T)typeof(TForm).GetField(strName, BF).GetValue(f); }
+    public void Set(string strName, object objVal) { typeof(TForm).GetField(strName, BF).SetValue(f, objVal); }
+    public object Get(string strName)
+    {
+        PropertyInfo pi = typeof(TForm).GetProperty(strName, BF);
+        return pi != null ? pi.GetValue(f) : typeof(TForm).GetField(strName, BF).GetValue(f);
+    }
+    public object Call(string strName, params object[] aobjArg)
+    {
+        foreach (MethodInfo mi in typeof(TForm).GetMethods(BF))
+        {
+            if (mi.Name == strName && mi.GetParameters().Length == aobjArg.Length) { return mi.Invoke(f, aobjArg); }
+        }
+        throw new MissingMethodException(strName);
+    }
+    public void Dispose() { f.Dispose(); }
+}
