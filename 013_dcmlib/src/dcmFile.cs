@@ -3279,7 +3279,7 @@ namespace dcm_lib{
 		}
 		public bool openTmpDir(Form frmArg){
 			try{
-				System.Diagnostics.Process.Start(m_strImgCacheDir);
+				Share.openShell(m_strImgCacheDir);
 			}catch(Exception ex){
 				misc.Share.errMsgBox(frmArg,ex);
 				return true;

@@ -1264,9 +1264,7 @@ namespace file_mover
 					return;
 				}
 
-				Process			daProc		= new Process();
-				daProc			.StartInfo.FileName		= str_dir;
-				daProc			.Start();
+				Share.openShell(str_dir);
 			} catch (Exception ex) {
 				errMsgBox(this, ex);
 			}
@@ -1499,9 +1497,7 @@ namespace file_mover
 					return;
 				}
 
-				Process			daProc					= new Process();
-				daProc			.StartInfo.FileName		= str_dir;
-				daProc			.Start();
+				Share.openShell(str_dir);
 			} catch (Exception ex) {
 				errMsgBox(this, ex);
 			}
@@ -1522,9 +1518,7 @@ namespace file_mover
 					return;
 				}
 
-				Process			daProc					= new Process();
-				daProc			.StartInfo.FileName		= str_dir;
-				daProc			.Start();
+				Share.openShell(str_dir);
 			} catch (Exception ex) {
 				errMsgBox(this, ex);
 			}
@@ -1548,7 +1542,7 @@ namespace file_mover
 		void lblPathLink_Click(object sender, EventArgs e)
 		{
 			try {
-				Process					.Start(
+				Share.openShell(
 					Application.StartupPath
 					+ "\\"
 					+ PathCmd					.strManual);

@@ -1030,7 +1030,7 @@ namespace folder_renamer {
         void lblLink_Click(object sender, EventArgs e) {
             try {
                 // The manual is expected next to the executable.
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\" + path_scr.PathCmd.strManual);
+                misc.Share.openShell(Application.StartupPath + "\\" + path_scr.PathCmd.strManual);
             }catch(Exception ex){
                 errMsgBox(this, ex);
             }

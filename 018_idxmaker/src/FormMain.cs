@@ -416,7 +416,7 @@ namespace idx_maker {
                     return;
                 }
                 // Starting a folder path opens it in the shell.
-                System.Diagnostics.Process.Start(strFld);
+                Share.openShell(strFld);
             } catch (Exception ex) {
                 this.errMsg(ex);
             }

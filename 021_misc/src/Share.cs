@@ -68,6 +68,15 @@ namespace misc {
             return dic;
         }
 
+        /// <summary>
+        /// Hands a file or folder to the desktop shell, as Process.Start(path) does (Explorer on Windows).
+        /// Mono's Process.Start(path) never reaches its desktop opener, so there xdg-open is started by name.
+        /// </summary>
+        public static Process openShell(string strPathArg) {
+            if (null == Type.GetType("Mono.Runtime")) { return Process.Start(strPathArg); }
+            return Process.Start("xdg-open", "\"" + strPathArg.Replace('\\', Path.DirectorySeparatorChar) + "\"");
+        }
+
         /// <summary>Execute an executable on Elevated Authority.</summary>
         /// <param name="strPathExeArg">Executable's absolute path to run.</param>
         /// <param name="strArgsArg">Arguments of executable.</param>

@@ -500,7 +500,7 @@ namespace shortcut_maker
           ) ;
           return ;
         }
-        Process.Start( strDir );
+        Share.openShell( strDir );
       }
       catch (Exception exArg)
       {
@@ -557,7 +557,7 @@ namespace shortcut_maker
           ) ;
           return ;
         }
-        Process.Start( strDir );
+        Share.openShell( strDir );
       }
       catch (Exception exArg)
       {
@@ -758,7 +758,7 @@ namespace shortcut_maker
       try
       {
         // The manual is looked up next to the executable.
-        Process.Start( Application.StartupPath + "\\" + PathCmd.strManual ) ;
+        Share.openShell( Application.StartupPath + "\\" + PathCmd.strManual ) ;
       }
       catch (Exception exArg)
       {
