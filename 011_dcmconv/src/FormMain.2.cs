@@ -5,7 +5,7 @@ using System.IO; //FileStream
 using System.Xml; //XmlDocument
 using System.Windows.Forms;
 using System.Globalization; //CultureInfo
-using prinerix;
+using misc;
 
 namespace dcm_conv {
 	public partial class FormMain : Form {
@@ -689,7 +689,9 @@ namespace dcm_conv {
 			this.cmBFmtDcm.Items.AddRange(new object[] {
             resources.GetString("cmBFmtDcm.Items"),
             resources.GetString("cmBFmtDcm.Items1"),
-            resources.GetString("cmBFmtDcm.Items2")});
+            resources.GetString("cmBFmtDcm.Items2"),
+            resources.GetString("cmBFmtDcm.Items3"),
+            resources.GetString("cmBFmtDcm.Items4")});
 			this.cmBFmtDcm.Name = "cmBFmtDcm";
 			this.toolTipMain.SetToolTip(this.cmBFmtDcm, resources.GetString("cmBFmtDcm.ToolTip"));
 			// 
@@ -1191,6 +1193,7 @@ namespace dcm_conv {
 			// 
 			resources.ApplyResources(this.txtBLogFile, "txtBLogFile");
 			this.txtBLogFile.Name = "txtBLogFile";
+			this.txtBLogFile.Leave += new System.EventHandler(this.txtBLogFile_Leave);
 			// 
 			// label6
 			// 
@@ -1219,7 +1222,7 @@ namespace dcm_conv {
 			// 
 			resources.ApplyResources(this.txtBODir, "txtBODir");
 			this.txtBODir.Name = "txtBODir";
-			this.txtBODir.Click += new System.EventHandler(this.txtBODir_Leave);
+			this.txtBODir.Leave += new System.EventHandler(this.txtBODir_Leave);
 			// 
 			// lblLinkPath
 			// 

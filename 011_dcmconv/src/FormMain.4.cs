@@ -31,7 +31,9 @@ namespace dcm_conv {
 
             foreach (string strT in astrArg) {
                 string strS = strT.Trim();
-                if (strS.StartsWith("/")) {
+                // An absolute path under Mono starts with "/" too: a switch is one word without
+                // another "/" that names no folder.
+                if (strS.StartsWith("/") && strS.LastIndexOf('/') == 0 && !Directory.Exists(strS)) {
                     // 引数
                     strF = strS.ToUpper();
                     if (strF.StartsWith("/CONV")) {
@@ -131,6 +133,8 @@ namespace dcm_conv {
         void startWatcher() {
             m_watcher = new FileSystemWatcher(sm_strMsgDir);
             m_watcher.Filter = "*";
+            // Events come on the UI thread, as commander works on the controls.
+            m_watcher.SynchronizingObject = this;
             m_watcher.Created += new FileSystemEventHandler(m_watcher_Created);
             m_watcher.EnableRaisingEvents = true;
         }

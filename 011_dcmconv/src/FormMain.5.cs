@@ -1825,7 +1825,7 @@ namespace dcm_conv {
 
 					/* 出力形式切替 */
 					ifmtOut		= ImageFormat.Bmp;
-					strExt		= ".jpg";
+					strExt		= ".bmp";
 					switch( this.cmBConvImg.SelectedIndex ) {
 						case 1:
 							ifmtOut	= ImageFormat.Jpeg;
@@ -1857,7 +1857,7 @@ namespace dcm_conv {
 							break;
 						case 8:
 							ifmtOut	= ImageFormat.Emf;
-							strExt	= ".exf";
+							strExt	= ".emf";
 							break;
 						case 9:
 							ifmtOut	= ImageFormat.Icon;
@@ -1978,8 +1978,15 @@ namespace dcm_conv {
 							return(true);
 						}
 
-						/* 保存 */
-						bitmap.Save(strOut, ifmtOut);
+						/* 保存 (through a stream: GDI+ does not see MONO_IOMAP paths) */
+						using( FileStream fsImg = File.Create(strOut) ) {
+							try {
+								bitmap.Save(fsImg, ifmtOut);
+							} catch( ArgumentException ) {
+								/* no encoder (Exif, WMF, EMF, Icon): PNG as .NET writes it; Mono throws */
+								bitmap.Save(fsImg, ImageFormat.Png);
+							}
+						}
 					}
 				}
 				/* 画像基本 */

@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using misc;
 using img_prinerix;
-using amy_dx;
 using FileSysPrinerix;
 using ui_prinerix;
 using dcm_lib;
@@ -57,7 +56,7 @@ namespace dcm_conv
 			{ return true; }
 			// Only a fresh entry is read from disk. Entries reached again from the dictionary skip
 			// the read, which is why clearing the dictionary is the way to force a reload.
-			if ( m_dfCur.status == dcmFile.state.INIT )
+			if ( m_dfCur.status == dcmFile.state.unloaded )
 			{
 				//--- dcmファイル読み込み ---
 				if ( m_dfCur.loadFile( m_strCurFile ) )

@@ -357,7 +357,6 @@ namespace dcm_conv
             // 
             // btnSaveExit
             // 
-            this.btnSaveExit.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnSaveExit, "btnSaveExit");
             this.btnSaveExit.Name = "btnSaveExit";
             this.btnSaveExit.UseVisualStyleBackColor = true;

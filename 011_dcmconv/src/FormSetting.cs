@@ -148,6 +148,9 @@ namespace dcm_conv
                 // isChanged stays true for the rest of the dialog's life once any save has
                 // happened, even if later edits are discarded.
                 this.isChanged = true;
+                // Closed here, after saving: Mono closes a dialog as soon as a button's
+                // DialogResult is set, before the Click handler runs.
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception exc) { FormMain.errMsgBox(this, exc); }
         }
@@ -646,7 +649,7 @@ namespace dcm_conv
                 if(rBtnOptBelowLower.Checked){
                     FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                     folderBrowserDialog.Description = FormSetting_str.btnOpt_Click_desc;
-                    folderBrowserDialog.SelectedPath = MyPath.strPathDirExistUp(txtBOut.Text, false);
+                    folderBrowserDialog.SelectedPath = MyPath.strPathDirExistUp(txtBOpt.Text, false);
                     if (DialogResult.OK != folderBrowserDialog.ShowDialog())
                         return;
 
@@ -773,7 +776,7 @@ namespace dcm_conv
                 {
                     FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                     folderBrowserDialog.Description = FormSetting_str.btnLog_Click_desc;
-                    folderBrowserDialog.SelectedPath = MyPath.strPathDirExistUp(txtBOut.Text, false);
+                    folderBrowserDialog.SelectedPath = MyPath.strPathDirExistUp(txtBLog.Text, false);
                     if (DialogResult.OK != folderBrowserDialog.ShowDialog())
                         return;
 

@@ -1,0 +1,201 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using dcm_lib;
+
+// dcm_conv (011): the conversion jobs through FormMain's own methods, on temporary folders.
+public class DcmConvTests : IDisposable
+{
+    readonly string m_strDir, m_strIn, m_strOut;
+    readonly Frm m_frm = new Frm();
+
+    public DcmConvTests()
+    {
+        m_strDir = TestDcm.TempDir();
+        m_strIn = Path.Combine(m_strDir, "in");
+        m_strOut = Path.Combine(m_strDir, "out");
+        TestDcm.Write(Path.Combine(m_strIn, "a.dcm"), "20240110", "-5", "PID0", "Alpha^A");
+        TestDcm.Write(Path.Combine(m_strIn, "sub", "b.dcm"), "20240120", "0", "PID1", "Beta^B");
+        File.WriteAllText(Path.Combine(m_strIn, "notes.txt"), "not DICOM");
+    }
+
+    public void Dispose() { m_frm.Dispose(); Directory.Delete(m_strDir, true); }
+
+    void conv(params string[] astrExtra)
+    {
+        m_frm.Commander("/SILENT", "/B", m_strIn, "/A", m_strIn, "/O", m_strOut);
+        if (0 < astrExtra.Length) { m_frm.Commander(astrExtra); }
+        m_frm.Commander("/CONV");
+    }
+
+    static dcmFile read(string strPath)
+    {
+        dcmFile df = new dcmFile();
+        Assert.False(df.loadFile(strPath), strPath);
+        return df;
+    }
+
+    [Fact]
+    public void CommandLineConvertsFolderToDicomInAnotherSyntaxWithLog()
+    {
+        string strLog = Path.Combine(m_strOut, "..", "conv.log");
+        m_frm.C<CheckBox>("chkBConvFmtDcm").Checked = true;
+        m_frm.C<ComboBox>("cmBFmtDcm").SelectedIndex = Array.IndexOf(FmtDcm.arW, FmtDcm.exBig);
+        conv("/L", strLog);
+
+        Assert.Equal(3, m_frm.C<ListBox>("listBInputFiles").Items.Count);
+        dcmFile df = read(Path.Combine(m_strOut, "sub", "b.dcm"));
+        Assert.Same(FmtDcm.exBig, df.fmtDcm);
+        Assert.Equal("Beta^B", df.getStringAsciiPerOfTag(0x10, 0x10).Trim());
+        Assert.Equal(TestDcm.COLS, df.iImgWidth);
+        Assert.True(File.Exists(Path.Combine(m_strOut, "a.dcm")));
+        Assert.False(File.Exists(Path.Combine(m_strOut, "notes.txt")));   // non-DICOM copy is off
+        string strLogText = File.ReadAllText(strLog);
+        Assert.Contains("Converted and saved as", strLogText);
+        Assert.Contains("##### DICOM Converter Ended #####", strLogText);
+    }
+
+    [Fact]
+    public void ConvertsToImagesWithTheirExtensionsAndToXml()
+    {
+        m_frm.C<CheckBox>("chkBSaveAsDcm").Checked = false;
+        m_frm.C<CheckBox>("chkBSaveAsImg").Checked = true;
+        m_frm.C<CheckBox>("chkBSaveAsXml").Checked = true;
+        m_frm.C<ComboBox>("cmBConvImg").SelectedIndex = 0;          // BMP
+        conv();
+        m_frm.C<ComboBox>("cmBConvImg").SelectedIndex = 2;          // PNG
+        m_frm.Commander("/CONV");
+
+        Assert.Equal("BM", File.ReadAllText(Path.Combine(m_strOut, "a.bmp")).Substring(0, 2));
+        using (Bitmap bmp = new Bitmap(Path.Combine(m_strOut, "sub", "b.png")))
+        {
+            Assert.Equal(TestDcm.COLS, bmp.Width);
+            Assert.Equal(TestDcm.ROWS, bmp.Height);
+        }
+        XmlDocument xd = new XmlDocument();
+        xd.Load(Path.Combine(m_strOut, "a.xml"));
+        Assert.Contains("Alpha^A", xd.OuterXml);
+        Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
+    }
+
+    [Fact]
+    public void StudyDateFilterKeepsOrExcludesTheRange()
+    {
+        m_frm.C<CheckBox>("chkBDate").Checked = true;
+        m_frm.C<DateTimePicker>("dtPkStart").Value = new DateTime(2024, 1, 15);
+        m_frm.C<DateTimePicker>("dtPkEnd").Value = new DateTime(2024, 1, 31);
+        conv();
+        Assert.True(File.Exists(Path.Combine(m_strOut, "sub", "b.dcm")));
+        Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
+
+        Directory.Delete(m_strOut, true);
+        m_frm.C<CheckBox>("chkBDateOut").Checked = true;
+        m_frm.Commander("/CONV");
+        Assert.True(File.Exists(Path.Combine(m_strOut, "a.dcm")));
+        Assert.False(File.Exists(Path.Combine(m_strOut, "sub", "b.dcm")));
+    }
+
+    [Fact]
+    public void SliceLocationFilterKeepsTheRange()
+    {
+        m_frm.C<CheckBox>("chkBLoc").Checked = true;
+        m_frm.C<NumericUpDown>("numLocStart").Value = -1;
+        m_frm.C<NumericUpDown>("numLocEnd").Value = 1;
+        conv();
+        Assert.True(File.Exists(Path.Combine(m_strOut, "sub", "b.dcm")));
+        Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
+    }
+
+    [Fact]
+    public void WithoutExtensionOptionNamesStayAndExistingFilesAreReplaced()
+    {
+        m_frm.C<CheckBox>("chkBExt").Checked = false;
+        Directory.CreateDirectory(m_strOut);
+        File.WriteAllText(Path.Combine(m_strOut, "a"), "old");
+        conv();
+        Assert.Equal("PID0", read(Path.Combine(m_strOut, "a")).getStringAsciiPerOfTag(0x10, 0x20).Trim());
+        Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
+    }
+
+    [Fact]
+    public void PathScriptAndScriptFileShapeTheOutput()
+    {
+        string strScript = Path.Combine(m_strIn, "..", "blank.dcmcs");
+        File.WriteAllText(strScript, "dcm_conv opt\nTAG 0010 0010=emptify\n");
+        m_frm.C<CheckBox>("chkBPath").Checked = true;
+        m_frm.C<TextBox>("txtBPath").Text = "{ODIR}\\{PTID}\\{FILE}";
+        m_frm.C<CheckBox>("chkBOptFile").Checked = true;
+        conv("/S", strScript);
+        dcmFile df = read(Path.Combine(m_strOut, "PID1", "b.dcm"));
+        Assert.Equal("", df.getStringAsciiPerOfTag(0x10, 0x10).Trim('\0', ' '));
+        Assert.True(File.Exists(Path.Combine(m_strOut, "PID0", "a.dcm")));
+    }
+
+    [Fact]
+    public void MessageFileInMsgFolderAddsItsFiles()
+    {
+        IntPtr h = m_frm.f.Handle;          // the watcher reports on the window's thread
+        m_frm.Call("startWatcher");
+        string strMsg = misc.EncDec.encStrToPerEsc("\"/SILENT\" \"/B\" \"" + m_strIn + "\" \"/A\" \"" + m_strIn + "\"");
+        File.WriteAllText(Path.Combine(dcm_conv.FormMain.strMsgDir, strMsg), "DICOM Converter Messaging\n");
+        ListBox lb = m_frm.C<ListBox>("listBInputFiles");
+        for (int i = 0; i < 100 && lb.Items.Count < 3; i++) { Application.DoEvents(); Thread.Sleep(100); }
+        m_frm.Call("stopWatcher");
+        Assert.Equal(3, lb.Items.Count);
+        Assert.False(File.Exists(Path.Combine(dcm_conv.FormMain.strMsgDir, strMsg)));
+    }
+
+    [Fact]
+    public void FolderPoliciesFromTheSettingsLimitTheInputFolder()
+    {
+        try
+        {
+            Frm.Set("iInputSetting", (int)dcm_conv.IDIR_SETTING.INSIDESPC);
+            Frm.Set("strInputDirSetting", m_strIn);
+            Assert.False((bool)m_frm.Call("updateIDir", Path.Combine(m_strIn, "sub"), false));
+            Assert.True((bool)m_frm.Call("updateIDir", m_strOut + "x", false));
+            Frm.Set("iInputSetting", (int)dcm_conv.IDIR_SETTING.FIXEDSPC);
+            Assert.True((bool)m_frm.Call("updateIDir", Path.Combine(m_strIn, "sub"), false));
+            Assert.False((bool)m_frm.Call("updateIDir", m_strIn, false));
+        }
+        finally
+        {
+            Frm.Set("iInputSetting", 0);
+            Frm.Set("strInputDirSetting", "");
+        }
+    }
+
+    [Fact]
+    public void PasswordLockDisablesTheSettingsUntilTheRightPassword()
+    {
+        const System.Reflection.BindingFlags BF = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+        Func<dcm_conv.FormSetting, string, object> fld = (fs, n) => typeof(dcm_conv.FormSetting).GetField(n, BF).GetValue(fs);
+        Action<dcm_conv.FormSetting, string> click = (fs, n) => typeof(dcm_conv.FormSetting).GetMethod(n, BF).Invoke(fs, new object[] { null, EventArgs.Empty });
+        try
+        {
+            using (dcm_conv.FormSetting fs = new dcm_conv.FormSetting())
+            {
+                click(fs, "FormSetting_Load");
+                ((TextBox)fld(fs, "txtBPass")).Text = "pw";
+                click(fs, "btnPassSet_Click");
+            }
+            using (dcm_conv.FormSetting fs = new dcm_conv.FormSetting())
+            {
+                click(fs, "FormSetting_Load");
+                Assert.False(((GroupBox)fld(fs, "grpBIn")).Enabled);
+                ((TextBox)fld(fs, "txtBPass")).Text = "pw";
+                click(fs, "btnPass_Click");
+                Assert.True(((GroupBox)fld(fs, "grpBIn")).Enabled);
+            }
+        }
+        finally
+        {
+            Frm.Set("strHassedPwd", "");
+            Frm.Settings.GetType().GetMethod("Save").Invoke(Frm.Settings, null);
+        }
+    }
+}

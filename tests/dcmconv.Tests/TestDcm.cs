@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+
+// Test data made in code: a small 16-bit MONOCHROME2 DICOM file (explicit VR little endian).
+static class TestDcm
+{
+    public const int COLS = 32, ROWS = 24;
+
+    public static void Write(string strPath, string strDate, string strLoc, string strPtId, string strName)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(strPath));
+        byte[] abyPix = new byte[COLS * ROWS * 2];
+        for (int i = 0; i < COLS * ROWS; i++) { BitConverter.GetBytes((ushort)(100 + i % 1000)).CopyTo(abyPix, i * 2); }
+        MemoryStream msMeta = new MemoryStream(), msData = new MemoryStream();
+        ele(msMeta, 0x0002, 0x0001, "OB", new byte[] { 0, 1 });
+        ele(msMeta, 0x0002, 0x0002, "UI", "1.2.840.10008.5.1.4.1.1.2");
+        ele(msMeta, 0x0002, 0x0003, "UI", "1.2.3.4." + strPtId.Length + "." + strLoc.Length);
+        ele(msMeta, 0x0002, 0x0010, "UI", "1.2.840.10008.1.2.1");
+        ele(msData, 0x0008, 0x0016, "UI", "1.2.840.10008.5.1.4.1.1.2");
+        ele(msData, 0x0008, 0x0018, "UI", "1.2.3.4." + strPtId.Length + "." + strLoc.Length);
+        ele(msData, 0x0008, 0x0020, "DA", strDate);
+        ele(msData, 0x0008, 0x0060, "CS", "CT");
+        ele(msData, 0x0010, 0x0010, "PN", strName);
+        ele(msData, 0x0010, 0x0020, "LO", strPtId);
+        ele(msData, 0x0020, 0x000D, "UI", "1.2.3.4.5");
+        ele(msData, 0x0020, 0x000E, "UI", "1.2.3.4.6");
+        ele(msData, 0x0020, 0x0013, "IS", "1");
+        ele(msData, 0x0020, 0x1041, "DS", strLoc);
+        ele(msData, 0x0028, 0x0002, "US", BitConverter.GetBytes((ushort)1));
+        ele(msData, 0x0028, 0x0004, "CS", "MONOCHROME2");
+        ele(msData, 0x0028, 0x0010, "US", BitConverter.GetBytes((ushort)ROWS));
+        ele(msData, 0x0028, 0x0011, "US", BitConverter.GetBytes((ushort)COLS));
+        ele(msData, 0x0028, 0x0100, "US", BitConverter.GetBytes((ushort)16));
+        ele(msData, 0x0028, 0x0101, "US", BitConverter.GetBytes((ushort)12));
+        ele(msData, 0x0028, 0x0102, "US", BitConverter.GetBytes((ushort)11));
+        ele(msData, 0x0028, 0x0103, "US", BitConverter.GetBytes((ushort)0));
+        ele(msData, 0x0028, 0x1050, "DS", "600");
+        ele(msData, 0x0028, 0x1051, "DS", "1000");
+        ele(msData, 0x7FE0, 0x0010, "OW", abyPix);
+        using (FileStream fs = File.Create(strPath))
+        {
+            fs.Write(new byte[128], 0, 128);
+            fs.Write(Encoding.ASCII.GetBytes("DICM"), 0, 4);
+            MemoryStream msLen = new MemoryStream();
+            ele(msLen, 0x0002, 0x0000, "UL", BitConverter.GetBytes((uint)msMeta.Length));
+            msLen.WriteTo(fs); msMeta.WriteTo(fs); msData.WriteTo(fs);
+        }
+    }
+
+    static void ele(Stream s, int iGrp, int iEle, string strVr, string strVal)
+    {
+        if (strVal.Length % 2 == 1) { strVal += (strVr == "UI") ? "\0" : " "; }
+        ele(s, iGrp, iEle, strVr, Encoding.ASCII.GetBytes(strVal));
+    }
+
+    static void ele(Stream s, int iGrp, int iEle, string strVr, byte[] abyVal)
+    {
+        BinaryWriter bw = new BinaryWriter(s);
+        bw.Write((ushort)iGrp); bw.Write((ushort)iEle); bw.Write(Encoding.ASCII.GetBytes(strVr));
+        if (strVr == "OB" || strVr == "OW") { bw.Write((ushort)0); bw.Write((uint)abyVal.Length); }
+        else { bw.Write((ushort)abyVal.Length); }
+        bw.Write(abyVal);
+        bw.Flush();
+    }
+
+    public static string TempDir()
+    {
+        string str = Path.Combine(Path.GetTempPath(), "dcmconv_t_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(str);
+        return str;
+    }
+}
+
+// FormMain as the program runs it: constructed and loaded, its own (private) members reached by name.
+class Frm : IDisposable
+{
+    public readonly dcm_conv.FormMain f = new dcm_conv.FormMain();
+    const BindingFlags BF = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+    public Frm()
+    {
+        Call("FormMain_Load", null, EventArgs.Empty);
+        C<CheckBox>("chkBOverWrite").Checked = false;
+    }
+    public T C<T>(string strName) { return (T)typeof(dcm_conv.FormMain).GetField(strName, BF).GetValue(f); }
+    public object Call(string strName, params object[] aobjArg)
+    {
+        foreach (MethodInfo mi in typeof(dcm_conv.FormMain).GetMethods(BF))
+        {
+            if (mi.Name == strName && mi.GetParameters().Length == aobjArg.Length) { return mi.Invoke(f, aobjArg); }
+        }
+        throw new MissingMethodException(strName);
+    }
+    public void Commander(params string[] astrArg) { Call("commander", new object[] { astrArg }); }
+    public void Dispose() { f.Dispose(); }
+
+    public static object Settings
+    {
+        get { return typeof(dcm_conv.FormMain).Assembly.GetType("dcm_conv.Properties.Settings").GetProperty("Default").GetValue(null); }
+    }
+    public static void Set(string strName, object objVal) { Settings.GetType().GetProperty(strName).SetValue(Settings, objVal); }
+}
