@@ -686,7 +686,7 @@ namespace dcm_conv
 		private void btnIDirOpen_Click( object sender, EventArgs e )
 		{
 			try
-			{ System.Diagnostics.Process.Start( txtBIDir.Text ); }
+			{ Share.openShell( txtBIDir.Text ); }
 			catch ( Exception ex )
 			{
 				errMsgBox( this, ex );

@@ -57,7 +57,7 @@ namespace dcm_conv
 		void lblLinkConv_Click(object sender, EventArgs e)
 		{
 			try {
-				Process.Start(Application.StartupPath + "\\" + FormMain_str._CONV_MANUAL);
+				Share.openShell(Application.StartupPath + "\\" + FormMain_str._CONV_MANUAL);
 			} catch (Exception ex) {
 				errMsgBox(this, ex);
 			}
@@ -192,7 +192,7 @@ namespace dcm_conv
 		void lblLinkPath_Click(object sender, EventArgs e)
 		{
 			try {
-				Process.Start(Application.StartupPath + "\\" + PathCmd.strManual);
+				Share.openShell(Application.StartupPath + "\\" + PathCmd.strManual);
 			} catch (Exception ex) {
 				errMsgBox(this, ex);
 			}
@@ -256,7 +256,7 @@ namespace dcm_conv
 		void btnODirOpen_Click(object sender, EventArgs e)
 		{
 			try {
-				Process.Start(this.txtBODir.Text);
+				Share.openShell(this.txtBODir.Text);
 			} catch (Exception ex) {
 				errMsgBox(this, ex);
 			}
@@ -323,7 +323,7 @@ namespace dcm_conv
 		void btnLogFileOpen_Click(object sender, EventArgs e)
 		{
 			try {
-				Process.Start(this.txtBLogFile.Text);
+				Share.openShell(this.txtBLogFile.Text);
 			} catch (Exception ex) {
 				errMsgBox(this, ex);
 			}
