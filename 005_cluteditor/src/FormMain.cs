@@ -1586,8 +1586,8 @@ namespace clut_editor
 
             try {
                 XmlNode xnRoot = m_xDoc.DocumentElement as XmlNode;
-                XmlNodeList xnl = xnRoot.ChildNodes;
-                // The index counts every child node of the root.
+                XmlNodeList xnl = xnRoot.SelectNodes("lutTable");
+                // The index counts the lutTable children only, as loadClut lists them in cmBLut.
                 if (xnl.Count <= iArg) { return null; }
                 XmlNode xnTmp = xnl[iArg];
                 List<Color> lstCol = new List<Color>();
@@ -2476,7 +2476,7 @@ namespace clut_editor
         private void btnCommConf_Click(object sender, EventArgs e)
         {
             try {
-                System.Diagnostics.Process.Start(Application.StartupPath + @"\common_configurator.exe");
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "common_configurator.exe"));
             } catch (Exception ex) {
                 Share.errMsgBox(this, ex);
             }
@@ -2485,7 +2485,7 @@ namespace clut_editor
         private void btnRegConf_Click(object sender, EventArgs e)
         {
             try {
-                System.Diagnostics.Process.Start(Application.StartupPath + @"\reg_configurator.exe");
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "reg_configurator.exe"));
             } catch (Exception ex) {
                 Share.errMsgBox(this, ex);
             }

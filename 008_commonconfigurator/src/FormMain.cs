@@ -439,7 +439,7 @@ private void btnWlwwOpen_Click(object sender, EventArgs e) {
     // Only existing folders are opened; starting a folder path through the shell shows it in
     // Explorer.
     if ( ! Directory.Exists( txtBWlww.Text ) ) { return; }
-    Process.Start( txtBWlww.Text );
+    Share.openShell( txtBWlww.Text );
   } catch( Exception ee ) {
     Share.errMsgBox( this, ee );
   }
@@ -476,7 +476,7 @@ private void btnGammaCopy_Click(object sender, EventArgs e) {
 private void btnGammaOpen_Click(object sender, EventArgs e) {
   try {
     if ( ! Directory.Exists( txtBGamma.Text ) ) { return; }
-    Process.Start( txtBGamma.Text );
+    Share.openShell( txtBGamma.Text );
   } catch( Exception ee ) {
     Share.errMsgBox( this, ee );
   }
@@ -511,7 +511,7 @@ private void btnClutCopy_Click(object sender, EventArgs e) {
 private void btnClutOpen_Click(object sender, EventArgs e) {
   try {
     if ( ! Directory.Exists( txtBClut.Text ) ) { return; }
-    Process.Start( txtBClut.Text );
+    Share.openShell( txtBClut.Text );
   } catch( Exception ee ) {
     Share.errMsgBox( this, ee );
   }
@@ -546,7 +546,7 @@ private void btnCombiCopy_Click(object sender, EventArgs e) {
 private void btnCombiOpen_Click(object sender, EventArgs e) {
   try {
     if ( ! Directory.Exists( txtBCombi.Text ) ) { return; }
-    Process.Start( txtBCombi.Text );
+    Share.openShell( txtBCombi.Text );
   } catch( Exception ee ) {
     Share.errMsgBox( this, ee );
   }

@@ -1694,7 +1694,7 @@ namespace dcm_conv {
 					if( m_FrmOpt.isProtoName ) {
 						if( overwriteTag(
 							dcmAct,
-							24, 48,
+							24, 4144,
 							this.m_FrmOpt.strProtoName,
 							strIPathArg,
 							swArg,

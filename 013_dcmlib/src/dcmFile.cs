@@ -2344,6 +2344,7 @@ namespace dcm_lib{
 				);
 				return true;
 			}
+			m_dicStrDispByLTag = null; m_dicStrAsciiBsByLTag = null; m_dicStrCwPathByLTag = null;
 			//overwrite if that already exists
 			long lTg = (tag1Arg<<16) | tag2Arg;
 			List<dcmElement> lstEle;

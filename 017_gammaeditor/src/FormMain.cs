@@ -1014,6 +1014,7 @@ namespace gamma_editor {
 				if (!m_isDlg)
 				{
 					this.txtBMsg.Text = strPathFileWrk;
+					m_strPathFile = strPathFileWrk;
 				}
 				m_gam = gam;
 
@@ -1147,7 +1148,7 @@ namespace gamma_editor {
 			try
 			{
 				// The pages share m_gamNew, so Confirm takes whatever preview is current.
-				m_gam = m_gamNew;
+				m_gam = m_gamNew ?? m_gam;
 				drawGamma();
 			}
 			catch (Exception ex)
@@ -1247,7 +1248,7 @@ namespace gamma_editor {
 
 			try
 			{
-				m_gam = m_gamNew;
+				m_gam = m_gamNew ?? m_gam;
 				drawGamma();
 
 			}
@@ -1819,7 +1820,7 @@ namespace gamma_editor {
 
 			try
 			{
-				m_gam = m_gamNew;
+				m_gam = m_gamNew ?? m_gam;
 				drawGamma();
 
 			}
@@ -2399,7 +2400,7 @@ namespace gamma_editor {
 				// throws and the error box shows the exception.
 				System.Diagnostics.Process.Start(
 					Application.StartupPath
-					+ "\\common_configurator.exe"
+					+ Path.DirectorySeparatorChar + "common_configurator.exe"
 				);
 			}
 			catch (Exception ex)
@@ -2416,7 +2417,7 @@ namespace gamma_editor {
 			{
 				System.Diagnostics.Process.Start(
 					Application.StartupPath
-					+ "\\reg_configurator.exe"
+					+ Path.DirectorySeparatorChar + "reg_configurator.exe"
 				);
 			}
 			catch (Exception ex)

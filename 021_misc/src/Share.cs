@@ -12,7 +12,7 @@ namespace misc {
                 Share_str._PROG_ERR + "\n" +
                 string.Format(Share_str._EX_MSG, exArg.Message) + "\n" +
                 exArg.StackTrace,
-                Share_str._ERROR + " | " + frmArg.Text);
+                Share_str._ERROR + " | " + (null == frmArg ? "" : frmArg.Text));
         }
 
         /// <summary>Summarize the error strings.</summary>

@@ -99,6 +99,7 @@ namespace wlww_editor
 
             // Each value goes through withinMaxMin with the control's own bounds, because
             // NumericUpDown.Value throws outside Minimum..Maximum.
+            m_isUpdating = true;
             numWl.Value = misc.Share.withinMaxMin(m_wlww.decWl
                 , numWl.Maximum, numWl.Minimum);
             numWw.Value = misc.Share.withinMaxMin(m_wlww.decWw
@@ -107,6 +108,7 @@ namespace wlww_editor
                 , numMax.Maximum, numMax.Minimum);
             numMin.Value = misc.Share.withinMaxMin(m_wlww.decMin
                 , numMin.Maximum, numMin.Minimum);
+            m_isUpdating = false;
         }
 
         /// <summary>
@@ -784,7 +786,7 @@ namespace wlww_editor
             try
             {
                 // A missing executable throws, and the error is shown through errMsgBox.
-                Process.Start(Application.StartupPath + @"\common_configurator.exe");
+                Process.Start(System.IO.Path.Combine(Application.StartupPath, "common_configurator.exe"));
             }
             catch (Exception err) { misc.Share.errMsgBox(this, err); }
         }
@@ -793,7 +795,7 @@ namespace wlww_editor
         {
             try
             {
-                Process.Start(Application.StartupPath + @"\reg_configurator.exe");
+                Process.Start(System.IO.Path.Combine(Application.StartupPath, "reg_configurator.exe"));
             }
             catch (Exception err) { misc.Share.errMsgBox(this, err); }
         }

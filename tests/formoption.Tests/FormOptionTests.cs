@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using dcm_lib;
+using dcm_conv;
+
+// dcm_conv's header options dialog FormOption (job J05) as FormMain joins it.
+public class FormOptionTests : IDisposable
+{
+    readonly string m_strDir = TestDcm.TempDir();
+    readonly Frm m_frm = new Frm();
+
+    public void Dispose() { m_frm.Dispose(); }
+
+    static FormOption opt(Frm frm) { return frm.C<FormOption>("m_FrmOpt"); }
+    static T C<T>(FormOption fo, string strName)
+    {
+        return (T)typeof(FormOption).GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fo);
+    }
+
+    [Fact]
+    public void OptionsSavedInTheConversionFileAreLoadedBack()
+    {
+        FormOption fo = opt(m_frm);
+        C<ComboBox>(fo, "cmBDate").SelectedIndex = (int)FormOption.DateType.indivi;
+        C<CheckBox>(fo, "chkBStDate").Checked = true;
+        C<DateTimePicker>(fo, "dtPkStDate").Value = new DateTime(2001, 2, 3);
+        C<CheckBox>(fo, "chkBStId").Checked = true;
+        C<ComboBox>(fo, "cmBStId").SelectedIndex = (int)FormOption.IdType.subtract;
+        C<NumericUpDown>(fo, "numStId").Value = 500;
+        C<CheckBox>(fo, "chkBInUidS").Checked = true;
+        C<ComboBox>(fo, "cmBInUidS").SelectedIndex = (int)FormOption.UidType.replace;
+        C<TextBox>(fo, "txtBInUidS").Text = "1.2.3=4";
+        C<CheckBox>(fo, "chkBName").Checked = true;
+        C<TextBox>(fo, "txtBName").Text = "ANON";
+        string strFile = Path.Combine(m_strDir, "opt.dcmcc");
+        using (StreamWriter sw = new StreamWriter(strFile))
+        {
+            sw.WriteLine(FormMain.STR_DCMCC_LINE1);
+            sw.WriteLine(FormMain.STR_DCMCC_SPLIT);
+            fo.saveOpt(sw);
+        }
+
+        using (Frm frm2 = new Frm())
+        {
+            Assert.Equal(false, frm2.Call("loadCFile", strFile, false));
+            FormOption fo2 = opt(frm2);
+            Assert.Equal(FormOption.DateType.indivi, fo2.typeDate);
+            Assert.True(fo2.isStDate);
+            Assert.Equal(new DateTime(2001, 2, 3), fo2.dtStDate);
+            Assert.True(fo2.isStId);
+            Assert.Equal(FormOption.IdType.subtract, fo2.typeStId);
+            Assert.Equal(500, fo2.iStId);
+            Assert.Equal(FormOption.UidType.replace, fo2.typeInUidS);
+            Assert.Equal("1.2.3=4", fo2.strInUidS);
+            Assert.True(fo2.isName);
+            Assert.Equal("ANON", fo2.strName);
+            Assert.False(fo2.isStUid);
+        }
+    }
+
+    [Fact]
+    public void LoadOptReportsUnknownControlsAndLoadsTheRest()
+    {
+        FormOption fo = opt(m_frm);
+        using (StreamReader sr = new StreamReader(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(
+            "# BEGIN: x\nchkBNoSuch=True\nnumDateShiftAll=12\n"))))
+        {
+            string strErr = fo.loadOpt(sr);
+            Assert.Contains("chkBNoSuch", strErr);
+        }
+        fo.saveValFromForm();
+        Assert.Equal(12, fo.iDateShiftAll);
+    }
+
+    [Fact]
+    public void ConversionBlanksShiftsDatesAndRegeneratesUidsConsistently()
+    {
+        string strIn = Path.Combine(m_strDir, "in"), strOut = Path.Combine(m_strDir, "out");
+        TestDcm.Write(Path.Combine(strIn, "a.dcm"), "20240110", "-5", "PID0", "Alpha^A");
+        TestDcm.Write(Path.Combine(strIn, "b.dcm"), "20240131", "0", "PID1", "Beta^B");
+        FormOption fo = opt(m_frm);
+        C<CheckBox>(fo, "chkBDeleVrPn").Checked = true;
+        C<ComboBox>(fo, "cmBDate").SelectedIndex = (int)FormOption.DateType.shiftAll;
+        C<NumericUpDown>(fo, "numDateShiftAll").Value = 30;
+        C<CheckBox>(fo, "chkBStUid").Checked = true;
+        C<CheckBox>(fo, "chkBSeUid").Checked = true;
+        C<CheckBox>(fo, "chkBInUid").Checked = true;
+        fo.saveValFromForm();
+        m_frm.C<CheckBox>("chkBOptDlg").Checked = true;
+        m_frm.Commander("/SILENT", "/B", strIn, "/A", strIn, "/O", strOut);
+        m_frm.Commander("/CONV");
+
+        dcmFile dfA = new dcmFile(), dfB = new dcmFile();
+        Assert.False(dfA.loadFile(Path.Combine(strOut, "a.dcm")));
+        Assert.False(dfB.loadFile(Path.Combine(strOut, "b.dcm")));
+        Assert.Equal("", dfA.getStringAsciiPerOfTag(0x10, 0x10).Trim());
+        Assert.Equal("PID0", dfA.getStringAsciiPerOfTag(0x10, 0x20).Trim());
+        Assert.Equal("20240209", dfA.getStringAsciiPerOfTag(0x08, 0x20));
+        Assert.Equal("20240301", dfB.getStringAsciiPerOfTag(0x08, 0x20));
+        Assert.StartsWith("1.2.826.0.1.3680043.8.582.1.2.", dfA.getStringAsciiPerOfTag(0x20, 0x0D));
+        Assert.Equal(dfA.getStringAsciiPerOfTag(0x20, 0x0D), dfB.getStringAsciiPerOfTag(0x20, 0x0D));
+        Assert.StartsWith("1.2.826.0.1.3680043.8.582.1.3.", dfA.getStringAsciiPerOfTag(0x20, 0x0E));
+        Assert.Equal(dfA.getStringAsciiPerOfTag(0x20, 0x0E), dfB.getStringAsciiPerOfTag(0x20, 0x0E));
+        Assert.StartsWith("1.2.826.0.1.3680043.8.582.1.4.", dfA.getStringAsciiPerOfTag(0x08, 0x18));
+        Assert.NotEqual(dfA.getStringAsciiPerOfTag(0x08, 0x18), dfB.getStringAsciiPerOfTag(0x08, 0x18));
+    }
+}
