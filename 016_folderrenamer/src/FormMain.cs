@@ -907,10 +907,8 @@ namespace folder_renamer {
                     return;
                 }
                 
-                System.Diagnostics.Process proc = new System.Diagnostics.Process();
-                // Starting a folder path opens that folder in the Windows shell.
-                proc.StartInfo.FileName = strPath;
-                proc.Start();
+                // Starting a folder path opens that folder in the desktop shell.
+                misc.Share.openShell(strPath);
                 
             }catch(Exception ex){
                 errMsgBox(this, ex);
