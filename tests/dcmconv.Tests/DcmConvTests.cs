@@ -198,4 +198,37 @@ public class DcmConvTests : IDisposable
             Frm.Settings.GetType().GetMethod("Save").Invoke(Frm.Settings, null);
         }
     }
+
+    [Fact]
+    public void PreviewShowsSelectedFileWithOverlayAndFollowsWlWwBoxesAndPaging()
+    {
+        dmy_dx.dx dx = m_frm.C<dmy_dx.dx>("m_dx");
+        m_frm.C<CheckBox>("chkBStudy").Checked = true;
+        m_frm.C<CheckBox>("chkBPtName").Checked = true;
+        m_frm.C<CheckBox>("chkBPtID").Checked = true;
+        m_frm.Commander("/SILENT", "/B", m_strIn, "/A", Path.Combine(m_strIn, "a.dcm"), Path.Combine(m_strIn, "sub", "b.dcm"));
+        ListBox lb = m_frm.C<ListBox>("listBInputFiles");
+        lb.SelectedIndex = 0;                               // the user clicks the first file
+
+        Assert.Equal(TestDcm.COLS, dx.bmpImg.Width);
+        Assert.Equal(TestDcm.ROWS, dx.bmpImg.Height);
+        Assert.Contains("Study Date:20240110", dx.strTextTopLeft);
+        Assert.Contains("Name: Alpha^A", dx.strTextTopLeft);
+        Assert.Contains("ID: PID0", dx.strTextTopLeft);
+        // the last pixel (value 867) at WL 600 / WW 1000 is mid grey; at WL 1200 / WW 100 it is black
+        m_frm.C<NumericUpDown>("numWl").Value = 600;
+        m_frm.C<NumericUpDown>("numWw").Value = 1000;
+        m_frm.Call("btnRedraw_Click", null, EventArgs.Empty);
+        Assert.InRange(dx.bmpImg.GetPixel(TestDcm.COLS - 1, TestDcm.ROWS - 1).R, 180, 210);
+        m_frm.C<NumericUpDown>("numWl").Value = 1200;
+        m_frm.C<NumericUpDown>("numWw").Value = 100;
+        m_frm.Call("btnRedraw_Click", null, EventArgs.Empty);
+        Assert.Equal(0, dx.bmpImg.GetPixel(TestDcm.COLS - 1, TestDcm.ROWS - 1).R);
+
+        m_frm.Call("btnNext_MouseEnter", null, EventArgs.Empty);   // the list turns single-select under the pointer
+        m_frm.Call("btnNext_Click", null, EventArgs.Empty);
+        Assert.Equal(1, lb.SelectedIndex);
+        Assert.Contains("Name: Beta^B", dx.strTextTopLeft);
+        Assert.Equal(TestDcm.COLS, dx.bmpImg.Width);
+    }
 }

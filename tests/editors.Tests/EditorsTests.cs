@@ -128,4 +128,51 @@ public class EditorsTests
         Assert.Equal(common_config.Conf.strDirClutDef, ctl<TextBox>(frm, "txtBClut").Text);
         frm.Close();
     }
+
+    [Fact]
+    public void WlwwEditor_KeepsLanguageAndPlaceForTheNextStart()
+    {
+        var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+        var settings = typeof(wlww_editor.FormMain).Assembly.GetType("wlww_editor.Properties.Settings");
+        var appSetting = (System.Configuration.ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null);
+        // The language combo tells the user it applies at the next start: close that message box.
+        int iMsgBoxes = 0;
+        Timer tmr = new Timer { Interval = 100 };
+        tmr.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f.GetType().Name == "MessageBoxForm") { iMsgBoxes++; f.Close(); break; }
+            }
+        };
+        try
+        {
+            wlww_editor.FormMain frm = show(() => new wlww_editor.FormMain(), "");
+            tmr.Start();
+            ctl<ComboBox>(frm, "cmBLang").SelectedIndex = 2; // Japanese
+            tmr.Stop();
+            Assert.Equal(1, iMsgBoxes);
+            Assert.NotEqual("ja", System.Threading.Thread.CurrentThread.CurrentUICulture.Name); // not applied now
+            frm.Location = new Point(57, 43);
+            Application.DoEvents();
+            frm.Close();
+
+            appSetting.Reload(); // what was saved, not what is in memory
+            Assert.Equal("ja", appSetting["strLang"]);
+            Assert.Equal(new Point(57, 43), appSetting["ptFormMain"]);
+
+            frm = show(() => new wlww_editor.FormMain(), "");
+            Assert.Equal("ja", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
+            Assert.Equal(2, ctl<ComboBox>(frm, "cmBLang").SelectedIndex);
+            Assert.Equal(new Point(57, 43), frm.Location);
+            frm.Close();
+        }
+        finally
+        {
+            tmr.Dispose();
+            appSetting["strLang"] = "";
+            appSetting.Save();
+            System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+        }
+    }
 }
