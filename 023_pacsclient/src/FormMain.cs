@@ -28,7 +28,7 @@ namespace pacs_client
         /// </summary>
         private const string STR_IPC_PORT = "TELSAVEX_DCM_VIEWER";
         private const string STR_IPC_OBJ = "RemoteObject";
-        private const string STR_IPC_URL = "Ipc://" + STR_IPC_PORT + "/" + STR_IPC_OBJ;
+        private const string STR_IPC_URL = "ipc://" + STR_IPC_PORT + "/" + STR_IPC_OBJ;
 
         private IContainer components;
         private TextBox txtBId;
@@ -54,7 +54,7 @@ namespace pacs_client
         private Button btnOpenEx;
         private Button btnSearch;
 
-        public readonly string strViewerPath = Application.StartupPath + @"\dcm_viewer.exe";
+        public readonly string strViewerPath = Path.Combine(Application.StartupPath, "dcm_viewer.exe");
         public readonly string STR_APPNAME = "PACS Client";
 
         private Properties.Settings appSetting = Properties.Settings.Default;
@@ -417,7 +417,7 @@ namespace pacs_client
         /// </summary>
         private int getILevelViewer()
         {
-            Process[] aprc = Process.GetProcessesByName("dcm_viewer");
+            Process[] aprc = RemObjProc.aprcByName("dcm_viewer");
             if (null == aprc) { return 0; }
             if (aprc.Length < 1) { return 0; }
 
@@ -629,12 +629,12 @@ namespace pacs_client
 
         private void addEntry(dcmFile dfArg, string strPathArg)
         {
-            // Only DICM and NOMETA statuses produce an entry. Any other status is dropped without
+            // Only goodDicom and badDicom statuses produce an entry. Any other status is dropped without
             // notice.
             if (null == dfArg) { return; }
-            if (dcmFile.state.DICM != dfArg.status)
+            if (dcmFile.state.goodDicom != dfArg.status)
             {
-                if (dcmFile.state.NOMETA != dfArg.status) { return; }
+                if (dcmFile.state.badDicom != dfArg.status) { return; }
             }
 
             string strPtId = dfArg.getStringAsciiPerOfTag(0x10, 0x10).Trim();
@@ -651,7 +651,7 @@ namespace pacs_client
 
             if (null != m_lstSt)
             {
-                m_lstSt.Add(se);
+                lock (m_lstSt) { m_lstSt.Add(se); }
             }
         }
 
@@ -779,7 +779,7 @@ namespace pacs_client
             DateTime dt2 = (chkBDateSpan.Checked ? dtPkDateSpan.Value.Date : dt).AddDays(1);
             string sAccn = txtBAccn.Text.Trim();
 
-            foreach (StudyEntry se in m_lstSt)
+            lock (m_lstSt) foreach (StudyEntry se in m_lstSt)
             {
                 if (chkBId.Checked)
                 {
@@ -873,8 +873,8 @@ namespace pacs_client
                 // iDatePath 1 expects one yyyyMMdd folder per day, and 2 expects nested year,
                 // month and day folders. Only the start date picks the folder, even when a span is
                 // set.
-                if (1 == appSetting.iDatePath) { strTgt += dtPkDate.Value.ToString("\\yyyyMMdd"); }
-                else if (2 == appSetting.iDatePath) { strTgt += dtPkDate.Value.ToString("\\yyyy\\MM\\dd"); }
+                if (1 == appSetting.iDatePath) { strTgt += dtPkDate.Value.ToString(@"\\yyyyMMdd"); }
+                else if (2 == appSetting.iDatePath) { strTgt += dtPkDate.Value.ToString(@"\\yyyy\\MM\\dd"); }
             }
 
             if (null != m_lstSt) { m_lstSt.Clear(); }
@@ -930,7 +930,7 @@ namespace pacs_client
             {
                 Process proc = new Process();
                 proc.StartInfo.FileName = strViewerPath;
-                proc.StartInfo.Arguments = strArg;
+                proc.StartInfo.Arguments = "\"" + strArg + "\"";
                 proc.Start();
             }
             catch (Exception e)
@@ -964,7 +964,7 @@ namespace pacs_client
 
                     // The Explorer variant hands the path to the shell, which opens folders in
                     // Explorer.
-                    if (isExArg) { Process.Start(strPath); }
+                    if (isExArg) { Share.openShell(strPath); }
                     else { openWithViewer(strPath); }
                 }
                 catch (Exception e)
@@ -983,13 +983,11 @@ namespace pacs_client
 
                     if (iRow < 0) { continue; }
                     if (m_lstStShow.Count <= iRow) { continue; }
-                    string strPath = gvMain[6, iRow].ToString();
+                    string strPath = gvMain[6, iRow].Value.ToString();
                     if (null == strPath) { continue; }
                     if (strPath.Length < 1) { continue; }
 
-                    strPath = m_lstStShow[iRow].strPath;
-
-                    if (isExArg) { Process.Start(strPath); }
+                    if (isExArg) { Share.openShell(strPath); }
                     else { openWithViewer(strPath); }
                 }
                 catch (Exception e)
@@ -1201,7 +1199,7 @@ namespace pacs_client
                 {
                     // Registering a second IPC channel throws. The error is ignored so that later
                     // loads still reach the client type registration.
-                    ChannelServices.RegisterChannel(new IpcChannel(), true);
+                    ChannelServices.RegisterChannel(new IpcChannel(), false);
                 }
                 catch { }
 

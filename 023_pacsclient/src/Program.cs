@@ -28,16 +28,7 @@ namespace pacs_client
                         {
                             strArg += " ";
                         }
-                        // strArg always starts with a quote after the first argument, so only the
-                        // first is wrapped and later ones are appended bare, e.g. a b gives "a" b.
-                        if (strArg.StartsWith("\""))
-                        {
-                            strArg += astr[i];
-                        }
-                        else
-                        {
-                            strArg += "\"" + astr[i] + "\"";
-                        }
+                        strArg += "\"" + astr[i] + "\"";
 
                     }
                 }
@@ -46,11 +37,11 @@ namespace pacs_client
                 try
                 {
                     System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(
-                        new System.Runtime.Remoting.Channels.Ipc.IpcChannel(), true);
+                        new System.Runtime.Remoting.Channels.Ipc.IpcChannel(), false);
 
                     // The port name and object URI must match the server registration below, or
                     // setCmd runs in a local object with no form.
-                    System.Runtime.Remoting.RemotingConfiguration.RegisterWellKnownClientType(typeof(RemoteObject), "Ipc://TELSAVEX_PACS_CLIENT/RemoteObjectPacs");
+                    System.Runtime.Remoting.RemotingConfiguration.RegisterWellKnownClientType(typeof(RemoteObject), "ipc://TELSAVEX_PACS_CLIENT/RemoteObjectPacs");
                     RemoteObject remoteObject = new RemoteObject();
                     remoteObject.setCmd( strArg );
                 }
@@ -80,7 +71,7 @@ namespace pacs_client
                 System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(
                     new System.Runtime.Remoting.Channels.Ipc.IpcChannel(props,
                         new System.Runtime.Remoting.Channels.BinaryClientFormatterSinkProvider(),
-                        serverProvider), true);
+                        serverProvider), false);
 
                 System.Runtime.Remoting.RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemoteObject), "RemoteObjectPacs",
                     System.Runtime.Remoting.WellKnownObjectMode.Singleton);

@@ -547,7 +547,7 @@ namespace reg_configurator
 
             extLjpg = new Ext(".ljpg", FileType.ftLess);
             extLjpeg = new Ext(".ljpeg", FileType.ftLess);
-            extJpegls = new Ext(".jpegls", FileType.ftLess);
+            extJpegls = new Ext(".jpegls", FileType.ftLs);
             extJpls = new Ext(".jpls", FileType.ftLs);
             extJls = new Ext(".jls", FileType.ftLs);
             extJp2 = new Ext(".jp2", FileType.ftJp2k);

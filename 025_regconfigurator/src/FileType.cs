@@ -282,10 +282,8 @@ namespace reg_configurator
                 // 旧Openキーがあったら、削除
                 if (strNameOld != null)
                 {
-                    // Removes the key under the previous name; DeleteSubKeyTree throws if that key
-                    // does not exist, so on a fresh install reg returns true here even though the
-                    // new key was written.
-                    Registry.ClassesRoot.DeleteSubKeyTree(strNameOld);
+                    // Removes the key under the previous name, if there is one.
+                    Registry.ClassesRoot.DeleteSubKeyTree(strNameOld, false);
                 }
             }
             catch (Exception e)

@@ -48,7 +48,9 @@ namespace dcm_viewer
 
             Hashtable props = new Hashtable();
             props["portName"] = RemObjViewer.strIpcPort;
-            ChannelServices.RegisterChannel(new IpcServerChannel(props, null), false);
+            // A copy started at the same moment may have taken the port first: its log line is written, so end.
+            try { ChannelServices.RegisterChannel(new IpcServerChannel(props, null), false); }
+            catch { return; }
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemObjViewer), RemObjViewer.strIpcObj, WellKnownObjectMode.Singleton);
 
             sm_form = new Form();
