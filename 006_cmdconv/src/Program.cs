@@ -1054,13 +1054,12 @@ namespace cmd_conv
                                                         if (iArgW == I_UNDEF || iArgH == I_UNDEF)
                                                         {
                                                             double[] adPixSz = dcm.adSzPix;
-                                                            if (adPixSz != null && 2 <= adPixSz.Length && 0.0d < adPixSz[1])
+                                                            if (adPixSz != null && 2 <= adPixSz.Length && 0.0d < adPixSz[0])
                                                             {
-                                                                // The ratio is the first spacing value over the
-                                                                // second, e.g. 0.5 / 0.25 gives 2.0; the check
-                                                                // against zero keeps the division from producing
-                                                                // infinity.
-                                                                dbPixSpcRatio = adPixSz[0] / adPixSz[1];
+                                                                // adSzPix is {pixel width, pixel height} (dcm_lib
+                                                                // reverses PixelSpacing's row\column order), so the
+                                                                // height-over-width ratio is the second over the first.
+                                                                dbPixSpcRatio = adPixSz[1] / adPixSz[0];
                                                             }
                                                         }
                                                     }

@@ -367,8 +367,7 @@ namespace reg_configurator
             ftMove = new FileType("PRINERIX.Mv.Cnf", FileType_str.dcmmm, App.appMv, "FILE_MOVER_SETTING_FILE");
             ftShort = new FileType("PRINERIX.Sh.Cnf", FileType_str.dcmsh, App.appSh, "SHORTCUT_MAKER_SETTING_FILE");
 
-            // deleAll walks this array, so a type not listed here is never removed; the Table
-            // Maker types are absent from it.
+            // deleAll walks this array, so a type not listed here is never removed.
             aFtAll = new FileType[]
             {
                 // dcm_viewer
@@ -403,6 +402,10 @@ namespace reg_configurator
                 ftCnvIn,
                 ftCnvCnv,
                 ftCnvScr,
+
+                // table maker
+                ftTbmFl,
+                ftTbmTl,
 
                 // mover
                 ftMove,

@@ -25,6 +25,8 @@ namespace img_prinerix
         public const int FIT_RGBA16 = 10;
         // FREE_IMAGE_COLOR_TYPE
         public const int FIC_MINISBLACK = 1;
+        // load flag: exact (ISLOW) DCT
+        public const int JPEG_ACCURATE = 0x0002;
         // save flags
         public const int JPEG_QUALITYSUPERB = 0x80;
         public const int JPEG_BASELINE = 0x40000;

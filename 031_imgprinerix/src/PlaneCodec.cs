@@ -408,7 +408,7 @@ namespace img_prinerix
                     strErrOut = "FreeImage: unknown image format.";
                     return IntPtr.Zero;
                 }
-                IntPtr dib = FreeImageNative.FreeImage_LoadFromMemory(iFif, mem, 0);
+                IntPtr dib = FreeImageNative.FreeImage_LoadFromMemory(iFif, mem, iFif == FreeImageNative.FIF_JPEG ? FreeImageNative.JPEG_ACCURATE : 0);
                 if (dib == IntPtr.Zero) {
                     strErrOut = "FreeImage: the image can not be decoded.";
                 }

@@ -72,7 +72,7 @@ public class CodecDcmTests : IDisposable
     [InlineData("lsLossy", 12, 10)]     // near-lossless, NEAR 10
     [InlineData("lossless", 12, 0)]
     [InlineData("losslessNh", 8, 0)]
-    [InlineData("jpgBase", 8, 4)]
+    [InlineData("jpgBase", 8, 1)]
     [InlineData("jp2kLess", 12, 0)]
     [InlineData("jp2kLess", 8, 0)]
     [InlineData("jp2kLossy", 8, 12)]
