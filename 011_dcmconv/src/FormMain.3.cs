@@ -1331,6 +1331,11 @@ private bool loadCFile( String strCFileArg, bool isGuiArg )
         }
     }
 
+    // 読み込んだパスを設定
+    m_strODir           = txtBODir.Text;
+    m_strLogFile        = txtBLogFile.Text;
+    m_strOptFile        = txtBOptFile.Text;
+
     // エラーがあったら表示
     if ( strBefErr != null )
     {

@@ -1026,7 +1026,7 @@ namespace dcm_conv
 				this.listBInputFiles.SelectionMode = SelectionMode.MultiExtended;
 				// Gives focus back to the control that held it before the pointer entered the
 				// picture box.
-				m_ctrlLast.Focus();
+				m_ctrlLast?.Focus();
 			} catch (Exception ex) {
 				errMsgBox(this, ex);
 			}

@@ -1273,7 +1273,7 @@ namespace dcm_lib{
 				}
 				break;
 			case DateTimeType.time:
-				if(strDtArg.Length<8) return dt;
+				if(strDtArg.Length<6) return dt;
 				if(false==isErr)
 					isErr|=(Int32.TryParse(strDtArg.Substring(0,2),out iH)==false);
 				if(false==isErr)
@@ -1281,12 +1281,12 @@ namespace dcm_lib{
 				if(false==isErr)
 					isErr|=(Int32.TryParse(strDtArg.Substring(4,2),out iS)==false);
 				if(false==isErr){
-					String strTmp = strDtArg.Substring(7);
+					String strTmp = (7<strDtArg.Length) ? strDtArg.Substring(7) : "";
 					if(3<strTmp.Length){
 						strTmp = strTmp.Substring(0,3);
 					}else{
 						while(strTmp.Length<3){
-							strTmp+=" ";
+							strTmp+="0";
 						}
 					}
 					isErr|=(Int32.TryParse(strTmp,out iMs)==false);
