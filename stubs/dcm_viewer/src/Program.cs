@@ -3,7 +3,7 @@
 //  - it appends the command line it got (each argument in double quotes, one line per start) to the
 //    file named by $DCM_VIEWER_LOG, or /tmp/dcm_viewer.log;
 //  - the first copy shows a small window and serves rem_obj.RemObjViewer on the IPC port
-//    rem_obj.RemObjViewer.strIpcPort ("ipc://TELSAVEX_DCM_VIEWER/RemoteObject"), answering
+//    rem_obj.RemObjViewer.strIpcPort (URL rem_obj.RemObjViewer.strIpcUrl), answering
 //    "/WNDSTATE" with "normal", "max", "min" or "none" (window not shown);
 //  - a later copy hands its arguments to the running copy over that port and ends;
 //  - /Maximize, /Normalize, /Minimize set the window state, /Exit and /ExitApp end it; any other
