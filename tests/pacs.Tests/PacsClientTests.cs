@@ -1,3 +1,5 @@
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -149,6 +151,13 @@ public class PacsClientTests
         }
     }
 
+    static bool viewerServes()
+    {
+        try { ChannelServices.RegisterChannel(new IpcClientChannel(), false); } catch { }  // once per test host
+        try { return "normal" == ((rem_obj.RemObjViewer)Activator.GetObject(typeof(rem_obj.RemObjViewer), rem_obj.RemObjViewer.strIpcUrl)).strByStr("/WNDSTATE"); }
+        catch { return false; }
+    }
+
     [Fact]
     public void OpenStartsTheViewerWithTheSelectedRowAndExitEndsIt()
     {
@@ -167,7 +176,7 @@ public class PacsClientTests
             Assert.Equal("\"" + P("st", "A") + "\"", File.ReadAllText(strLog).Trim());
 
             // the viewer answers its window state over IPC; /VP_Exit then ends it
-            for (int i = 0; i < 100 && 2 != (int)call(frm, "getILevelViewer"); i++) { Thread.Sleep(100); }
+            for (int i = 0; i < 100 && !viewerServes(); i++) { Thread.Sleep(100); }
             call(frm, "commander", new object[] { new[] { "/VP_Exit" } });
             for (int i = 0; i < 100 && 0 < rem_obj.RemObjProc.aprcByName("dcm_viewer").Length; i++) { Thread.Sleep(100); }
             Assert.Empty(rem_obj.RemObjProc.aprcByName("dcm_viewer"));

@@ -36,21 +36,19 @@ namespace dcm_viewer
             // A running copy answers on the port: hand the arguments over and end.
             IpcClientChannel chCli = new IpcClientChannel();
             ChannelServices.RegisterChannel(chCli, false);
-            try
-            {
-                RemObjViewer obj = (RemObjViewer)Activator.GetObject(typeof(RemObjViewer), RemObjViewer.strIpcUrl);
-                obj.strByStr("/WNDSTATE");
-                foreach (string strArg in args) { obj.strByStr(strArg); }
-                return;
-            }
-            catch { }
+            if (handOver(args)) { return; }
             ChannelServices.UnregisterChannel(chCli);
 
             Hashtable props = new Hashtable();
             props["portName"] = RemObjViewer.strIpcPort;
-            // A copy started at the same moment may have taken the port first: its log line is written, so end.
+            // A copy started at the same moment may have taken the port first: hand over to it once it serves.
             try { ChannelServices.RegisterChannel(new IpcServerChannel(props, null), false); }
-            catch { return; }
+            catch
+            {
+                ChannelServices.RegisterChannel(chCli, false);
+                for (int i = 0; i < 50 && !handOver(args); i++) { System.Threading.Thread.Sleep(100); }
+                return;
+            }
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemObjViewer), RemObjViewer.strIpcObj, WellKnownObjectMode.Singleton);
 
             sm_form = new Form();
@@ -62,6 +60,19 @@ namespace dcm_viewer
             sm_form.Controls.Add(sm_lbl);
             sm_form.Shown += (s, e) => { RemObjViewer.sm_deleStrByStrCmd = strCmd; foreach (string strArg in args) { doCmd(strArg); } };
             Application.Run(sm_form);
+        }
+
+        // Hands the arguments to the copy serving the port; false when none answers.
+        static bool handOver(string[] args)
+        {
+            try
+            {
+                RemObjViewer obj = (RemObjViewer)Activator.GetObject(typeof(RemObjViewer), RemObjViewer.strIpcUrl);
+                obj.strByStr("/WNDSTATE");
+                foreach (string strArg in args) { obj.strByStr(strArg); }
+                return true;
+            }
+            catch { return false; }
         }
 
         // RemObjViewer's callback; runs on a remoting thread, so the window is reached through Invoke.
