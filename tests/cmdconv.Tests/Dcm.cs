@@ -5,13 +5,7 @@ using System.Text;
 // Writes a small DICOM file (explicit VR little endian, 12-bit MONOCHROME2 CT) for the tests.
 static class Dcm
 {
-    static void el(BinaryWriter bw, ushort g, ushort e, string vr, byte[] val)
-    {
-        bw.Write(g); bw.Write(e); bw.Write(Encoding.ASCII.GetBytes(vr));
-        if (vr == "OB" || vr == "OW") { bw.Write((ushort)0); bw.Write((uint)val.Length); }
-        else { bw.Write((ushort)val.Length); }
-        bw.Write(val);
-    }
+    static void el(BinaryWriter bw, int g, int e, string vr, byte[] val) { DcmBytes.ele(bw.BaseStream, g, e, vr, val); }
     static byte[] s(string str, char chPad = ' ') { if (str.Length % 2 == 1) { str += chPad; } return Encoding.ASCII.GetBytes(str); }
     static byte[] us(int i) { return BitConverter.GetBytes((ushort)i); }
 

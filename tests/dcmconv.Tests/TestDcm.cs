@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using static DcmBytes;
 
 // Test data made in code: a small 16-bit MONOCHROME2 DICOM file (explicit VR little endian).
 static class TestDcm
@@ -41,30 +42,7 @@ static class TestDcm
         ele(msData, 0x0028, 0x1050, "DS", "600");
         ele(msData, 0x0028, 0x1051, "DS", "1000");
         ele(msData, 0x7FE0, 0x0010, "OW", abyPix);
-        using (FileStream fs = File.Create(strPath))
-        {
-            fs.Write(new byte[128], 0, 128);
-            fs.Write(Encoding.ASCII.GetBytes("DICM"), 0, 4);
-            MemoryStream msLen = new MemoryStream();
-            ele(msLen, 0x0002, 0x0000, "UL", BitConverter.GetBytes((uint)msMeta.Length));
-            msLen.WriteTo(fs); msMeta.WriteTo(fs); msData.WriteTo(fs);
-        }
-    }
-
-    static void ele(Stream s, int iGrp, int iEle, string strVr, string strVal)
-    {
-        if (strVal.Length % 2 == 1) { strVal += (strVr == "UI") ? "\0" : " "; }
-        ele(s, iGrp, iEle, strVr, Encoding.ASCII.GetBytes(strVal));
-    }
-
-    static void ele(Stream s, int iGrp, int iEle, string strVr, byte[] abyVal)
-    {
-        BinaryWriter bw = new BinaryWriter(s);
-        bw.Write((ushort)iGrp); bw.Write((ushort)iEle); bw.Write(Encoding.ASCII.GetBytes(strVr));
-        if (strVr == "OB" || strVr == "OW") { bw.Write((ushort)0); bw.Write((uint)abyVal.Length); }
-        else { bw.Write((ushort)abyVal.Length); }
-        bw.Write(abyVal);
-        bw.Flush();
+        DcmBytes.writeFile(strPath, msMeta, msData);
     }
 
     public static string TempDir()

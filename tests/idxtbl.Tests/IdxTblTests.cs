@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using dcm_lib;
 using Xunit;
+using static DcmBytes;
 
 // One class: the tbl_maker test changes the current folder, so nothing here runs in parallel.
 public class IdxTblTests : IDisposable
@@ -42,14 +43,6 @@ public class IdxTblTests : IDisposable
         return ms.ToArray();
     }
     static byte[] txt(string s, char chPad) { if (s.Length % 2 == 1) s += chPad; return Encoding.ASCII.GetBytes(s); }
-    static void ele(Stream s, int g, int e, string vr, byte[] val)
-    {
-        BinaryWriter bw = new BinaryWriter(s);
-        bw.Write((short)g); bw.Write((short)e); bw.Write(Encoding.ASCII.GetBytes(vr));
-        if (vr == "OB" || vr == "OW") { bw.Write((short)0); bw.Write(val.Length); } else { bw.Write((short)val.Length); }
-        bw.Write(val);
-        bw.Flush();
-    }
 
     // DirDcm as idx_maker drives it (FormMain.processOneDir).
     static void index(string strDir, bool isIgnorePrev)

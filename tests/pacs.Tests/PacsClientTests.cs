@@ -54,12 +54,7 @@ public class PacsClientTests
     }
 
     // ------- a DICOM file (explicit VR little endian) with the header fields the list shows
-    static void el(BinaryWriter bw, ushort g, ushort e, string vr, byte[] val)
-    {
-        bw.Write(g); bw.Write(e); bw.Write(Encoding.ASCII.GetBytes(vr));
-        if (vr == "OW") { bw.Write((ushort)0); bw.Write((uint)val.Length); } else { bw.Write((ushort)val.Length); }
-        bw.Write(val);
-    }
+    static void el(BinaryWriter bw, int g, int e, string vr, byte[] val) { DcmBytes.ele(bw.BaseStream, g, e, vr, val); }
     static byte[] s(string str) { if (str.Length % 2 == 1) { str += "\0"; } return Encoding.ASCII.GetBytes(str); }
 
     static void study(string strName, string strPtId, string strDate, string strTime, string strAccn)
