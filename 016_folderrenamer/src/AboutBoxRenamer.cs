@@ -1,28 +1,10 @@
-using System;
-using System.Reflection;
-using System.Windows.Forms;
-
 namespace folder_renamer
 {
     /// <summary>
-    /// バージョン情報。Shows this program's title, product, version and copyright, read from its
-    /// assembly attributes; the label texts in the resources are format strings for them.
+    /// バージョン情報: the toolkit's About box (ui_prinerix.AboutBox), showing this program's title,
+    /// product, version and copyright.
     /// </summary>
-    public partial class AboutBoxRenamer : Form
+    public class AboutBoxRenamer : ui_prinerix.AboutBox
     {
-        public AboutBoxRenamer()
-        {
-            InitializeComponent();
-            Assembly asm = typeof(AboutBoxRenamer).Assembly;
-            AssemblyTitleAttribute attTitle = (AssemblyTitleAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyTitleAttribute));
-            AssemblyProductAttribute attProduct = (AssemblyProductAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyProductAttribute));
-            AssemblyCopyrightAttribute attCopyright = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyCopyrightAttribute));
-            string strTitle = (null != attTitle) ? attTitle.Title : asm.GetName().Name;
-            Text = string.Format(Text, strTitle);
-            lblTitle.Text = strTitle;
-            lblProduct.Text = string.Format(lblProduct.Text, (null != attProduct) ? attProduct.Product : "");
-            lblVersion.Text = string.Format(lblVersion.Text, asm.GetName().Version);
-            lblCopyright.Text = (null != attCopyright) ? attCopyright.Copyright : "";
-        }
     }
 }

@@ -1,6 +1,6 @@
-namespace shortcut_maker
+namespace ui_prinerix
 {
-    partial class AboutBoxShortcutMaker
+    partial class AboutBox
     {
         /// <summary>
         /// 必要なデザイナ変数です。
@@ -23,7 +23,7 @@ namespace shortcut_maker
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutBoxShortcutMaker));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutBox));
             this.lblTitle = new System.Windows.Forms.Label();
             this.lblProduct = new System.Windows.Forms.Label();
             this.lblVersion = new System.Windows.Forms.Label();
@@ -58,7 +58,7 @@ namespace shortcut_maker
             this.btnOk.Name = "btnOk";
             this.btnOk.UseVisualStyleBackColor = true;
             // 
-            // AboutBoxShortcutMaker
+            // AboutBox
             // 
             this.AcceptButton = this.btnOk;
             this.CancelButton = this.btnOk;
@@ -71,7 +71,7 @@ namespace shortcut_maker
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "AboutBoxShortcutMaker";
+            this.Name = "AboutBox";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.ResumeLayout(false);
