@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 using FileSysPrinerix;
 
@@ -111,7 +112,7 @@ namespace dcm_lib {
 				addFile( strPath, strFile, dtFile );
 			}
 
-			m_isIdxToSave = lstStrPrev == null || !isSameLines( lstStrPrev, m_lstStrIdx );
+			m_isIdxToSave = lstStrPrev == null || !lstStrPrev.SequenceEqual( m_lstStrIdx );
 			return saveIdx( );
 		}
 
@@ -134,14 +135,6 @@ namespace dcm_lib {
 				m_lstSlice.Add( slice );
 			}
 			df.saveMemDcm( m_isCacheSrcOnMem );
-		}
-
-		private static bool isSameLines( List<string> lstStrAArg, List<string> lstStrBArg ) {
-			if ( lstStrAArg.Count != lstStrBArg.Count ) { return false; }
-			for ( int i = 0; i < lstStrAArg.Count; i++ ) {
-				if ( lstStrAArg[i] != lstStrBArg[i] ) { return false; }
-			}
-			return true;
 		}
 
 		/// <summary>前回のインデックスの行、無ければnull</summary>
