@@ -299,12 +299,6 @@ namespace img_prinerix
             }
         }
 
-        /// <summary>Stored value of sample iSArg of pixel (iWArg, iHArg).</summary>
-        public double getData(int iHArg, int iWArg, int iSArg)
-        {
-            return getD(iSArg + m_iSmpPerPx * (iWArg + (long)m_iPxWid * iHArg));
-        }
-
         //= DICOM 画素データへ ============================================================
         /// <summary>
         /// 画素データ (DICOM byte order and layout): every sample as typArg, in big-endian order

@@ -35,14 +35,12 @@ namespace img_prinerix
             }
             bool isSgn = (b3SgnArg == Bool3.tru);
             long lPx = (long)iW * iH;
-            // 成分ごと (ILV_NONE) なら画素ごとへ並べ替える
-            long lSrcOf(long p, int s) { return isIlvNone ? p + lPx * s : s + (long)iComp * p; }
             if (iBits <= 8) {
                 if (isSgn) {
                     sbyte[] asb = new sbyte[lPx * iComp];
                     for (long p = 0; p < lPx; p++) {
                         for (int s = 0; s < iComp; s++) {
-                            asb[s + iComp * p] = (sbyte)signExt(a8[lSrcOf(p, s)], iBits);
+                            asb[s + iComp * p] = (sbyte)signExt(a8[lSrcOf(p, s, isIlvNone, lPx, iComp)], iBits);
                         }
                     }
                     return new Plane(asb, iH, iW, iComp, dRSArg, dRIArg);
@@ -51,7 +49,7 @@ namespace img_prinerix
                 if (isIlvNone && 1 < iComp) {
                     aby = new byte[lPx * iComp];
                     for (long p = 0; p < lPx; p++) {
-                        for (int s = 0; s < iComp; s++) { aby[s + iComp * p] = a8[lSrcOf(p, s)]; }
+                        for (int s = 0; s < iComp; s++) { aby[s + iComp * p] = a8[lSrcOf(p, s, isIlvNone, lPx, iComp)]; }
                     }
                 }
                 return new Plane(aby, iH, iW, iComp, dRSArg, dRIArg);
@@ -60,7 +58,7 @@ namespace img_prinerix
                 short[] ash = new short[lPx * iComp];
                 for (long p = 0; p < lPx; p++) {
                     for (int s = 0; s < iComp; s++) {
-                        ash[s + iComp * p] = (short)signExt(a16[lSrcOf(p, s)], iBits);
+                        ash[s + iComp * p] = (short)signExt(a16[lSrcOf(p, s, isIlvNone, lPx, iComp)], iBits);
                     }
                 }
                 return new Plane(ash, iH, iW, iComp, dRSArg, dRIArg);
@@ -69,10 +67,16 @@ namespace img_prinerix
             if (isIlvNone && 1 < iComp) {
                 aus = new ushort[lPx * iComp];
                 for (long p = 0; p < lPx; p++) {
-                    for (int s = 0; s < iComp; s++) { aus[s + iComp * p] = a16[lSrcOf(p, s)]; }
+                    for (int s = 0; s < iComp; s++) { aus[s + iComp * p] = a16[lSrcOf(p, s, isIlvNone, lPx, iComp)]; }
                 }
             }
             return new Plane(aus, iH, iW, iComp, dRSArg, dRIArg);
+        }
+
+        // 成分ごと (ILV_NONE) なら画素ごとへ並べ替える: the index of sample s of pixel p in the decoded buffer
+        private static long lSrcOf(long p, int s, bool isIlvNone, long lPx, int iComp)
+        {
+            return isIlvNone ? p + lPx * s : s + (long)iComp * p;
         }
 
         /// <summary>Bytes a sample (1 or 2) of a JPEG-LS codestream, or -1 if its header cannot be read.</summary>

@@ -86,6 +86,27 @@ namespace img_prinerix
             return pl;
         }
 
+        private static double dAve(List<double> lstArg)
+        {
+            double d = 0;
+            foreach (double v in lstArg) { d += v; }
+            return d / lstArg.Count;
+        }
+
+        private static double dMax(List<double> lstArg)
+        {
+            double d = double.MinValue;
+            foreach (double v in lstArg) { d = Math.Max(d, v); }
+            return d;
+        }
+
+        private static double dMin(List<double> lstArg)
+        {
+            double d = double.MaxValue;
+            foreach (double v in lstArg) { d = Math.Min(d, v); }
+            return d;
+        }
+
         private static double dMedian(List<double> lstArg)
         {
             lstArg.Sort();
@@ -98,7 +119,7 @@ namespace img_prinerix
         {
             List<Plane> lst = lstSameSize(aplArg);
             if (lst.Count == 0) { return null; }
-            return calcCube(lst[0], lst, iCubeXArg, iCubeYArg, l => { double d = 0; foreach (double v in l) { d += v; } return d / l.Count; });
+            return calcCube(lst[0], lst, iCubeXArg, iCubeYArg, dAve);
         }
 
         /// <summary>シャープ: pl1 + dSharpArg * (pl1 - average of the cube).</summary>
@@ -106,9 +127,12 @@ namespace img_prinerix
         {
             if (pl1Arg == null) { return null; }
             List<Plane> lst = lstSameSize(aplArg);
-            lst.RemoveAll(p => p.m_iPxWid != pl1Arg.m_iPxWid || p.m_iPxHei != pl1Arg.m_iPxHei || p.m_iSmpPerPx != pl1Arg.m_iSmpPerPx);
+            for (int i = lst.Count - 1; 0 <= i; i--) {
+                Plane p = lst[i];
+                if (p.m_iPxWid != pl1Arg.m_iPxWid || p.m_iPxHei != pl1Arg.m_iPxHei || p.m_iSmpPerPx != pl1Arg.m_iSmpPerPx) { lst.RemoveAt(i); }
+            }
             if (lst.Count == 0) { return null; }
-            Plane plAve = calcCube(pl1Arg, lst, iCubeXArg, iCubeYArg, l => { double d = 0; foreach (double v in l) { d += v; } return d / l.Count; });
+            Plane plAve = calcCube(pl1Arg, lst, iCubeXArg, iCubeYArg, dAve);
             Plane pl = pl1Arg.newLike();
             long lLen = pl.lSmpLen;
             for (long i = 0; i < lLen; i++) {
@@ -134,22 +158,24 @@ namespace img_prinerix
         {
             List<Plane> lst = lstSameSize(aplArg);
             if (lst.Count == 0) { return null; }
+            return calcCube(lst[0], lst, iCubeXArg, iCubeYArg, dHSMedian);
+        }
+
+        private static double dHSMedian(List<double> lstArg)
+        {
             SortedDictionary<double, int> dicCnt = new SortedDictionary<double, int>();
-            return calcCube(lst[0], lst, iCubeXArg, iCubeYArg, l => {
-                dicCnt.Clear();
-                foreach (double v in l) {
-                    int c;
-                    dicCnt.TryGetValue(v, out c);
-                    dicCnt[v] = c + 1;
-                }
-                int iHalf = (l.Count + 1) / 2;
-                int iSum = 0;
-                foreach (KeyValuePair<double, int> kv in dicCnt) {
-                    iSum += kv.Value;
-                    if (iHalf <= iSum) { return kv.Key; }
-                }
-                return 0;
-            });
+            foreach (double v in lstArg) {
+                int c;
+                dicCnt.TryGetValue(v, out c);
+                dicCnt[v] = c + 1;
+            }
+            int iHalf = (lstArg.Count + 1) / 2;
+            int iSum = 0;
+            foreach (KeyValuePair<double, int> kv in dicCnt) {
+                iSum += kv.Value;
+                if (iHalf <= iSum) { return kv.Key; }
+            }
+            return 0;
         }
 
         /// <summary>ダイヤレート (dilate): the largest value of the cube, so a 0 pixel next to non-0 ones becomes non-0.</summary>
@@ -157,7 +183,7 @@ namespace img_prinerix
         {
             List<Plane> lst = lstSameSize(aplArg);
             if (lst.Count == 0) { return null; }
-            return calcCube(lst[0], lst, iCubeXArg, iCubeYArg, l => { double d = double.MinValue; foreach (double v in l) { d = Math.Max(d, v); } return d; });
+            return calcCube(lst[0], lst, iCubeXArg, iCubeYArg, dMax);
         }
 
         /// <summary>エロード (erode): the smallest value of the cube, so a non-0 pixel next to a 0 becomes 0.</summary>
@@ -165,7 +191,7 @@ namespace img_prinerix
         {
             List<Plane> lst = lstSameSize(aplArg);
             if (lst.Count == 0) { return null; }
-            return calcCube(lst[0], lst, iCubeXArg, iCubeYArg, l => { double d = double.MaxValue; foreach (double v in l) { d = Math.Min(d, v); } return d; });
+            return calcCube(lst[0], lst, iCubeXArg, iCubeYArg, dMin);
         }
     }
 }

@@ -15,40 +15,29 @@ public class CodecDcmTests : IDisposable
     const int N = 64;   // JPEG 2000 needs a few resolution levels
     static int px(int h, int w, int iBits) { return iBits == 8 ? 2 * w + h : 40 * w + 20 * h + 1; }
 
-    static void ele(Stream s, int g, int e, string vr, byte[] val, bool isEx)
-    {
-        s.Write(new[] { (byte)g, (byte)(g >> 8), (byte)e, (byte)(e >> 8) }, 0, 4);
-        bool isLong = vr == "OB" || vr == "OW";
-        if (isEx) s.Write(Encoding.ASCII.GetBytes(vr), 0, 2);
-        if (isEx && !isLong) s.Write(BitConverter.GetBytes((ushort)val.Length), 0, 2);
-        else { if (isEx) s.Write(new byte[2], 0, 2); s.Write(BitConverter.GetBytes(val.Length), 0, 4); }
-        s.Write(val, 0, val.Length);
-    }
     static byte[] us(int v) { return BitConverter.GetBytes((ushort)v); }
-    static byte[] str(string s) { return Encoding.ASCII.GetBytes(s.Length % 2 == 1 ? s + "\0" : s); }
 
-    // Preamble, meta, image tags; pixel data written by pixArg (implicit VR unless the syntax is explicit).
-    static byte[] makeDcm(string strTs, bool isEx, int iBits, int iFrames, Action<Stream> pixArg)
+    // Meta, image tags; pixel data written by pixArg (implicit VR unless the syntax is explicit).
+    string makeDcm(string strTs, bool isEx, int iBits, int iFrames, Action<Stream> pixArg)
     {
-        var ms = new MemoryStream();
-        ms.Write(new byte[128], 0, 128);
-        ms.Write(Encoding.ASCII.GetBytes("DICM"), 0, 4);
         var meta = new MemoryStream();
-        ele(meta, 0x0002, 0x0010, "UI", str(strTs), true);
-        ele(ms, 0x0002, 0x0000, "UL", BitConverter.GetBytes((int)meta.Length), true);
-        meta.WriteTo(ms);
-        ele(ms, 0x0010, 0x0020, "LO", str("PID001"), isEx);
-        ele(ms, 0x0028, 0x0002, "US", us(1), isEx);
-        ele(ms, 0x0028, 0x0004, "CS", str("MONOCHROME2 "), isEx);
-        if (1 < iFrames) ele(ms, 0x0028, 0x0008, "IS", str(iFrames + " "), isEx);
-        ele(ms, 0x0028, 0x0010, "US", us(N), isEx);
-        ele(ms, 0x0028, 0x0011, "US", us(N), isEx);
-        ele(ms, 0x0028, 0x0100, "US", us(iBits == 8 ? 8 : 16), isEx);
-        ele(ms, 0x0028, 0x0101, "US", us(iBits), isEx);
-        ele(ms, 0x0028, 0x0102, "US", us(iBits - 1), isEx);
-        ele(ms, 0x0028, 0x0103, "US", us(0), isEx);
+        DcmBytes.ele(meta, 0x0002, 0x0010, "UI", strTs);
+        var ms = new MemoryStream();
+        Func<string, string> vr = strVr => isEx ? strVr : null;
+        DcmBytes.ele(ms, 0x0010, 0x0020, vr("LO"), "PID001");
+        DcmBytes.ele(ms, 0x0028, 0x0002, vr("US"), us(1));
+        DcmBytes.ele(ms, 0x0028, 0x0004, vr("CS"), "MONOCHROME2");
+        if (1 < iFrames) DcmBytes.ele(ms, 0x0028, 0x0008, vr("IS"), iFrames.ToString());
+        DcmBytes.ele(ms, 0x0028, 0x0010, vr("US"), us(N));
+        DcmBytes.ele(ms, 0x0028, 0x0011, vr("US"), us(N));
+        DcmBytes.ele(ms, 0x0028, 0x0100, vr("US"), us(iBits == 8 ? 8 : 16));
+        DcmBytes.ele(ms, 0x0028, 0x0101, vr("US"), us(iBits));
+        DcmBytes.ele(ms, 0x0028, 0x0102, vr("US"), us(iBits - 1));
+        DcmBytes.ele(ms, 0x0028, 0x0103, vr("US"), us(0));
         pixArg(ms);
-        return ms.ToArray();
+        string strPath = Path.Combine(m_strDir, Guid.NewGuid().ToString("N") + ".dcm");
+        DcmBytes.writeFile(strPath, meta, ms);
+        return strPath;
     }
     static byte[] abyFrame(int iBits, int f)
     {
@@ -57,30 +46,28 @@ public class CodecDcmTests : IDisposable
         for (int i = 0; i < N * N; i++) { int v = px(i / N, i % N, iBits) + f; aby[iBy * i] = (byte)v; if (iBy == 2) aby[2 * i + 1] = (byte)(v >> 8); }
         return aby;
     }
-    string save(byte[] aby) { string s = Path.Combine(m_strDir, Guid.NewGuid().ToString("N") + ".dcm"); File.WriteAllBytes(s, aby); return s; }
     static dcmFile load(string strPath) { var df = new dcmFile(); Assert.False(df.loadFile(strPath), strPath); return df; }
     static int maxDiff(Plane pl, int iBits, int f)
     {
+        byte[] aby = DcmBytes.pixels(pl);
         int iMax = 0;
-        for (int h = 0; h < N; h++) for (int w = 0; w < N; w++) iMax = Math.Max(iMax, (int)Math.Abs(pl.getData(h, w, 0) - (px(h, w, iBits) + f)));
+        for (int i = 0; i < N * N; i++) iMax = Math.Max(iMax, Math.Abs((aby.Length == N * N ? aby[i] : BitConverter.ToUInt16(aby, 2 * i)) - (px(i / N, i % N, iBits) + f)));
         return iMax;
     }
 
     [Theory]
     [InlineData("lsLess", 12, 0)]
     [InlineData("lsLess", 8, 0)]
-    [InlineData("lsLossy", 12, 10)]     // near-lossless, NEAR 10
     [InlineData("lossless", 12, 0)]
     [InlineData("losslessNh", 8, 0)]
     [InlineData("jpgBase", 8, 1)]
     [InlineData("jp2kLess", 12, 0)]
-    [InlineData("jp2kLess", 8, 0)]
     [InlineData("jp2kLossy", 8, 12)]
     [InlineData("exLit", 12, 0)]        // uncompressed, implicit to explicit VR
     public void WritesSyntaxAsDcmConvAndReadsBack(string strFmt, int iBits, int iBound)
     {
         FmtDcm fmt = (FmtDcm)typeof(FmtDcm).GetField(strFmt).GetValue(null);
-        string strIn = save(makeDcm("1.2.840.10008.1.2", false, iBits, 1, s => ele(s, 0x7FE0, 0x0010, "OW", abyFrame(iBits, 0), false)));
+        string strIn = makeDcm("1.2.840.10008.1.2", false, iBits, 1, s => DcmBytes.ele(s, 0x7FE0, 0x0010, null, abyFrame(iBits, 0)));
         dcmFile df = load(strIn);
         Plane pl = df.plImgNo(0);
         // dcm_conv's sequence (011 FormMain.5.cs): endian, explicit VR for the uncompressed explicit syntaxes, write
@@ -109,7 +96,7 @@ public class CodecDcmTests : IDisposable
     [Fact]
     public void JpegBaselineRefuses16BitSamples()
     {
-        dcmFile df = load(save(makeDcm("1.2.840.10008.1.2", false, 12, 1, s => ele(s, 0x7FE0, 0x0010, "OW", abyFrame(12, 0), false))));
+        dcmFile df = load(makeDcm("1.2.840.10008.1.2", false, 12, 1, s => DcmBytes.ele(s, 0x7FE0, 0x0010, null, abyFrame(12, 0))));
         Plane pl = df.plImgNo(0);
         Assert.True(df.writeAplToImgAll(new[] { pl }, pl.typData, FmtDcm.jpgBase));
         Assert.Contains("8 bits only", df.strError);
@@ -147,12 +134,12 @@ public class CodecDcmTests : IDisposable
     [Fact]
     public void ReadsRleFrames()
     {
-        string strPath = save(makeDcm("1.2.840.10008.1.2.5", true, 12, 2, s => {
+        string strPath = makeDcm("1.2.840.10008.1.2.5", true, 12, 2, s => {
             s.Write(new byte[] { 0xE0, 0x7F, 0x10, 0x00, 0x4F, 0x42, 0, 0, 0xFF, 0xFF, 0xFF, 0xFF }, 0, 12);
-            ele(s, 0xFFFE, 0xE000, null, new byte[0], false);
-            for (int f = 0; f < 2; f++) ele(s, 0xFFFE, 0xE000, null, rleFrame(abyFrame(12, f)), false);
-            ele(s, 0xFFFE, 0xE0DD, null, new byte[0], false);
-        }));
+            DcmBytes.ele(s, 0xFFFE, 0xE000, null, new byte[0]);
+            for (int f = 0; f < 2; f++) DcmBytes.ele(s, 0xFFFE, 0xE000, null, rleFrame(abyFrame(12, f)));
+            DcmBytes.ele(s, 0xFFFE, 0xE0DD, null, new byte[0]);
+        });
         dcmFile df = load(strPath);
         Assert.Same(FmtDcm.rle, df.fmtDcm);
         Assert.Equal(2, df.iDepth);

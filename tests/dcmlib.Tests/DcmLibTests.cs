@@ -11,49 +11,36 @@ public class DcmLibTests : IDisposable
     readonly string m_strDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dcmlib_" + Guid.NewGuid().ToString("N"))).FullName;
     public void Dispose() { Directory.Delete(m_strDir, true); }
 
-    // A 2x2 16-bit image with the tags the jobs read, written byte by byte.
-    static byte[] makeDcm(bool isEx, bool isBig, bool isPreamble, string strTs)
+    // A 2x2 16-bit image with the tags the jobs read; preamble and meta group unless strTs is null.
+    string makeDcm(bool isEx, bool isBig, string strTs)
     {
         var ms = new MemoryStream();
-        var bw = new BinaryWriter(ms);
-        if (isPreamble) { bw.Write(new byte[128]); bw.Write(Encoding.ASCII.GetBytes("DICM")); }
+        Action<int, int, string, string> str = (g, e, vr, val) => DcmBytes.ele(ms, g, e, isEx ? vr : null, val, isBig);
+        Action<int, int, int> us = (g, e, v) => DcmBytes.ele(ms, g, e, isEx ? "US" : null, bytes(v, isBig), isBig);
+        str(0x0008, 0x0020, "DA", "20240131");
+        str(0x0008, 0x0060, "CS", "CT");
+        str(0x0010, 0x0010, "PN", "DOE^JOHN");
+        str(0x0010, 0x0020, "LO", "PID001");
+        us(0x0028, 0x0002, 1);
+        str(0x0028, 0x0004, "CS", "MONOCHROME2");
+        us(0x0028, 0x0010, 2);
+        us(0x0028, 0x0011, 2);
+        us(0x0028, 0x0100, 16);
+        us(0x0028, 0x0101, 16);
+        us(0x0028, 0x0102, 15);
+        us(0x0028, 0x0103, 0);
+        var pix = new MemoryStream();
+        foreach (int v in new[] { 0, 100, 200, 300 }) pix.Write(bytes(v, isBig), 0, 2);
+        DcmBytes.ele(ms, 0x7FE0, 0x0010, isEx ? "OW" : null, pix.ToArray(), isBig);
+        string strPath = tmpFile(ms.ToArray());
         if (strTs != null) {
             var meta = new MemoryStream();
-            writeEle(meta, 0x0002, 0x0010, "UI", str(strTs, '\0'), true, false);
-            writeEle(ms, 0x0002, 0x0000, "UL", BitConverter.GetBytes((int)meta.Length), true, false);
-            meta.WriteTo(ms);
+            DcmBytes.ele(meta, 0x0002, 0x0010, "UI", strTs);
+            DcmBytes.writeFile(strPath, meta, ms);
         }
-        Func<int, byte[]> us = v => isBig ? new byte[] { (byte)(v >> 8), (byte)v } : new byte[] { (byte)v, (byte)(v >> 8) };
-        writeEle(ms, 0x0008, 0x0020, "DA", str("20240131", ' '), isEx, isBig);
-        writeEle(ms, 0x0008, 0x0060, "CS", str("CT", ' '), isEx, isBig);
-        writeEle(ms, 0x0010, 0x0010, "PN", str("DOE^JOHN", ' '), isEx, isBig);
-        writeEle(ms, 0x0010, 0x0020, "LO", str("PID001", ' '), isEx, isBig);
-        writeEle(ms, 0x0028, 0x0002, "US", us(1), isEx, isBig);
-        writeEle(ms, 0x0028, 0x0004, "CS", str("MONOCHROME2", ' '), isEx, isBig);
-        writeEle(ms, 0x0028, 0x0010, "US", us(2), isEx, isBig);
-        writeEle(ms, 0x0028, 0x0011, "US", us(2), isEx, isBig);
-        writeEle(ms, 0x0028, 0x0100, "US", us(16), isEx, isBig);
-        writeEle(ms, 0x0028, 0x0101, "US", us(16), isEx, isBig);
-        writeEle(ms, 0x0028, 0x0102, "US", us(15), isEx, isBig);
-        writeEle(ms, 0x0028, 0x0103, "US", us(0), isEx, isBig);
-        var pix = new MemoryStream();
-        foreach (int v in new[] { 0, 100, 200, 300 }) pix.Write(us(v), 0, 2);
-        writeEle(ms, 0x7FE0, 0x0010, "OW", pix.ToArray(), isEx, isBig);
-        return ms.ToArray();
+        return strPath;
     }
-    static byte[] str(string s, char pad) { if (s.Length % 2 == 1) s += pad; return Encoding.ASCII.GetBytes(s); }
-    static void writeEle(Stream s, int g, int e, string vr, byte[] val, bool isEx, bool isBig)
-    {
-        Action<long, int> num = (v, n) => { for (int i = 0; i < n; i++) s.WriteByte((byte)(v >> (8 * (isBig ? n - 1 - i : i)))); };
-        num(g, 2); num(e, 2);
-        if (!isEx) num(val.Length, 4);
-        else {
-            s.Write(Encoding.ASCII.GetBytes(vr), 0, 2);
-            if (vr == "OB" || vr == "OW" || vr == "SQ" || vr == "UN" || vr == "UT") { num(0, 2); num(val.Length, 4); }
-            else num(val.Length, 2);
-        }
-        s.Write(val, 0, val.Length);
-    }
+    static byte[] bytes(int v, bool isBig) { return isBig ? new byte[] { (byte)(v >> 8), (byte)v } : new byte[] { (byte)v, (byte)(v >> 8) }; }
     string tmpFile(byte[] aby)
     {
         string strPath = Path.Combine(m_strDir, Guid.NewGuid().ToString("N") + ".dcm");
@@ -63,25 +50,25 @@ public class DcmLibTests : IDisposable
     static dcmFile load(string strPath) { var df = new dcmFile(); df.loadFile(strPath); return df; }
 
     [Theory]
-    [InlineData(true, false, true, "1.2.840.10008.1.2.1")]   // explicit little endian, preamble and meta
-    [InlineData(false, false, true, "1.2.840.10008.1.2")]    // implicit little endian, preamble and meta
-    [InlineData(true, true, true, "1.2.840.10008.1.2.2")]    // explicit big endian
-    [InlineData(false, false, false, null)]                  // implicit, no preamble, no meta
-    public void LoadsEachEncodingAndDecodesFrame0(bool isEx, bool isBig, bool isPreamble, string strTs)
+    [InlineData(true, false, "1.2.840.10008.1.2.1")]   // explicit little endian, preamble and meta
+    [InlineData(false, false, "1.2.840.10008.1.2")]    // implicit little endian, preamble and meta
+    [InlineData(true, true, "1.2.840.10008.1.2.2")]    // explicit big endian
+    [InlineData(false, false, null)]                   // implicit, no preamble, no meta
+    public void LoadsEachEncodingAndDecodesFrame0(bool isEx, bool isBig, string strTs)
     {
-        dcmFile df = load(tmpFile(makeDcm(isEx, isBig, isPreamble, strTs)));
+        dcmFile df = load(makeDcm(isEx, isBig, strTs));
         Assert.Equal(dcmFile.state.goodDicom, df.status);
         Assert.Equal("PID001", df.getStringAsciiPerOfTag(0x0010, 0x0020).Trim());
         Assert.Equal(2, df.iImgWidth);
         img_prinerix.Plane pl = df.plImgNo(0);
         Assert.NotNull(pl);
-        Assert.Equal(300, pl.getData(1, 1, 0));
+        Assert.Equal(300, BitConverter.ToUInt16(DcmBytes.pixels(pl), 6));
     }
 
     [Fact]
     public void EditSaveReload()
     {
-        dcmFile df = load(tmpFile(makeDcm(true, false, true, "1.2.840.10008.1.2.1")));
+        dcmFile df = load(makeDcm(true, false, "1.2.840.10008.1.2.1"));
         Assert.False(df.convEle("TAG 0010 0010", "overwrite SMITH^JANE"));
         Assert.False(df.convEle("TAG 0008 0050", "add 2 SH ACC9"));          // not in the file: added before (0008,0060)
         Assert.False(df.convEle("TAG 0008 0020", "substring 0 4"));
@@ -103,7 +90,7 @@ public class DcmLibTests : IDisposable
     [Fact]
     public void HeaderDumpNamesTagsFromDictionary()
     {
-        dcmFile df = load(tmpFile(makeDcm(true, false, true, "1.2.840.10008.1.2.1")));
+        dcmFile df = load(makeDcm(true, false, "1.2.840.10008.1.2.1"));
         var sw = new StringWriter();
         Assert.False(df.swHeader(sw));
         Assert.Contains("Patient's Name", sw.ToString());
@@ -118,7 +105,7 @@ public class DcmLibTests : IDisposable
     [Fact]
     public void PathScriptWithFallbackAndStringOperation()
     {
-        dcmFile df = load(tmpFile(makeDcm(true, false, true, "1.2.840.10008.1.2.1")));
+        dcmFile df = load(makeDcm(true, false, "1.2.840.10008.1.2.1"));
         var lst = new List<PathCmd>();
         Assert.Null(PathCmd.analizePathCmd(lst, @"{ODIR}\{PTID}\{STDATE|SUBSTRING 0 4}\{PTAGE}_{FILE}"));
         Assert.Equal(@"/tmp/out\PID001\2024\NO_AGE_a.dcm", PathCmd.calcPath(lst, "/tmp/out", "", "a.dcm", df));

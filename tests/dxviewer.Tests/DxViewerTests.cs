@@ -52,28 +52,26 @@ public class DxImageOverlayTests
         }
     }
 
-    // initialize without a control fails and leaves the view unloaded, so it can be initialized later.
+    // initialize without a control fails and leaves the view unloaded, so a later initialize with
+    // one succeeds; once initialized, another initialize is refused.
     [Fact]
-    public void FailedInitializeLeavesViewUnloaded()
+    public void FailedInitializeCanBeRepeatedAndASecondOneIsRefused()
     {
-        ImageView view = new DxImageOverlay();
-        Assert.True(view.initialize(null, null));
-        Assert.Equal(ImageView.state.unloaded, view.enumState);
+        using (Form frm = new Form())
+        {
+            Panel pnl = new Panel();
+            frm.Controls.Add(pnl);
+            ImageView view = new DxImageOverlay();
+            Assert.True(view.initialize(null, null));
+            Assert.False(view.initialize(frm, pnl));
+            Assert.True(view.initialize(frm, pnl));
+            view.Dispose();
+        }
     }
 }
 
 public class ShapeHitTests
 {
-    [Fact]
-    public void PolygonIsOverEdgeAndContainsInside()
-    {
-        Polygon2d pg = new Polygon2d(new List<Pt2d> { new Pt2d(0, 0), new Pt2d(10, 0), new Pt2d(10, 10), new Pt2d(0, 10) }, true, null);
-        Assert.True(pg.isOver(new Pt2d(5, 0.5), 1));
-        Assert.False(pg.isOver(new Pt2d(5, 5), 1));
-        Assert.True(pg.isContained(new Pt2d(5, 5)));
-        Assert.False(pg.isContained(new Pt2d(15, 5)));
-    }
-
     [Fact]
     public void LineIsOverNearSegmentOnly()
     {

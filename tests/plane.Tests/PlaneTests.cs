@@ -8,11 +8,12 @@ using Xunit;
 
 /// <summary>
 /// img_prinerix.Plane through the calls dcm_lib, dcm_conv and cmd_conv make: DICOM pixel data
-/// out (bufData), display bitmaps (calcBmpFromPlane), and each codec encoded and decoded back.
+/// out (bufData), display bitmaps (calcBmpFromPlane), lossless JPEG encoded and decoded back (the
+/// other codecs: dcmlib.Tests' CodecDcmTests), corrupt codestreams.
 /// </summary>
 public class PlaneTests
 {
-    const int W = 48, H = 40;  // JPEG 2000 (6 resolution levels) needs 32 pixels or more each way
+    const int W = 48, H = 40;
 
     /// <summary>A bString viewing the bytes inside a larger buffer, as dcm_lib's bstrImgNo hands them over.</summary>
     static bString bstrView(byte[] abyArg)
@@ -42,18 +43,6 @@ public class PlaneTests
         return new Plane(a, H, W, 3, 1.0, 0.0);
     }
 
-    static double maxDiff(Plane a, Plane b)
-    {
-        Assert.Equal(a.iPxWid, b.iPxWid);
-        Assert.Equal(a.iPxHei, b.iPxHei);
-        Assert.Equal(a.iSmpPerPx, b.iSmpPerPx);
-        double d = 0;
-        for (int h = 0; h < a.iPxHei; h++)
-            for (int w = 0; w < a.iPxWid; w++)
-                for (int s = 0; s < a.iSmpPerPx; s++) { d = Math.Max(d, Math.Abs(a.getData(h, w, s) - b.getData(h, w, s))); }
-        return d;
-    }
-
     [Fact]
     public void BufData_RoundTrip_ByteOrderLayoutRescaleAndCache()
     {
@@ -63,7 +52,7 @@ public class PlaneTests
         byte[] aby = pl.bufData(pl.typData, true, false, 2, 3, -1024.0, 1.0).abyData;
         short[] aBack = new short[6];
         for (int i = 0; i < 6; i++) { aBack[i] = (short)(aby[2 * i] << 8 | aby[2 * i + 1]); }
-        Assert.Equal(0, maxDiff(pl, new Plane(aBack, 2, 3, 1, 1.0, -1024.0)));
+        Assert.Equal(DcmBytes.pixels(pl), DcmBytes.pixels(new Plane(aBack, 2, 3, 1, 1.0, -1024.0)));
 
         // another type and intercept: stored values follow the rescale (v - 1024 = u - 2048)
         byte[] abyU = pl.bufData(Plane.TypData.TYP_UNS_SHORT, false, false, 2, 3, -2048.0, 1.0).abyData;
@@ -111,26 +100,6 @@ public class PlaneTests
     }
 
     [Fact]
-    public void JpegLs_CharLs_LosslessAndNearLossless()
-    {
-        Plane pl = planeCt();
-        string strErr;
-        byte[] aby = Plane.calcAbyFromPlaneByCharLs(pl, 0, out strErr);
-        Assert.True(aby != null, strErr);
-        bString bstr = bstrView(aby);
-        Assert.Equal(2, Plane.calcDepthOfCharLs(bstr, true));
-        Plane plDec = Plane.calcPlaneFromBstrImgByCharLs(bstr, Plane.Bool3.tru, pl.dRS, pl.dRI, out strErr);
-        Assert.True(plDec != null, strErr);
-        Assert.Equal(0, maxDiff(pl, plDec));
-        Assert.Equal(-1024.0, plDec.dRI);
-
-        byte[] abyNear = Plane.calcAbyFromPlaneByCharLs(pl, 10, out strErr);
-        Assert.True(abyNear.Length < aby.Length);
-        plDec = Plane.calcPlaneFromBstrImgByCharLs(bstrView(abyNear), Plane.Bool3.tru, pl.dRS, pl.dRI, out strErr);
-        Assert.InRange(maxDiff(pl, plDec), 1, 10);
-    }
-
-    [Fact]
     public void LosslessJpeg_IjgStandIn_SignedAndColourEqual()
     {
         string strErr;
@@ -139,45 +108,8 @@ public class PlaneTests
             Assert.True(aby != null, strErr);
             Plane plDec = Plane.calcPlaneFromBstrImgByIjgLess(bstrView(aby), pl.isSigned, pl.dRS, pl.dRI, out strErr);
             Assert.True(plDec != null, strErr);
-            Assert.Equal(0, maxDiff(pl, plDec));
+            Assert.Equal(DcmBytes.pixels(pl), DcmBytes.pixels(plDec, pl.typData));
         }
-    }
-
-    [Fact]
-    public void FreeImage_Jpeg2000LosslessAndJpegLossy()
-    {
-        string strErr;
-        ushort[] a = new ushort[W * H];
-        for (int i = 0; i < a.Length; i++) { a[i] = (ushort)(97 * i % 4096); }
-        Plane pl16 = new Plane(a, H, W, 1, 1.0, 0.0);
-        bString bstr = Plane.calcBstrFromPl(pl16, Plane.TypeImg.jp2kLosslessFi, out strErr);
-        Assert.True(bstr != null, strErr);
-        bstr = bstrView(bstr.abyData);
-        Assert.Equal(2, Plane.calcDepthOfFreeImage(bstr, out strErr));
-        Assert.Equal(0, maxDiff(pl16, Plane.calcPlaneFromBstrByFreeImage(bstr, false, 1.0, 0.0, out strErr)));
-
-        Plane plRgb = planeRgb();
-        foreach (Plane.TypeImg typ in new[] { Plane.TypeImg.jpegFi, Plane.TypeImg.jp2kLossyFi }) {
-            bstr = Plane.calcBstrFromPl(plRgb, typ, out strErr);
-            Assert.True(bstr != null, strErr);
-            Plane plDec = Plane.calcPlaneFromBstrByFreeImage(bstrView(bstr.abyData), false, 1.0, 0.0, out strErr);
-            Assert.True(plDec != null, strErr);
-            Assert.True(maxDiff(plRgb, plDec) <= 8, typ + " " + maxDiff(plRgb, plDec));
-        }
-    }
-
-    [Fact]
-    public void Rle_SegmentsDecodeToLittleEndianSamples()
-    {
-        // 16-bit samples 0102 x4, 0A0B 0C0D 0E0F 1011: segment 1 the high bytes, segment 2 the low ones,
-        // each a replicate run of 4 (-3) and a literal run of 4 (3)
-        byte[] aby = new byte[64 + 14];
-        BitConverter.GetBytes(2).CopyTo(aby, 0);
-        BitConverter.GetBytes(64).CopyTo(aby, 4);
-        BitConverter.GetBytes(71).CopyTo(aby, 8);
-        new byte[] { 0xFD, 0x01, 0x03, 0x0A, 0x0C, 0x0E, 0x10, 0xFD, 0x02, 0x03, 0x0B, 0x0D, 0x0F, 0x11 }.CopyTo(aby, 64);
-        Assert.Equal(new byte[] { 2, 1, 2, 1, 2, 1, 2, 1, 0x0B, 0x0A, 0x0D, 0x0C, 0x0F, 0x0E, 0x11, 0x10 },
-            Plane.decodeBstrInRleIntoAby(bstrView(aby), 16));
     }
 
     [Fact]

@@ -65,8 +65,8 @@ public class FormatTests : IDisposable
         Plane pl = frame(raw, 1);
         Assert.Equal(3, pl.iPxWid);
         Assert.Equal(2, pl.iPxHei);
-        Assert.Equal(105, pl.getData(1, 2, 0));
-        Assert.Equal(-5, frame(raw, 0).getData(0, 0, 0));
+        Assert.Equal(shorts(false, 100, 101, 102, 103, 104, 105), DcmBytes.pixels(pl));
+        Assert.Equal(shorts(false, -5, 0, 5, 10, 15, 20), DcmBytes.pixels(frame(raw, 0)));
     }
 
     [Fact]
@@ -85,7 +85,7 @@ public class FormatTests : IDisposable
         RawFile raw = new RawFile(rp);
         raw.loadFile(str);
         Plane pl = frame(raw, 0);
-        Assert.Equal(4, pl.getData(1, 1, 0));
+        Assert.Equal(shorts(false, 1, 2, 3, 4), DcmBytes.pixels(pl));
         Assert.Equal(2, pl.dRS);
         Assert.Equal(-10, pl.dRI);
     }
@@ -114,14 +114,12 @@ public class FormatTests : IDisposable
         RawFile raw = new RawFile(rp);
         raw.loadFile(strImg);
         raw.strImgCacheDir = Path.Combine(m_strDir, "cache");
-        Assert.Equal(-2, frame(raw, 0).getData(0, 1, 0));
+        Assert.Equal(shorts(false, 258, -2), DcmBytes.pixels(frame(raw, 0)));
         // dropped from memory (and written to the file cache), then read from the file buffer again
         Assert.False(raw.saveMemImgFrame(0, true, false));
         Assert.True(raw.isImgFrameCachedOnFile(0));
-        Plane pl = frame(raw, 0);
-        Assert.Equal(258, pl.getData(0, 0, 0));
-        Assert.Equal(-2, pl.getData(0, 1, 0));
-        Assert.Equal(1000, frame(raw, 1).getData(0, 0, 0));
+        Assert.Equal(shorts(false, 258, -2), DcmBytes.pixels(frame(raw, 0)));
+        Assert.Equal(shorts(false, 1000, 7), DcmBytes.pixels(frame(raw, 1)));
     }
 
     [Fact]
@@ -141,27 +139,29 @@ public class FormatTests : IDisposable
         slice.assignImg(img);
         Plane pl = slice.plImg;
         Assert.Equal(1, pl.iSmpPerPx);
-        Assert.Equal(180, pl.getData(1, 2, 0));
+        Assert.Equal(new byte[] { 0, 40, 80, 100, 140, 180 }, DcmBytes.pixels(pl));
     }
 
     [Fact]
-    public void FormRawParamGivesTheLayoutBack()
+    public void FormRawParamCountsTheSlicesAndBytesLeftInTheFile()
     {
         RawParam rp = new RawParam();
-        rp.iWidth = 4; rp.iHeight = 3; rp.iSlices = 2; rp.numType = Plane.TypData.TYP_SIGN_SHORT; rp.isBigEndian = true;
-        rp.lByLenFile = 48;
+        rp.iWidth = 4; rp.iHeight = 3; rp.iSlices = 2; rp.numType = Plane.TypData.TYP_SIGN_SHORT;
+        rp.lByLenFile = 50; rp.strFilePath = Path.Combine(m_strDir, "v.raw");
         using (FormRawParam frm = new FormRawParam())
         {
             frm.rawPram = rp;
             frm.Show();
             Application.DoEvents();
-            ((Button)frm.Controls.Find("btnOk", true)[0]).PerformClick();
+            Func<string, Control> ctl = strName => frm.Controls.Find(strName, true)[0];
+            Assert.Equal("2", ctl("txtBImgSlices").Text);    // two 24-byte slices, 2 bytes left
+            Assert.Equal("2", ctl("txtBRemain").Text);
+            ((NumericUpDown)ctl("numImgWidth")).Value = 5;     // 30-byte slices: one fits, the two asked for need 10 more
+            Assert.Equal("1", ctl("txtBImgSlices").Text);
+            Assert.Equal("-10", ctl("txtBRemain").Text);
+            Assert.Equal(Color.LightSalmon, ctl("numImgSlices").BackColor);
+            ((Button)ctl("btnOk")).PerformClick();
         }
-        Assert.Equal(4, rp.iWidth);
-        Assert.Equal(3, rp.iHeight);
-        Assert.Equal(2, rp.iSlices);
-        Assert.Equal(Plane.TypData.TYP_SIGN_SHORT, rp.numType);
-        Assert.True(rp.isBigEndian);
-        Assert.Equal(0, rp.lByRemain);
+        Assert.Equal(5, rp.iWidth);
     }
 }
