@@ -1467,6 +1467,7 @@ namespace clut_editor
                     }
                     if( ! isError) {
                         // 書込に成功した場合
+                        isTaint = false;
                         break;
                     }
                     // 書込に失敗し、再度行うかをユーザに確認する
@@ -1503,10 +1504,9 @@ namespace clut_editor
                 ofd.Dispose();
                 return;
             }
-            txtBPathClut.Text = ofd.FileName; // pathを格納
 
             // -- 読み込み可能か確認  --
-            string sPathClut = txtBPathClut.Text;
+            string sPathClut = ofd.FileName;
             if (!File.Exists(sPathClut)) {
                 MessageBox.Show(this, FormMain_str.btnClutLoad_Click_FileNotFound + "\n" + sPathClut, FormMain_str._CLUT_NAME);
                 return;
@@ -1547,6 +1547,7 @@ namespace clut_editor
                     }
                     // No table is applied yet; the user picks one from cmBLut, which applies it
                     // through cmBLut_SelectedIndexChanged.
+                    txtBPathClut.Text = sPathClut; // pathを格納
                     return;
                 } catch (Exception ex) {
                     // A parse failure falls through to the non-XML path below.
@@ -1557,7 +1558,10 @@ namespace clut_editor
             // -- XMLじゃない --
             if( null != aCol ) {
                 // A plain table replaces any XML list loaded earlier and disables the selector.
-                updateAcol(aCol);
+                if (updateAcol(aCol)) {
+                    return;
+                }
+                txtBPathClut.Text = sPathClut; // pathを格納
                 m_xDoc = null;
                 cmBLut.Items.Clear();
                 cmBLut.Enabled = false;
@@ -2439,7 +2443,6 @@ namespace clut_editor
             try {
                 tabCMain.SelectedIndex = 2; // tabClut
                 saveClut(false);
-                isTaint = false;
             } catch (Exception ex) {
                 Share.errMsgBox(this, ex);
             }

@@ -579,15 +579,19 @@ namespace gamma_editor {
 						string strMsgErr;
 						
 						gam = Gamma.loadFromFile(strPathFile, out strMsgErr);
-
-						m_strPathFile = strPathFile;
-
-						strMsg = m_strPathFile;
+						if (null != strMsgErr)
+						{
+							MessageBox.Show(this, strMsgErr, this.Text);
+						}
 					}
 					if (null != gam)
 					{
 						m_gam = gam;
 						m_gamReserved = gam;
+
+						m_strPathFile = strPathFile;
+
+						strMsg = m_strPathFile;
 					}
 				}
 

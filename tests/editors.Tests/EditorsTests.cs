@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using img_prinerix;
@@ -42,6 +44,42 @@ public class EditorsTests
     static T ctl<T>(Form frmArg, string strNameArg) where T : Control
     {
         return (T)frmArg.Controls.Find(strNameArg, true)[0];
+    }
+
+    /// <summary>
+    /// Runs actArg and answers the windows it opens: each message box is closed and its text
+    /// returned; a file dialog is given strPathFileArg and accepted, or cancelled when it is null.
+    /// </summary>
+    static List<string> answer(Action actArg, string strPathFileArg)
+    {
+        List<string> lstMsg = new List<string>();
+        Timer tmr = new Timer { Interval = 100 };
+        tmr.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    lstMsg.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.Close();
+                    break;
+                }
+                if (f.GetType().Name == "DialogForm")
+                {
+                    if (strPathFileArg == null) { f.Close(); break; }
+                    foreach (Control c in f.Controls)
+                    {
+                        ComboBox cmb = c as ComboBox;
+                        if (cmb != null && cmb.DropDownStyle == ComboBoxStyle.DropDown) { cmb.Text = strPathFileArg; }
+                    }
+                    f.AcceptButton.PerformClick();
+                    break;
+                }
+            }
+        };
+        tmr.Start();
+        try { actArg(); } finally { tmr.Dispose(); }
+        return lstMsg;
     }
 
     [Fact]
@@ -89,6 +127,21 @@ public class EditorsTests
     }
 
     [Fact]
+    public void GammaEditor_CorruptArgFile_ShowsWhy_SaveLeavesIt()
+    {
+        string strPath = pathTmp("bad.gamma");
+        File.WriteAllText(strPath, "0\r\n1\r\nx\r\n");
+
+        gamma_editor.FormMain frm = null;
+        List<string> lstMsg = answer(() => { frm = show(() => new gamma_editor.FormMain(), strPath); }, null);
+        Assert.Contains("Invalid value at line 3", Assert.Single(lstMsg));
+        // No path is kept: Save asks for one (cancelled here) instead of writing over the file.
+        answer(() => ctl<Button>(frm, "btnSave").PerformClick(), null);
+        frm.Close();
+        Assert.Equal("0\r\n1\r\nx\r\n", File.ReadAllText(strPath));
+    }
+
+    [Fact]
     public void ClutEditor_LoadsArgFile_ChangesDepthAndCell_SavesBack()
     {
         string strPath = pathTmp("c.txt");
@@ -100,6 +153,8 @@ public class EditorsTests
         Assert.Equal(512, dgv.Rows.Count);
         dgv.Rows[1].Cells[3].Value = (byte)100; // green of entry 1
         ctl<CheckBox>(frm, "chkBOpac").Checked = true;
+        // Save with no format chosen writes nothing and keeps Save for after the choice.
+        Assert.Single(answer(() => ctl<Button>(frm, "btnSave").PerformClick(), null));
         ctl<ComboBox>(frm, "cmBFmt").SelectedIndex = 4; // text, tab separated
         ctl<Button>(frm, "btnSave").PerformClick();
         frm.Close();
@@ -108,6 +163,21 @@ public class EditorsTests
         Assert.Equal(512, aCol.Length);
         Assert.Equal(100, aCol[1].G);
         Assert.Equal(255, aCol[511].R);
+    }
+
+    [Fact]
+    public void ClutEditor_RefusesA4EntryTable_KeepsThePathOfTheLoadedOne()
+    {
+        string strPath = pathTmp("k.lut");
+        Assert.False(Clut.saveAcol2ClutSimple(Clut.getAcol8Gray(), strPath, null));
+        string strPath4 = pathTmp("4.lut");
+        File.WriteAllBytes(strPath4, new byte[12]); // a Simple table of 4 entries
+
+        clut_editor.FormMain frm = show(() => new clut_editor.FormMain(), strPath);
+        List<string> lstMsg = answer(() => ctl<Button>(frm, "btnLoad").PerformClick(), strPath4);
+        Assert.Contains("power of two", Assert.Single(lstMsg));
+        Assert.Equal(strPath, ctl<TextBox>(frm, "txtBPathClut").Text);
+        frm.Close();
     }
 
     [Fact]
@@ -135,23 +205,11 @@ public class EditorsTests
         var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
         var settings = typeof(wlww_editor.FormMain).Assembly.GetType("wlww_editor.Properties.Settings");
         var appSetting = (System.Configuration.ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null);
-        // The language combo tells the user it applies at the next start: close that message box.
-        int iMsgBoxes = 0;
-        Timer tmr = new Timer { Interval = 100 };
-        tmr.Tick += (s, e) =>
-        {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f.GetType().Name == "MessageBoxForm") { iMsgBoxes++; f.Close(); break; }
-            }
-        };
         try
         {
             wlww_editor.FormMain frm = show(() => new wlww_editor.FormMain(), "");
-            tmr.Start();
-            ctl<ComboBox>(frm, "cmBLang").SelectedIndex = 2; // Japanese
-            tmr.Stop();
-            Assert.Equal(1, iMsgBoxes);
+            // The language combo tells the user it applies at the next start.
+            Assert.Single(answer(() => { ctl<ComboBox>(frm, "cmBLang").SelectedIndex = 2; }, null)); // Japanese
             Assert.NotEqual("ja", System.Threading.Thread.CurrentThread.CurrentUICulture.Name); // not applied now
             frm.Location = new Point(57, 43);
             Application.DoEvents();
@@ -169,7 +227,6 @@ public class EditorsTests
         }
         finally
         {
-            tmr.Dispose();
             appSetting["strLang"] = "";
             appSetting.Save();
             System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
