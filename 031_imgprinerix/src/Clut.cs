@@ -174,9 +174,9 @@ namespace img_prinerix
             }
             return aCol;
         }
-        /// <summary>黒→白→赤</summary>
-        public static Color[] getAcol8B2W2R() { return getAcol8ByEvenKey(sm_colK, sm_colW, sm_colR); }
-        /// <summary>赤→白→黒</summary>
+        /// <summary>青→白→赤</summary>
+        public static Color[] getAcol8B2W2R() { return getAcol8ByEvenKey(sm_colB, sm_colW, sm_colR); }
+        /// <summary>赤→白→青</summary>
         public static Color[] getAcol8B2W2RInv() { return getAcolReverse(getAcol8B2W2R()); }
         /// <summary>
         /// 区分用: 16 段 (16 entries each) of clearly different colours, so neighbouring value

@@ -61,6 +61,15 @@ public class ClutGammaWlwwTests : IDisposable
     }
 
     [Fact]
+    public void ClutPresetB2W2RRunsBlueWhiteRed()
+    {
+        Color[] acol = Clut.getAcol8B2W2R();
+        Assert.Equal(Color.Blue.ToArgb(), acol[0].ToArgb());
+        Assert.Equal(Color.White.ToArgb(), acol[128].ToArgb());
+        Assert.Equal(Color.Red.ToArgb(), acol[255].ToArgb());
+    }
+
+    [Fact]
     public void ClutWriterFailsOnBadPathAndLength()
     {
         string strPath = Path.Combine(m_strDir, "no_such_dir", "x.lut");
