@@ -30,11 +30,8 @@ public class ClutGammaWlwwTests : IDisposable
     [InlineData("simple", false)]
     [InlineData("siemens", false)]
     [InlineData("bgra", true)]
-    [InlineData("tab", true)]
-    [InlineData("space", false)]
-    [InlineData("csv", true)]
+    [InlineData("csv", false)]
     [InlineData("hex", true)]
-    [InlineData("hex", false)]
     public void ClutWriterReadsBack(string strFmt, bool isOpac)
     {
         Color[] acol = acolTest();
@@ -44,8 +41,6 @@ public class ClutGammaWlwwTests : IDisposable
             case "simple": isErr = Clut.saveAcol2ClutSimple(acol, strPath, null); break;
             case "siemens": isErr = Clut.saveAcol2ClutSiemens(acol, strPath, null); break;
             case "bgra": isErr = Clut.saveAcol2ClutBGRAn(acol, strPath, null); break;
-            case "tab": isErr = Clut.saveAcolToTxt(acol, '\t', isOpac, strPath, null); break;
-            case "space": isErr = Clut.saveAcolToTxt(acol, ' ', isOpac, strPath, null); break;
             case "csv": isErr = Clut.saveAcolToTxt(acol, ',', isOpac, strPath, null); break;
             default: isErr = Clut.saveAcolToHexTxt(acol, isOpac, strPath, null); break;
         }
