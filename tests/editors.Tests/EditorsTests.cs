@@ -200,7 +200,7 @@ public class EditorsTests
     }
 
     [Fact]
-    public void WlwwEditor_KeepsLanguageAndPlaceForTheNextStart()
+    public void WlwwEditor_KeepsLanguageAndPlaceForTheNextStart_InJapanese()
     {
         var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
         var settings = typeof(wlww_editor.FormMain).Assembly.GetType("wlww_editor.Properties.Settings");
@@ -222,6 +222,7 @@ public class EditorsTests
             frm = show(() => new wlww_editor.FormMain(), "");
             Assert.Equal("ja", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
             Assert.Equal(2, ctl<ComboBox>(frm, "cmBLang").SelectedIndex);
+            Assert.Equal("保存", ctl<Button>(frm, "btnSave").Text);      // from bin/ja/wlww_editor.resources.dll
             Assert.Equal(new Point(57, 43), frm.Location);
             frm.Close();
         }
