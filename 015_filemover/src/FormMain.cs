@@ -390,7 +390,7 @@ namespace file_mover
 		{
 			// Rebuilds the walk state so the next tick starts just after strArg, the last file
 			// that succeeded. Returns true when the path cannot be located again: no target is its
-			// prefix, a directory on the way is gone, or the file itself is gone.
+			// prefix or a directory on the way is gone. The file itself may be gone (a move).
 			clearEntry();
 
 		// Check Root dir
@@ -434,20 +434,17 @@ namespace file_mover
 			if (is_found) { return true; }
 
 		// Check file
-			is_found						= true;
 			m_astrFile						= System.IO.Directory.GetFiles(str_root);
 			Array.Sort(m_astrFile);
 
 			for(int i = 0; i < m_astrFile.Length; i++) {
-				if (strArg == m_astrFile[i]) {
-					// Points one past the succeeded file, so that file is not copied or deleted a
-					// second time.
+				if (0 <= strArg.CompareTo(m_astrFile[i])) {
+					// Points one past the succeeded file, or past its place when a move has
+					// deleted it, so that file is not copied or deleted a second time.
 					m_iFilePos				= i+1;
-					is_found					= false;
-					break;
 				}
 			}
-			return is_found;
+			return false;
 		}
 
 		ProcRet processOneFile()

@@ -2,15 +2,37 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FileSysPrinerix;
-using misc;
 using path_scr;
 using Xunit;
 
 public class MoversTests
 {
     static string P(params string[] astr) { return Path.Combine(astr); }
+
+    // Runs act while a timer answers the dialogs it opens as a user would: a message box is closed,
+    // Mono's file dialog gets strFile typed and its Save/Open button pressed.
+    static void Answering(Action act, string strFile)
+    {
+        const BindingFlags BF = BindingFlags.Instance | BindingFlags.NonPublic;
+        var tmr = new Timer { Interval = 100 };
+        tmr.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f.GetType().Name == "MessageBoxForm") { f.Close(); return; }
+                if (f.GetType().Name != "DialogForm") { continue; }
+                object dlg = f.GetType().GetField("owner", BF).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BF).GetValue(dlg)).Text = strFile;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BF).GetValue(dlg)).PerformClick();
+                return;
+            }
+        };
+        tmr.Start();
+        try { act(); } finally { tmr.Dispose(); }
+    }
 
     [Fact]
     public void FileMoverCopiesTwiceThenDeletesOnlyFilteredDicom()
@@ -58,14 +80,12 @@ public class MoversTests
     }
 
     [Fact]
-    public void FileMoverSettingsComeBackFromIniAndDcmm()
+    public void FileMoverSettingsComeBackFromItsSavedDcmm()
     {
         string strTmp = TestDcm.TempDir();
         using (var a = new Frm<file_mover.FormMain>())
-        using (var b = new Frm<file_mover.FormMain>())
         using (var c = new Frm<file_mover.FormMain>())
         {
-            a.C<ListBox>("lstBTarget").Items.AddRange(new object[] { "/data/a", "/data/b c" });
             a.C<CheckBox>("chkBDate").Checked = true;
             a.C<DateTimePicker>("dtPkStart").Value = new DateTime(2019, 3, 4);
             a.C<TextBox>("txtBExt").Text = "dcm \\NC";
@@ -76,36 +96,52 @@ public class MoversTests
             a.C<NumericUpDown>("numRepeat").Value = 7;
             a.C<CheckBox>("chkBAddExt2").Checked = false;
 
-            // the autosave that a resumed run reads
-            a.Call("saveFormToIni");
-            ((IniFile)a.Get("m_ini")).saveFile(P(strTmp, "a.ini"));
-            b.C<ListBox>("lstBTarget").Items.Clear();
-            b.Set("m_ini", new IniFile(P(strTmp, "a.ini")));
-            b.Call("loadFormFromIni");
-            // a .dcmm as btnSave_Click writes it, read as the command line reads it
-            using (StreamWriter sw = new StreamWriter(P(strTmp, "a.dcmm")))
-            {
-                sw.WriteLine(file_mover.FormMain.STR_DCMM_LINE1);
-                foreach (string str in new[] { "tabPTarget", "tabPFilter", "tabPProcess1", "rBtnDefault1", "rBtnCustom1", "tabPProcess2",
-                                               "rBtnDefault2", "rBtnCustom2", "tabPError", "chkBConfirm", "chkBTip" })
-                { EncDec.saveCtrlToFs(a.C<Control>(str), sw); }
-            }
+            // the Save button writes it, the command line reads it
+            Answering(() => a.Call("btnSave_Click", null, EventArgs.Empty), P(strTmp, "a.dcmm"));
             Assert.False((bool)c.Call("loadSetting", P(strTmp, "a.dcmm"), false));
 
-            Assert.Equal(new object[] { "/data/a", "/data/b c" }, b.C<ListBox>("lstBTarget").Items.Cast<object>().ToArray());
-            foreach (var x in new[] { b, c })
-            {
-                Assert.True(x.C<CheckBox>("chkBDate").Checked);
-                Assert.Equal(new DateTime(2019, 3, 4), x.C<DateTimePicker>("dtPkStart").Value.Date);
-                Assert.Equal("dcm \\NC", x.C<TextBox>("txtBExt").Text);
-                Assert.True(x.C<CheckBox>("chkBDele1").Checked);
-                Assert.True(x.C<RadioButton>("rBtnCustom1").Checked);
-                Assert.Equal(@"{ODIR}\{PTID}={STDATE}", x.C<TextBox>("txtBPathCmd1").Text);
-                Assert.True(x.C<RadioButton>("rBtnRepeat").Checked);
-                Assert.Equal(7m, x.C<NumericUpDown>("numRepeat").Value);
-                Assert.False(x.C<CheckBox>("chkBAddExt2").Checked);
-            }
+            Assert.True(c.C<CheckBox>("chkBDate").Checked);
+            Assert.Equal(new DateTime(2019, 3, 4), c.C<DateTimePicker>("dtPkStart").Value.Date);
+            Assert.Equal("dcm \\NC", c.C<TextBox>("txtBExt").Text);
+            Assert.True(c.C<CheckBox>("chkBDele1").Checked);
+            Assert.True(c.C<RadioButton>("rBtnCustom1").Checked);
+            Assert.Equal(@"{ODIR}\{PTID}={STDATE}", c.C<TextBox>("txtBPathCmd1").Text);
+            Assert.True(c.C<RadioButton>("rBtnRepeat").Checked);
+            Assert.Equal(7m, c.C<NumericUpDown>("numRepeat").Value);
+            Assert.False(c.C<CheckBox>("chkBAddExt2").Checked);
         }
+        Directory.Delete(strTmp, true);
+    }
+
+    [Fact]
+    public void FileMoverResumesAnInterruptedMoveAtItsNextStart()
+    {
+        string strTmp = TestDcm.TempDir(), strIn = P(strTmp, "in"), strOut = P(strTmp, "out"), strIni = P(strTmp, "run.ini");
+        Directory.CreateDirectory(strOut);
+        for (int i = 0; i < 4; i++) { TestDcm.Write(P(strIn, "s" + i / 2, "x" + i + ".dcm"), "P1", "20200102", "1.2.3", "1.2.3.4", "1.2.3.4." + i, "AX", "101600"); }
+        using (var m = new Frm<file_mover.FormMain>())
+        {
+            m.C<ListBox>("lstBTarget").Items.Add(strIn);
+            m.C<CheckBox>("chkBCopy1").Checked = true;
+            m.C<TextBox>("txtBOutDir1").Text = strOut;
+            m.C<CheckBox>("chkBDele1").Checked = true;
+            m.Call("btnStart_Click", true);
+            m.Call("timerMain_Tick", null, EventArgs.Empty);
+            // closed while it runs: its autosave, which the next start hands to a new file_mover.exe
+            m.Call("FormMain_FormClosing", null, null);
+            File.Move((string)m.Get("m_strPathIni"), strIni);
+        }
+        Assert.Equal(3, Directory.GetFiles(strIn, "*", SearchOption.AllDirectories).Length);
+
+        var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + P(AppDomain.CurrentDomain.BaseDirectory, "file_mover.exe") + "\" \"" + strIni + "\"");
+        psi.UseShellExecute = false;
+        using (var prc = System.Diagnostics.Process.Start(psi))
+        {
+            for (int i = 0; i < 200 && Directory.GetFiles(strOut, "*", SearchOption.AllDirectories).Length < 4; i++) { System.Threading.Thread.Sleep(100); }
+            prc.Kill();
+        }
+        Assert.Empty(Directory.GetFiles(strIn, "*", SearchOption.AllDirectories));
+        Assert.Equal(4, Directory.GetFiles(strOut, "*", SearchOption.AllDirectories).Length);
         Directory.Delete(strTmp, true);
     }
 
