@@ -367,9 +367,9 @@ namespace folder_renamer {
             if(System.IO.Directory.Exists(strDirNewArg)) {
                 // 末尾に数字を付ける
                 int iFol = 2;
-                // Picks the first free numeric suffix starting at 2. If "CT" and "CT-2" both
-                // exist, the target becomes "CT-3".
-                for(;System.IO.Directory.Exists(strDirNewArg + "-" + iFol.ToString());iFol++) { }
+                // Picks the first free numeric suffix starting at 2, or the folder's own name. If
+                // "CT" and "CT-2" both exist, the target becomes "CT-3", and "CT-2" stays itself.
+                for(;System.IO.Directory.Exists(strDirNewArg + "-" + iFol.ToString()) && strDirArg != strDirNewArg + "-" + iFol.ToString();iFol++) { }
                 strDirNewDstArg = strDirNewArg + "-" + iFol.ToString();
             }
             // The caller goes on (times) with the name actually used.
@@ -646,7 +646,7 @@ namespace folder_renamer {
                         // Backslashes from header values would otherwise split the name into
                         // nested folders.
                         strDirNew = strDirNew.Replace('\\', '_');
-                        strDirNew = strDirArg + "\\" + strDirNew;
+                        strDirNew = strDirArg + System.IO.Path.DirectorySeparatorChar + strDirNew;
                         // Forces a collection and a short pause before the move, because the files
                         // of this folder were just opened by loadFile.
                         System.GC.Collect();
@@ -780,7 +780,7 @@ namespace folder_renamer {
 
                 string strDirNew = path_scr.PathCmd.calcPath(m_lstCmdSt, "", "", "", m_df);
                 strDirNew = strDirNew.Replace('\\', '_');
-                strDirNew = strDirParent + "\\" + strDirNew;
+                strDirNew = strDirParent + System.IO.Path.DirectorySeparatorChar + strDirNew;
 
                 System.GC.Collect();
                 System.Threading.Thread.Sleep(100);

@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FileSysPrinerix;
-using path_scr;
 using Xunit;
 
 public class MoversTests
@@ -146,7 +144,7 @@ public class MoversTests
     }
 
     [Fact]
-    public void FolderRenamerSuffixesClashAndSetsTimesOnRenamedFolders()
+    public void FolderRenamerSuffixesClashSetsTimesAndChangesNothingWhenRunAgain()
     {
         string strTmp = TestDcm.TempDir(), strSt = P(strTmp, "ST");
         TestDcm.Write(P(strSt, "se1", "a.dcm"), "P1", "20200102", "1.2.3", "1.2.3.4", "1.2.3.4.5", "AXIAL", "101600");
@@ -154,12 +152,12 @@ public class MoversTests
         using (var m = new Frm<folder_renamer.FormMain>())
         {
             m.C<CheckBox>("chkBConfirm").Checked = false;
-            var lstSt = new List<PathCmd>(); var lstAc = new List<PathCmd>();
-            Assert.Null(PathCmd.analizePathCmd(lstSt, "{PTID}_{STDATE}"));
-            Assert.Null(PathCmd.analizePathCmd(lstAc, "{SEDESC}"));
-            m.Set("m_lstCmdSt", lstSt); m.Set("m_lstCmdAc", lstAc);
+            m.C<TextBox>("txtBDir").Text = strTmp;
+            m.C<NumericUpDown>("numDir").Value = 1;
+            m.C<RadioButton>("rBtnStCustom").Checked = true;
+            m.C<TextBox>("txtBSt").Text = "{PTID}_{STDATE}";
 
-            Assert.False((bool)m.Call("procStDir", strTmp, 1));
+            Answering(() => m.Call("btnRename_Click", null, EventArgs.Empty), null);
 
             string strStNew = P(strTmp, "P1_20200102");
             Assert.Equal(new[] { strStNew }, Directory.GetDirectories(strTmp));
@@ -171,6 +169,11 @@ public class MoversTests
                 bool isA = File.Exists(P(strStNew, str, "a.dcm"));
                 Assert.Equal(new DateTime(2020, 1, 2, isA ? 10 : 11, isA ? 16 : 17, 0), Directory.GetLastWriteTime(P(strStNew, str)));
             }
+
+            // pressed again on the same tree: every folder has its name already
+            Answering(() => m.Call("btnRename_Click", null, EventArgs.Empty), null);
+            Assert.Equal(new[] { strStNew }, Directory.GetDirectories(strTmp));
+            Assert.Equal(astr, Directory.GetDirectories(strStNew).Select(Path.GetFileName).OrderBy(s => s).ToArray());
         }
         Directory.Delete(strTmp, true);
     }
