@@ -848,8 +848,8 @@ namespace cmd_conv
                                             // In dirfile_dir mode the /infile values are names
                                             // relative to /indir, and the same relative name is
                                             // reused under /outdir.
-                                            lstArgOutFile.Add(strArgOutDir + @"\" + lstArgInFile[i]);
-                                            lstArgInFile[i] = strArgInDir + @"\" + lstArgInFile[i];
+                                            lstArgOutFile.Add(strArgOutDir + Path.DirectorySeparatorChar + lstArgInFile[i]);
+                                            lstArgInFile[i] = strArgInDir + Path.DirectorySeparatorChar + lstArgInFile[i];
                                         }
                                     }
                                     break;
@@ -980,6 +980,9 @@ namespace cmd_conv
                                                 // which is why this runs only after the file has
                                                 // loaded successfully.
                                                 strOutFile = PathCmd.calcPath(lstPathCmd, strArgOutDir, strRuntimeDir, strStem, strExt, dcm, false, true);
+                                                // MONO_IOMAP leaves the script's backslashes in a relative
+                                                // path: the folders are given with this system's separator.
+                                                strOutFile = strOutFile.Replace('\\', Path.DirectorySeparatorChar);
                                             }
 
                                             //DICOM からの変換

@@ -173,8 +173,10 @@ namespace path_scr {
                     if ( dcmFileArg != null && 0 < cmd_i.i16Arg(1) && 0 < cmd_i.i16Arg(2) ) {
                         string strTmp = dcmFileArg.getStringCwPathOfTag(cmd_i.i16Arg(1), cmd_i.i16Arg(2));
                         if (strTmp == null) continue;
-                        // A trailing "%00" is stripped from values read from the image.
+                        // A trailing "%00" and the trailing pad spaces are stripped from values
+                        // read from the image, as Windows drops them from a folder name.
                         if (strTmp.EndsWith("%00")) strTmp = strTmp.Substring(0, strTmp.Length - 3);
+                        strTmp = strTmp.TrimEnd(' ');
                         // toNamePart is applied only when building a path, so a value cannot add
                         // folder levels.
                         strPath = isPathArg ? toNamePart(strTmp) : strTmp; continue;

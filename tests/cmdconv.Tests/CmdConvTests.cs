@@ -64,16 +64,15 @@ public class CmdConvTests
     }
 
     [Fact]
-    public void DirFileDirPlacesOutputByPathCommand()
+    public void DirFileDirWithRelativeFoldersPlacesOutputByPathCommand()
     {
         string strDir = Run.TempDir();
-        string strIn = Path.Combine(strDir, "in"), strOut = Path.Combine(strDir, "out");
-        Dcm.Write(Path.Combine(strIn, "a.dcm"), 8, 8, 1, "P007", "1.2.3.1");
-        Directory.CreateDirectory(strOut);
+        Dcm.Write(Path.Combine(strDir, "in", "a.dcm"), 8, 8, 1, "P07", "1.2.3.1");   // written "P07 ", with DICOM's pad space
+        Directory.CreateDirectory(Path.Combine(strDir, "out"));
         string strErr;
-        Run.Exe("cmd_conv.exe", "/mode dirfile_dir /indir " + strIn + " /infile a.dcm /outdir " + strOut + " /fmt png /pathcmd '{ODIR}\\{PTID}\\{FILENAME}.dcm'", out strErr);
+        Run.Exe("cmd_conv.exe", "/mode dirfile_dir /indir in /infile a.dcm /outdir out /fmt png /pathcmd '{ODIR}\\{TAG 0010 0020}\\{FILENAME}.dcm'", out strErr, strDir);
 
-        Assert.True(File.Exists(Path.Combine(strOut, "P007", "a.png")));
+        Assert.True(File.Exists(Path.Combine(strDir, "out", "P07", "a.png")));
     }
 
     [Fact]

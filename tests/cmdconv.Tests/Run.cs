@@ -8,10 +8,10 @@ static class Run
 {
     public static string Dir { get { return AppDomain.CurrentDomain.BaseDirectory; } }
 
-    // Console output (stderr and stdout) is returned in strOut.
-    public static int Exe(string strExe, string strArgs, out string strOut)
+    // Console output (stderr and stdout) is returned in strOut; strCwd is the folder it is started in.
+    public static int Exe(string strExe, string strArgs, out string strOut, string strCwd = null)
     {
-        return start(strExe, strArgs, true, null, out strOut);
+        return start(strExe, strArgs, true, null, out strOut, strCwd);
     }
 
     // For a launcher: its output is not taken, as the program it starts keeps the same console.
@@ -21,10 +21,11 @@ static class Run
         return start(strExe, strArgs, false, strViewerLog, out strOut);
     }
 
-    static int start(string strExe, string strArgs, bool isRedirect, string strViewerLog, out string strOut)
+    static int start(string strExe, string strArgs, bool isRedirect, string strViewerLog, out string strOut, string strCwd = null)
     {
         ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Dir, strExe) + "\" " + strArgs);
         psi.UseShellExecute = false;
+        psi.WorkingDirectory = strCwd;
         psi.RedirectStandardError = isRedirect;
         psi.RedirectStandardOutput = isRedirect;
         psi.EnvironmentVariables["MONO_IOMAP"] = "all";
