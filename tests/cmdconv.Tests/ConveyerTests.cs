@@ -18,9 +18,9 @@ public class ConveyerTests
         return File.Exists(strLog) ? File.ReadAllText(strLog) : "";
     }
 
-    static List<int> idsViewer()
+    static List<int> idsViewer(string strName = "dcm_viewer")
     {
-        return new List<System.Diagnostics.Process>(rem_obj.RemObjProc.aprcByName("dcm_viewer")).ConvertAll(p => p.Id);
+        return new List<System.Diagnostics.Process>(rem_obj.RemObjProc.aprcByName(strName)).ConvertAll(p => p.Id);
     }
 
     [Fact]
@@ -48,9 +48,12 @@ public class ConveyerTests
     {
         string strDir = Run.TempDir();
         string strLog = Path.Combine(strDir, "viewer.log");
-        Run.Launch("conveyer.exe", "dcm_viewer /Maximize /Top", strLog);
-        Run.Launch("conveyer.exe", "pacs_client /Search /OpenAll", strLog);
+        List<int> lstPacs = idsViewer("pacs_client");
+        // conveyer runs to its end (exit code 0, no error form) and starts neither program
+        Assert.Equal(0, Run.Launch("conveyer.exe", "dcm_viewer /Maximize /Top", strLog));
+        Assert.Equal(0, Run.Launch("conveyer.exe", "pacs_client /Search /OpenAll", strLog));
         Thread.Sleep(1000);
         Assert.False(File.Exists(strLog));
+        Assert.Empty(idsViewer("pacs_client").FindAll(i => !lstPacs.Contains(i)));
     }
 }
