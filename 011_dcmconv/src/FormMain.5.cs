@@ -1933,10 +1933,12 @@ namespace dcm_conv {
 					}
 					/* 画像作成。Bitmapにしてしまうので、以降操作しない */
 					else {
+						// With "Save as DICOM" the plane comes from the DICOM already turned and
+						// mirrored above, so it is not turned again.
 						bitmap	= Plane.calcBmpFromPlane(
 								plTmp,
-								this.cmbSpin.SelectedIndex,
-								this.chkBMirror.Checked,
+								this.chkBSaveAsDcm.Checked ? 0 : this.cmbSpin.SelectedIndex,
+								!this.chkBSaveAsDcm.Checked && this.chkBMirror.Checked,
 								(this.chkBInv.Checked
 								^ dcmAct.isMono1),
 								wwTmp,

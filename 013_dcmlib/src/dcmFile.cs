@@ -2494,13 +2494,13 @@ namespace dcm_lib{
 			}else{
 				if(m_iImgWidth!=plArg.iPxWid){
 					m_iImgWidth = plArg.iPxWid;
-					bString bstr = new bString(4);
+					bString bstr = new bString(2);
 					bstr.writeFromInt(m_iImgWidth,m_isBigEndian);
 					this.overWriteTag(0x0028,0x0011,bstr);
 				}
 				if(m_iImgHeight!=plArg.iPxHei){
 					m_iImgHeight = plArg.iPxHei;
-					bString bstr = new bString(4);
+					bString bstr = new bString(2);
 					bstr.writeFromInt(m_iImgHeight,m_isBigEndian);
 					this.overWriteTag(0x0028,0x0010,bstr);
 				}

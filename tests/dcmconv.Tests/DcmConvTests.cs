@@ -65,21 +65,28 @@ public class DcmConvTests : IDisposable
         m_frm.C<CheckBox>("chkBSaveAsDcm").Checked = false;
         m_frm.C<CheckBox>("chkBSaveAsImg").Checked = true;
         m_frm.C<CheckBox>("chkBSaveAsXml").Checked = true;
+        m_frm.C<ComboBox>("cmbSpin").SelectedIndex = 1;             // 90 degrees
         m_frm.C<ComboBox>("cmBConvImg").SelectedIndex = 0;          // BMP
         conv();
+        Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
+        m_frm.C<CheckBox>("chkBSaveAsDcm").Checked = true;          // now the image is made beside a turned DICOM
         m_frm.C<ComboBox>("cmBConvImg").SelectedIndex = 2;          // PNG
         m_frm.Commander("/CONV");
 
         Assert.Equal("BM", File.ReadAllText(Path.Combine(m_strOut, "a.bmp")).Substring(0, 2));
-        using (Bitmap bmp = new Bitmap(Path.Combine(m_strOut, "sub", "b.png")))
+        using (Bitmap bmp = new Bitmap(Path.Combine(m_strOut, "sub", "b.bmp")))
+        using (Bitmap png = new Bitmap(Path.Combine(m_strOut, "sub", "b.png")))
         {
-            Assert.Equal(TestDcm.COLS, bmp.Width);
-            Assert.Equal(TestDcm.ROWS, bmp.Height);
+            Assert.Equal(TestDcm.ROWS, png.Width);
+            Assert.Equal(TestDcm.COLS, png.Height);
+            Assert.Equal(bmp.GetPixel(0, 0).ToArgb(), png.GetPixel(0, 0).ToArgb());
         }
+        dcmFile df = read(Path.Combine(m_strOut, "sub", "b.dcm"));   // Rows and Columns swapped, each a 2-byte US
+        Assert.Equal(2L, df.getBstrDataOfTag(0x28, 0x11).lLen);
+        Assert.Equal(TestDcm.ROWS, df.iImgWidth);
         XmlDocument xd = new XmlDocument();
         xd.Load(Path.Combine(m_strOut, "a.xml"));
         Assert.Contains("Alpha^A", xd.OuterXml);
-        Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
     }
 
     [Fact]
