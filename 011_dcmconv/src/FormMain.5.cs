@@ -420,14 +420,11 @@ namespace dcm_conv {
 						"MONOCHROME1") ) {
 						strTmpData	= "MONOCHROME2";
 					}
-					else {
-						strTmpData	= "";
-					}
-					/* pad:NULL */
+					/* pad:space. Any other value (RGB ...) is written back as read. */
 					bString		bstrData	= new bString(
-															12,
+															strTmpData.Length + strTmpData.Length % 2,
 															strTmpData,
-															(char)0
+															' '
 															);
 					dcmAct.overWriteTag(
 										40, 4,

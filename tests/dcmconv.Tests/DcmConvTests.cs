@@ -90,6 +90,23 @@ public class DcmConvTests : IDisposable
     }
 
     [Fact]
+    public void InvertSwapsMonochromeAndKeepsRgb()
+    {
+        MemoryStream msMeta = new MemoryStream(), msData = new MemoryStream();
+        DcmBytes.ele(msMeta, 0x0002, 0x0010, "UI", "1.2.840.10008.1.2.1");
+        DcmBytes.ele(msData, 0x0028, 0x0002, "US", BitConverter.GetBytes((ushort)3));
+        DcmBytes.ele(msData, 0x0028, 0x0004, "CS", "RGB");          // a 2 x 2 RGB file
+        foreach (int[] a in new[] { new[] { 6, 0 }, new[] { 0x10, 2 }, new[] { 0x11, 2 }, new[] { 0x100, 8 }, new[] { 0x101, 8 }, new[] { 0x102, 7 }, new[] { 0x103, 0 } })
+        { DcmBytes.ele(msData, 0x0028, a[0], "US", BitConverter.GetBytes((ushort)a[1])); }
+        DcmBytes.ele(msData, 0x7FE0, 0x0010, "OB", new byte[12]);
+        DcmBytes.writeFile(Path.Combine(m_strIn, "c.dcm"), msMeta, msData);
+        m_frm.C<CheckBox>("chkBInv").Checked = true;
+        conv();
+        Assert.Equal("RGB", read(Path.Combine(m_strOut, "c.dcm")).getStringAsciiPerOfTag(0x28, 0x04).Trim());
+        Assert.Equal("MONOCHROME1 ", read(Path.Combine(m_strOut, "a.dcm")).getStringAsciiPerOfTag(0x28, 0x04));
+    }
+
+    [Fact]
     public void StudyDateFilterKeepsOrExcludesTheRange()
     {
         m_frm.C<CheckBox>("chkBDate").Checked = true;
