@@ -287,12 +287,14 @@ namespace dcm_conv
 				//--- 回転角度 ---
 				cmbSpin.SelectedIndex = 0;
 				//--- 書式 ---
+				int iFmtDcm = this.cmBFmtDcm.SelectedIndex;
 				this.cmBFmtDcm.Items.Clear();
 				// The combo items follow the order of FmtDcm.arW, so SelectedIndex works as an
-				// index into that array and is saved as iFmtDcm.
+				// index into that array and is saved as iFmtDcm. The index that prepairForm took
+				// from the settings is selected again.
 				foreach ( FmtDcm fmt in FmtDcm.arW )
 				{ this.cmBFmtDcm.Items.Add( fmt.strExpW ); }
-				this.cmBFmtDcm.SelectedIndex = 0;
+				this.cmBFmtDcm.SelectedIndex = Math.Max( 0, iFmtDcm );
 				//--- エラー報告保留 ---
 				if ( ( null != sm_strError ) )
 				{ MessageBox.Show( this, sm_strError ); }

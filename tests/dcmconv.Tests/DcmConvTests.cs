@@ -11,7 +11,7 @@ using dcm_lib;
 public class DcmConvTests : IDisposable
 {
     readonly string m_strDir, m_strIn, m_strOut;
-    readonly Frm m_frm = new Frm();
+    Frm m_frm = new Frm();
 
     public DcmConvTests()
     {
@@ -43,8 +43,10 @@ public class DcmConvTests : IDisposable
     public void CommandLineConvertsFolderToDicomInAnotherSyntaxWithLog()
     {
         string strLog = Path.Combine(m_strOut, "..", "conv.log");
+        Frm.Set("iFmtDcm", Array.IndexOf(FmtDcm.arW, FmtDcm.exBig));     // the syntax picked before the last close
+        m_frm.Dispose(); m_frm = new Frm();                             // the program starts again
+        Frm.Set("iFmtDcm", 0);
         m_frm.C<CheckBox>("chkBConvFmtDcm").Checked = true;
-        m_frm.C<ComboBox>("cmBFmtDcm").SelectedIndex = Array.IndexOf(FmtDcm.arW, FmtDcm.exBig);
         conv("/L", strLog);
 
         Assert.Equal(3, m_frm.C<ListBox>("listBInputFiles").Items.Count);
