@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -415,7 +416,7 @@ namespace misc {
                 return;
             }
             if (ctrlArg is NumericUpDown) {
-                swArg.WriteLine(strCtrlName + "=" + ((NumericUpDown)ctrlArg).Value.ToString());
+                swArg.WriteLine(strCtrlName + "=" + ((NumericUpDown)ctrlArg).Value.ToString(CultureInfo.InvariantCulture));
                 return;
             }
             if (ctrlArg is RadioButton) {
@@ -481,7 +482,7 @@ namespace misc {
                     return null;
                 } else if (ctrl is NumericUpDown) {
                     ((NumericUpDown)ctrl).Value = Share.withinMaxMin(
-                        (decimal)Convert.ToInt32(strValArg.Trim()), ((NumericUpDown)ctrl).Maximum, ((NumericUpDown)ctrl).Minimum);
+                        Convert.ToDecimal(strValArg.Trim(), CultureInfo.InvariantCulture), ((NumericUpDown)ctrl).Maximum, ((NumericUpDown)ctrl).Minimum);
                     return null;
                 } else if (ctrl is RadioButton) {
                     ((RadioButton)ctrl).Checked = Convert.ToBoolean(strValArg.Trim());
