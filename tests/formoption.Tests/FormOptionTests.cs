@@ -35,17 +35,14 @@ public class FormOptionTests : IDisposable
         C<TextBox>(fo, "txtBInUidS").Text = "1.2.3=4";
         C<CheckBox>(fo, "chkBName").Checked = true;
         C<TextBox>(fo, "txtBName").Text = "ANON";
+        m_frm.C<NumericUpDown>("numLocEnd").Value = 12.5m;
         string strFile = Path.Combine(m_strDir, "opt.dcmcc");
-        using (StreamWriter sw = new StreamWriter(strFile))
-        {
-            sw.WriteLine(FormMain.STR_DCMCC_LINE1);
-            sw.WriteLine(FormMain.STR_DCMCC_SPLIT);
-            fo.saveOpt(sw);
-        }
+        m_frm.Call("saveCFile", strFile);                   // what Save... writes
 
         using (Frm frm2 = new Frm())
         {
             Assert.Equal(false, frm2.Call("loadCFile", strFile, false));
+            Assert.Equal(12.5m, frm2.C<NumericUpDown>("numLocEnd").Value);
             FormOption fo2 = opt(frm2);
             Assert.Equal(FormOption.DateType.indivi, fo2.typeDate);
             Assert.True(fo2.isStDate);
