@@ -420,14 +420,11 @@ namespace dcm_conv {
 						"MONOCHROME1") ) {
 						strTmpData	= "MONOCHROME2";
 					}
-					else {
-						strTmpData	= "";
-					}
-					/* pad:NULL */
+					/* pad:space. Any other value (RGB ...) is written back as read. */
 					bString		bstrData	= new bString(
-															12,
+															strTmpData.Length + strTmpData.Length % 2,
 															strTmpData,
-															(char)0
+															' '
 															);
 					dcmAct.overWriteTag(
 										40, 4,
@@ -1933,10 +1930,12 @@ namespace dcm_conv {
 					}
 					/* 画像作成。Bitmapにしてしまうので、以降操作しない */
 					else {
+						// With "Save as DICOM" the plane comes from the DICOM already turned and
+						// mirrored above, so it is not turned again.
 						bitmap	= Plane.calcBmpFromPlane(
 								plTmp,
-								this.cmbSpin.SelectedIndex,
-								this.chkBMirror.Checked,
+								this.chkBSaveAsDcm.Checked ? 0 : this.cmbSpin.SelectedIndex,
+								!this.chkBSaveAsDcm.Checked && this.chkBMirror.Checked,
 								(this.chkBInv.Checked
 								^ dcmAct.isMono1),
 								wwTmp,

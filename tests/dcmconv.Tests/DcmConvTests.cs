@@ -11,7 +11,7 @@ using dcm_lib;
 public class DcmConvTests : IDisposable
 {
     readonly string m_strDir, m_strIn, m_strOut;
-    readonly Frm m_frm = new Frm();
+    Frm m_frm = new Frm();
 
     public DcmConvTests()
     {
@@ -43,8 +43,10 @@ public class DcmConvTests : IDisposable
     public void CommandLineConvertsFolderToDicomInAnotherSyntaxWithLog()
     {
         string strLog = Path.Combine(m_strOut, "..", "conv.log");
+        Frm.Set("iFmtDcm", Array.IndexOf(FmtDcm.arW, FmtDcm.exBig));     // the syntax picked before the last close
+        m_frm.Dispose(); m_frm = new Frm();                             // the program starts again
+        Frm.Set("iFmtDcm", 0);
         m_frm.C<CheckBox>("chkBConvFmtDcm").Checked = true;
-        m_frm.C<ComboBox>("cmBFmtDcm").SelectedIndex = Array.IndexOf(FmtDcm.arW, FmtDcm.exBig);
         conv("/L", strLog);
 
         Assert.Equal(3, m_frm.C<ListBox>("listBInputFiles").Items.Count);
@@ -65,21 +67,45 @@ public class DcmConvTests : IDisposable
         m_frm.C<CheckBox>("chkBSaveAsDcm").Checked = false;
         m_frm.C<CheckBox>("chkBSaveAsImg").Checked = true;
         m_frm.C<CheckBox>("chkBSaveAsXml").Checked = true;
+        m_frm.C<ComboBox>("cmbSpin").SelectedIndex = 1;             // 90 degrees
         m_frm.C<ComboBox>("cmBConvImg").SelectedIndex = 0;          // BMP
         conv();
+        Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
+        m_frm.C<CheckBox>("chkBSaveAsDcm").Checked = true;          // now the image is made beside a turned DICOM
         m_frm.C<ComboBox>("cmBConvImg").SelectedIndex = 2;          // PNG
         m_frm.Commander("/CONV");
 
         Assert.Equal("BM", File.ReadAllText(Path.Combine(m_strOut, "a.bmp")).Substring(0, 2));
-        using (Bitmap bmp = new Bitmap(Path.Combine(m_strOut, "sub", "b.png")))
+        using (Bitmap bmp = new Bitmap(Path.Combine(m_strOut, "sub", "b.bmp")))
+        using (Bitmap png = new Bitmap(Path.Combine(m_strOut, "sub", "b.png")))
         {
-            Assert.Equal(TestDcm.COLS, bmp.Width);
-            Assert.Equal(TestDcm.ROWS, bmp.Height);
+            Assert.Equal(TestDcm.ROWS, png.Width);
+            Assert.Equal(TestDcm.COLS, png.Height);
+            Assert.Equal(bmp.GetPixel(0, 0).ToArgb(), png.GetPixel(0, 0).ToArgb());
         }
+        dcmFile df = read(Path.Combine(m_strOut, "sub", "b.dcm"));   // Rows and Columns swapped, each a 2-byte US
+        Assert.Equal(2L, df.getBstrDataOfTag(0x28, 0x11).lLen);
+        Assert.Equal(TestDcm.ROWS, df.iImgWidth);
         XmlDocument xd = new XmlDocument();
         xd.Load(Path.Combine(m_strOut, "a.xml"));
         Assert.Contains("Alpha^A", xd.OuterXml);
-        Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
+    }
+
+    [Fact]
+    public void InvertSwapsMonochromeAndKeepsRgb()
+    {
+        MemoryStream msMeta = new MemoryStream(), msData = new MemoryStream();
+        DcmBytes.ele(msMeta, 0x0002, 0x0010, "UI", "1.2.840.10008.1.2.1");
+        DcmBytes.ele(msData, 0x0028, 0x0002, "US", BitConverter.GetBytes((ushort)3));
+        DcmBytes.ele(msData, 0x0028, 0x0004, "CS", "RGB");          // a 2 x 2 RGB file
+        foreach (int[] a in new[] { new[] { 6, 0 }, new[] { 0x10, 2 }, new[] { 0x11, 2 }, new[] { 0x100, 8 }, new[] { 0x101, 8 }, new[] { 0x102, 7 }, new[] { 0x103, 0 } })
+        { DcmBytes.ele(msData, 0x0028, a[0], "US", BitConverter.GetBytes((ushort)a[1])); }
+        DcmBytes.ele(msData, 0x7FE0, 0x0010, "OB", new byte[12]);
+        DcmBytes.writeFile(Path.Combine(m_strIn, "c.dcm"), msMeta, msData);
+        m_frm.C<CheckBox>("chkBInv").Checked = true;
+        conv();
+        Assert.Equal("RGB", read(Path.Combine(m_strOut, "c.dcm")).getStringAsciiPerOfTag(0x28, 0x04).Trim());
+        Assert.Equal("MONOCHROME1 ", read(Path.Combine(m_strOut, "a.dcm")).getStringAsciiPerOfTag(0x28, 0x04));
     }
 
     [Fact]
