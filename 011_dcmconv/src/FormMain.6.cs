@@ -925,23 +925,8 @@ namespace dcm_conv
 					sd.Dispose();
 					return;
 				}
-				saveCFile( sd.FileName );
+				StreamWriter sw = new StreamWriter( sd.FileName );
 				sd.Dispose();
-			}
-			catch ( Exception ex )
-			{
-				errMsgBox( this, ex );
-				return;
-			}
-		}
-		/// <summary>
-		/// Writes the conversion options file (.dcmcc) that loadCFile reads.
-		/// </summary>
-		private void saveCFile( string strCFileArg )
-		{
-			try
-			{
-				StreamWriter sw = new StreamWriter( strCFileArg );
 				//--- 書き出し ---
 				sw.WriteLine( STR_DCMCC_LINE1 );
 				sw.WriteLine( "### Main Opt TAB Filter    ###" );

@@ -53,28 +53,15 @@ static class TestDcm
     }
 }
 
-// FormMain as the program runs it: constructed and loaded, its own (private) members reached by name.
-class Frm : IDisposable
+// dcm_conv's FormMain as the program runs it: constructed and loaded.
+class Frm : Frm<dcm_conv.FormMain>
 {
-    public readonly dcm_conv.FormMain f = new dcm_conv.FormMain();
-    const BindingFlags BF = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
     public Frm()
     {
         Call("FormMain_Load", null, EventArgs.Empty);
         C<CheckBox>("chkBOverWrite").Checked = false;
     }
-    public T C<T>(string strName) { return (T)typeof(dcm_conv.FormMain).GetField(strName, BF).GetValue(f); }
-    public object Call(string strName, params object[] aobjArg)
-    {
-        foreach (MethodInfo mi in typeof(dcm_conv.FormMain).GetMethods(BF))
-        {
-            if (mi.Name == strName && mi.GetParameters().Length == aobjArg.Length) { return mi.Invoke(f, aobjArg); }
-        }
-        throw new MissingMethodException(strName);
-    }
     public void Commander(params string[] astrArg) { Call("commander", new object[] { astrArg }); }
-    public void Dispose() { f.Dispose(); }
 
     public static object Settings
     {

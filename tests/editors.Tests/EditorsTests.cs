@@ -46,42 +46,6 @@ public class EditorsTests
         return (T)frmArg.Controls.Find(strNameArg, true)[0];
     }
 
-    /// <summary>
-    /// Runs actArg and answers the windows it opens: each message box is closed and its text
-    /// returned; a file dialog is given strPathFileArg and accepted, or cancelled when it is null.
-    /// </summary>
-    static List<string> answer(Action actArg, string strPathFileArg)
-    {
-        List<string> lstMsg = new List<string>();
-        Timer tmr = new Timer { Interval = 100 };
-        tmr.Tick += (s, e) =>
-        {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f.GetType().Name == "MessageBoxForm")
-                {
-                    lstMsg.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    f.Close();
-                    break;
-                }
-                if (f.GetType().Name == "DialogForm")
-                {
-                    if (strPathFileArg == null) { f.Close(); break; }
-                    foreach (Control c in f.Controls)
-                    {
-                        ComboBox cmb = c as ComboBox;
-                        if (cmb != null && cmb.DropDownStyle == ComboBoxStyle.DropDown) { cmb.Text = strPathFileArg; }
-                    }
-                    f.AcceptButton.PerformClick();
-                    break;
-                }
-            }
-        };
-        tmr.Start();
-        try { actArg(); } finally { tmr.Dispose(); }
-        return lstMsg;
-    }
-
     [Fact]
     public void WlwwEditor_LoadsArgFile_EditsWl_SavesBack()
     {
@@ -133,10 +97,10 @@ public class EditorsTests
         File.WriteAllText(strPath, "0\r\n1\r\nx\r\n");
 
         gamma_editor.FormMain frm = null;
-        List<string> lstMsg = answer(() => { frm = show(() => new gamma_editor.FormMain(), strPath); }, null);
+        List<string> lstMsg = Dialogs.answer(() => { frm = show(() => new gamma_editor.FormMain(), strPath); }, null);
         Assert.Contains("Invalid value at line 3", Assert.Single(lstMsg));
         // No path is kept: Save asks for one (cancelled here) instead of writing over the file.
-        answer(() => ctl<Button>(frm, "btnSave").PerformClick(), null);
+        Dialogs.answer(() => ctl<Button>(frm, "btnSave").PerformClick(), null);
         frm.Close();
         Assert.Equal("0\r\n1\r\nx\r\n", File.ReadAllText(strPath));
     }
@@ -154,7 +118,7 @@ public class EditorsTests
         dgv.Rows[1].Cells[3].Value = (byte)100; // green of entry 1
         ctl<CheckBox>(frm, "chkBOpac").Checked = true;
         // Save with no format chosen writes nothing and keeps Save for after the choice.
-        Assert.Single(answer(() => ctl<Button>(frm, "btnSave").PerformClick(), null));
+        Assert.Single(Dialogs.answer(() => ctl<Button>(frm, "btnSave").PerformClick(), null));
         ctl<ComboBox>(frm, "cmBFmt").SelectedIndex = 4; // text, tab separated
         ctl<Button>(frm, "btnSave").PerformClick();
         frm.Close();
@@ -174,7 +138,7 @@ public class EditorsTests
         File.WriteAllBytes(strPath4, new byte[12]); // a Simple table of 4 entries
 
         clut_editor.FormMain frm = show(() => new clut_editor.FormMain(), strPath);
-        List<string> lstMsg = answer(() => ctl<Button>(frm, "btnLoad").PerformClick(), strPath4);
+        List<string> lstMsg = Dialogs.answer(() => ctl<Button>(frm, "btnLoad").PerformClick(), strPath4);
         Assert.Contains("power of two", Assert.Single(lstMsg));
         Assert.Equal(strPath, ctl<TextBox>(frm, "txtBPathClut").Text);
         frm.Close();
@@ -209,7 +173,7 @@ public class EditorsTests
         {
             wlww_editor.FormMain frm = show(() => new wlww_editor.FormMain(), "");
             // The language combo tells the user it applies at the next start.
-            Assert.Single(answer(() => { ctl<ComboBox>(frm, "cmBLang").SelectedIndex = 2; }, null)); // Japanese
+            Assert.Single(Dialogs.answer(() => { ctl<ComboBox>(frm, "cmBLang").SelectedIndex = 2; }, null)); // Japanese
             Assert.NotEqual("ja", System.Threading.Thread.CurrentThread.CurrentUICulture.Name); // not applied now
             frm.Location = new Point(57, 43);
             Application.DoEvents();

@@ -37,7 +37,7 @@ public class FormOptionTests : IDisposable
         C<TextBox>(fo, "txtBName").Text = "ANON";
         m_frm.C<NumericUpDown>("numLocEnd").Value = 12.5m;
         string strFile = Path.Combine(m_strDir, "opt.dcmcc");
-        m_frm.Call("saveCFile", strFile);                   // what Save... writes
+        Dialogs.answer(() => m_frm.Call("btnCSave_Click", null, EventArgs.Empty), strFile);   // Save... and its file dialog
 
         using (Frm frm2 = new Frm())
         {

@@ -12,26 +12,6 @@ public class MoversTests
 
     // Runs act while a timer answers the dialogs it opens as a user would: a message box is closed,
     // Mono's file dialog gets strFile typed and its Save/Open button pressed.
-    static void Answering(Action act, string strFile)
-    {
-        const BindingFlags BF = BindingFlags.Instance | BindingFlags.NonPublic;
-        var tmr = new Timer { Interval = 100 };
-        tmr.Tick += (s, e) =>
-        {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f.GetType().Name == "MessageBoxForm") { f.Close(); return; }
-                if (f.GetType().Name != "DialogForm") { continue; }
-                object dlg = f.GetType().GetField("owner", BF).GetValue(f);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BF).GetValue(dlg)).Text = strFile;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", BF).GetValue(dlg)).PerformClick();
-                return;
-            }
-        };
-        tmr.Start();
-        try { act(); } finally { tmr.Dispose(); }
-    }
-
     [Fact]
     public void FileMoverCopiesTwiceThenDeletesOnlyFilteredDicom()
     {
@@ -95,7 +75,7 @@ public class MoversTests
             a.C<CheckBox>("chkBAddExt2").Checked = false;
 
             // the Save button writes it, the command line reads it
-            Answering(() => a.Call("btnSave_Click", null, EventArgs.Empty), P(strTmp, "a.dcmm"));
+            Dialogs.answer(() => a.Call("btnSave_Click", null, EventArgs.Empty), P(strTmp, "a.dcmm"));
             Assert.False((bool)c.Call("loadSetting", P(strTmp, "a.dcmm"), false));
 
             Assert.True(c.C<CheckBox>("chkBDate").Checked);
@@ -157,7 +137,7 @@ public class MoversTests
             m.C<RadioButton>("rBtnStCustom").Checked = true;
             m.C<TextBox>("txtBSt").Text = "{PTID}_{STDATE}";
 
-            Answering(() => m.Call("btnRename_Click", null, EventArgs.Empty), null);
+            Dialogs.answer(() => m.Call("btnRename_Click", null, EventArgs.Empty), null);
 
             string strStNew = P(strTmp, "P1_20200102");
             Assert.Equal(new[] { strStNew }, Directory.GetDirectories(strTmp));
@@ -171,7 +151,7 @@ public class MoversTests
             }
 
             // pressed again on the same tree: every folder has its name already
-            Answering(() => m.Call("btnRename_Click", null, EventArgs.Empty), null);
+            Dialogs.answer(() => m.Call("btnRename_Click", null, EventArgs.Empty), null);
             Assert.Equal(new[] { strStNew }, Directory.GetDirectories(strTmp));
             Assert.Equal(astr, Directory.GetDirectories(strStNew).Select(Path.GetFileName).OrderBy(s => s).ToArray());
         }

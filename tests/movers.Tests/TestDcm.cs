@@ -48,27 +48,3 @@ static class TestDcm
         return str;
     }
 }
-
-// A program's FormMain as it runs: its own (private) members reached by name.
-class Frm<TForm> : IDisposable where TForm : Form, new()
-{
-    public readonly TForm f = new TForm();
-    const BindingFlags BF = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-    public T C<T>(string strName) { return (T)typeof(TForm).GetField(strName, BF).GetValue(f); }
-    public void Set(string strName, object objVal) { typeof(TForm).GetField(strName, BF).SetValue(f, objVal); }
-    public object Get(string strName)
-    {
-        PropertyInfo pi = typeof(TForm).GetProperty(strName, BF);
-        return pi != null ? pi.GetValue(f) : typeof(TForm).GetField(strName, BF).GetValue(f);
-    }
-    public object Call(string strName, params object[] aobjArg)
-    {
-        foreach (MethodInfo mi in typeof(TForm).GetMethods(BF))
-        {
-            if (mi.Name == strName && mi.GetParameters().Length == aobjArg.Length) { return mi.Invoke(f, aobjArg); }
-        }
-        throw new MissingMethodException(strName);
-    }
-    public void Dispose() { f.Dispose(); }
-}
