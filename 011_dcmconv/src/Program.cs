@@ -19,8 +19,10 @@ namespace dcm_conv
             m_mutex = new System.Threading.Mutex(false,
                                                  "DICOM Converter | TELSAVEX DICOM Tools");
             // A zero timeout only tests the mutex without waiting, so a second copy fails at once
-            // and goes on to forward its arguments instead of running.
-            if (!m_mutex.WaitOne(0, false))
+            // and goes on to forward its arguments instead of running. Under Mono, where the mutex
+            // is not shared between processes, a lock file beside the Msg folder tells.
+            if (!m_mutex.WaitOne(0, false) ||
+                !ProcLock.isFirst(Path.GetDirectoryName(FormMain.strMsgDir), "DICOM Converter | TELSAVEX DICOM Tools"))
             {
                 string[] aCmds = System.Environment.GetCommandLineArgs();
                 string sCmds = "";

@@ -12,8 +12,10 @@ namespace pacs_client
 		{
             m_mutex = new System.Threading.Mutex(false, "PACS Client | TELSAVEX DICOM Tools");
             // A zero timeout never blocks: false means another instance owns the mutex, so this
-            // launch forwards its arguments and exits.
-            if (!m_mutex.WaitOne(0, false))
+            // launch forwards its arguments and exits. Under Mono, where the mutex is not shared
+            // between processes, a lock file in the temp folder (beside Mono's IPC socket) tells.
+            if (!m_mutex.WaitOne(0, false) ||
+                !misc.ProcLock.isFirst(System.IO.Path.GetTempPath(), "PACS Client | TELSAVEX DICOM Tools"))
             {
                 string[] astr = System.Environment.GetCommandLineArgs();
                 string strArg = "";

@@ -30,7 +30,10 @@ namespace tbl_maker {
             //-------------------------
             m_mutex = new Mutex( false, @"Table Maker | TELSAVEX DICOM Tools" );
             //多重起動が見つかった時
-            if ( true == ( false == m_mutex.WaitOne( 0, false ) ) ) {
+            // Under Mono, where the mutex is not shared between processes, a lock file in the temp
+            // folder (beside Mono's IPC socket) tells.
+            if ( true == ( false == m_mutex.WaitOne( 0, false ) ) ||
+                 false == misc.ProcLock.isFirst( System.IO.Path.GetTempPath(), @"Table Maker | TELSAVEX DICOM Tools" ) ) {
                 // Each argument is wrapped in quotes unless it already starts with one, and they
                 // are joined by spaces, e.g. a and b give "a" "b".
                 string[] args = Environment.GetCommandLineArgs();
