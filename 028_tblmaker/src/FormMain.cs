@@ -460,8 +460,8 @@ namespace tbl_maker
                 // message.
                 if (!File.Exists(strT)) continue;
 
-                // lstBFiles is sorted, so paths appear in alphabetical order, not in the order
-                // they were picked.
+                // lstBFiles is sorted until a file is moved, so paths appear in alphabetical order,
+                // not in the order they were picked.
                 lstBFiles.Items.Add(strT);
             }
         }   // private void addFilesToList(string[] astrFilesArg)
@@ -542,7 +542,7 @@ namespace tbl_maker
                 sw.WriteLine(STR_TBLMF_LINE1);  // 最初の行に必ず追加
                 foreach (object objT in lstBFiles.Items)
                 {
-                    // Items are written in list order, which is the sorted order of lstBFiles.
+                    // Items are written in list order: sorted, or as the user moved them.
                     string strT1 = objT as string;
                     if (strT1 != null)
                         sw.WriteLine(strT1);
@@ -1458,6 +1458,8 @@ namespace tbl_maker
 
                 m_isTableToBeUpdated = true;
 
+                // Mono's sorted ListBox sorts again when an item is set; the moved order is kept.
+                lstBFiles.Sorted = false;
                 object objT = lstBFiles.Items[iT - 1];   // 交換用ワーク
                 lstBFiles.Items[iT - 1] = lstBFiles.Items[iT];
                 lstBFiles.Items[iT] = objT;
@@ -1482,6 +1484,8 @@ namespace tbl_maker
 
                 m_isTableToBeUpdated = true;
 
+                // Mono's sorted ListBox sorts again when an item is set; the moved order is kept.
+                lstBFiles.Sorted = false;
                 object objT = lstBFiles.Items[iT + 1];   // 交換用ワーク
                 lstBFiles.Items[iT + 1] = lstBFiles.Items[iT];
                 lstBFiles.Items[iT] = objT;
