@@ -40,7 +40,7 @@ namespace pacs_client
                     m_strPtName,
                     m_strPtId, 
                     m_strMod,
-                    m_dtSt.ToString(),
+                    m_dtSt.ToString("yyyy-MM-dd HH:mm:ss"),    // sorted as text: date order in any culture
                     m_strBodyPart,
                     m_strAccn,
                     m_strPath                                        

@@ -146,6 +146,21 @@ public class PacsClientTests
         }
     }
 
+    [Fact]
+    public void StudiesAreListedInDateOrderInAnyCulture()
+    {
+        System.Globalization.CultureInfo ci = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");   // day first: 01/03/2024 for C
+        try
+        {
+            using (pacs_client.FormMain frm = open(P("id"), 1, P("date"), 1))
+            {
+                Assert.Equal(new[] { "A", "B", Path.Combine("C", "IM1.dcm") }, search(frm, "/PTID", "P1", "/Search"));
+            }
+        }
+        finally { Thread.CurrentThread.CurrentCulture = ci; }
+    }
+
     static bool viewerServes()
     {
         try { ChannelServices.RegisterChannel(new IpcClientChannel(), false); } catch { }  // once per test host
