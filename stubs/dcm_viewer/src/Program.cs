@@ -21,6 +21,10 @@ namespace dcm_viewer
 {
     static class Program
     {
+        [System.Runtime.InteropServices.DllImport("libc")] static extern int open(string strPath, int iFlags, int iMode);
+        [System.Runtime.InteropServices.DllImport("libc")] static extern IntPtr write(int iFd, byte[] aby, IntPtr iCount);
+        [System.Runtime.InteropServices.DllImport("libc")] static extern int close(int iFd);
+
         static Form sm_form;
         static Label sm_lbl;
 
@@ -31,7 +35,12 @@ namespace dcm_viewer
             if (string.IsNullOrEmpty(strLog)) { strLog = Path.Combine(Path.GetTempPath(), "dcm_viewer.log"); }
             string strLine = "";
             foreach (string strArg in args) { strLine += (strLine.Length < 1 ? "" : " ") + "\"" + strArg + "\""; }
-            File.AppendAllText(strLog, strLine + "\n");
+            // One write to a file opened O_APPEND, so that the lines of copies started at the same moment
+            // all reach the log (under Mono File.AppendAllText seeks to the end and then writes).
+            byte[] abyLine = System.Text.Encoding.UTF8.GetBytes(strLine + "\n");
+            int iFd = open(strLog, 0x1 | 0x40 | 0x400, 438);    // O_WRONLY | O_CREAT | O_APPEND, 0666
+            write(iFd, abyLine, (IntPtr)abyLine.Length);
+            close(iFd);
 
             // A running copy answers on the port: hand the arguments over and end.
             IpcClientChannel chCli = new IpcClientChannel();
