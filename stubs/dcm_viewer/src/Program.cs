@@ -5,7 +5,8 @@
 //  - the first copy shows a small window and serves rem_obj.RemObjViewer on the IPC port
 //    rem_obj.RemObjViewer.strIpcPort (URL rem_obj.RemObjViewer.strIpcUrl), answering
 //    "/WNDSTATE" with "normal", "max", "min" or "none" (window not shown);
-//  - a later copy hands its arguments to the running copy over that port and ends;
+//  - a later copy (the first holds the lock file TELSAVEX_DCM_VIEWER.lock in the temp folder) hands its
+//    arguments to the running copy over that port and ends;
 //  - /Maximize, /Normalize, /Minimize set the window state, /Exit and /ExitApp end it; any other
 //    argument (a file or folder to view) is only shown in the window.
 using System;
@@ -42,22 +43,18 @@ namespace dcm_viewer
             write(iFd, abyLine, (IntPtr)abyLine.Length);
             close(iFd);
 
-            // A running copy answers on the port: hand the arguments over and end.
-            IpcClientChannel chCli = new IpcClientChannel();
-            ChannelServices.RegisterChannel(chCli, false);
-            if (handOver(args)) { return; }
-            ChannelServices.UnregisterChannel(chCli);
-
-            Hashtable props = new Hashtable();
-            props["portName"] = RemObjViewer.strIpcPort;
-            // A copy started at the same moment may have taken the port first: hand over to it once it serves.
-            try { ChannelServices.RegisterChannel(new IpcServerChannel(props, null), false); }
-            catch
+            // The first copy holds a lock file beside the IPC socket (Mono lets a later server take over the
+            // socket, so the port can't tell): a later copy hands its arguments over once the first serves.
+            if (!misc.ProcLock.isFirst(Path.GetTempPath(), RemObjViewer.strIpcPort + ".lock"))
             {
-                ChannelServices.RegisterChannel(chCli, false);
+                ChannelServices.RegisterChannel(new IpcClientChannel(), false);
                 for (int i = 0; i < 50 && !handOver(args); i++) { System.Threading.Thread.Sleep(100); }
                 return;
             }
+
+            Hashtable props = new Hashtable();
+            props["portName"] = RemObjViewer.strIpcPort;
+            ChannelServices.RegisterChannel(new IpcServerChannel(props, null), false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemObjViewer), RemObjViewer.strIpcObj, WellKnownObjectMode.Singleton);
 
             sm_form = new Form();
