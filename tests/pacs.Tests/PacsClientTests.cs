@@ -168,6 +168,14 @@ public class PacsClientTests
         catch { return false; }
     }
 
+    // the viewer answers its window state over IPC; /VP_Exit then ends it
+    static void endViewer(Form frm)
+    {
+        for (int i = 0; i < 100 && !viewerServes(); i++) { Thread.Sleep(100); }
+        call(frm, "commander", new object[] { new[] { "/VP_Exit" } });
+        for (int i = 0; i < 100 && 0 < rem_obj.RemObjProc.aprcByName("dcm_viewer").Length; i++) { Thread.Sleep(100); }
+    }
+
     [Fact]
     public void OpenStartsTheViewerWithTheSelectedRowAndExitEndsIt()
     {
@@ -185,12 +193,33 @@ public class PacsClientTests
             for (int i = 0; i < 100 && !File.Exists(strLog); i++) { Thread.Sleep(100); }
             Assert.Equal("\"" + P("st", "A") + "\"", File.ReadAllText(strLog).Trim());
 
-            // the viewer answers its window state over IPC; /VP_Exit then ends it
-            for (int i = 0; i < 100 && !viewerServes(); i++) { Thread.Sleep(100); }
-            call(frm, "commander", new object[] { new[] { "/VP_Exit" } });
-            for (int i = 0; i < 100 && 0 < rem_obj.RemObjProc.aprcByName("dcm_viewer").Length; i++) { Thread.Sleep(100); }
+            endViewer(frm);
             Assert.Empty(rem_obj.RemObjProc.aprcByName("dcm_viewer"));
             Assert.EndsWith("\"/Exit\"", File.ReadAllText(strLog).Trim());
         }
+    }
+
+    [Fact]
+    public void OpenAllStartsTheViewerForEachStudy()
+    {
+        string strLog = P("all.log");
+        Environment.SetEnvironmentVariable("DCM_VIEWER_LOG", strLog);
+        try
+        {
+            using (pacs_client.FormMain frm = open(P("id"), 1, P("date"), 1))
+            {
+                typeof(pacs_client.FormMain).GetField("strViewerPath").SetValue(frm, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dcm_viewer.exe"));
+                search(frm, "/PTID", "P1", "/Search");
+                // Open All twice: six copies of the viewer start at the same moment, each one's line reaches the log
+                call(frm, "commander", new object[] { new[] { "/OpenAll", "/OpenAll" } });
+                for (int i = 0; i < 100 && (!File.Exists(strLog) || File.ReadAllLines(strLog).Length < 6); i++) { Thread.Sleep(100); }
+                // the five later copies hand over to the first and end; none may be left to serve after /Exit
+                for (int i = 0; i < 100 && 1 < rem_obj.RemObjProc.aprcByName("dcm_viewer").Length; i++) { Thread.Sleep(100); }
+                endViewer(frm);
+                string[] astr = { "A", "A", "B", "B", Path.Combine("C", "IM1.dcm"), Path.Combine("C", "IM1.dcm") };
+                Assert.Equal(astr.Select(str => "\"" + P("st", str) + "\""), File.ReadAllLines(strLog).Take(6).OrderBy(str => str));
+            }
+        }
+        finally { Environment.SetEnvironmentVariable("DCM_VIEWER_LOG", P("viewer.log")); }
     }
 }
