@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -11,6 +12,9 @@ using static DcmBytes;
 // One class: the tbl_maker test changes the current folder, so nothing here runs in parallel.
 public class IdxTblTests : IDisposable
 {
+    // the programs' user.config below LocalApplicationData: keep it out of the user's folders
+    static IdxTblTests() { Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "idxtbl_data_" + Guid.NewGuid().ToString("N"))); }
+
     readonly string m_strDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "idxtbl_" + Guid.NewGuid().ToString("N"))).FullName;
     public void Dispose() { Directory.Delete(m_strDir, true); }
 
@@ -44,17 +48,23 @@ public class IdxTblTests : IDisposable
     }
     static byte[] txt(string s, char chPad) { if (s.Length % 2 == 1) s += chPad; return Encoding.ASCII.GetBytes(s); }
 
-    // DirDcm as idx_maker drives it (FormMain.processOneDir).
+    // idx_maker's walk over strDir, as its Start button and timer run it; the message box that ends
+    // the walk is closed.
     static void index(string strDir, bool isIgnorePrev)
     {
-        DirDcm dirTmp = new DirDcm();
-        dirTmp.strDirPath = strDir;
-        dirTmp.isIgnorePrevIdx = isIgnorePrev;
-        dirTmp.isCacheImgOnFile = false;
-        dirTmp.isCacheImgOnMem = false;
-        dirTmp.isCacheSrcOnMem = false;
-        dirTmp.loadDirLite();
-        dirTmp.close();
+        Timer tmrMsg = new Timer { Interval = 100 };
+        tmrMsg.Tick += (s, e) => { foreach (Form f in Application.OpenForms) { if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; } } };
+        using (idx_maker.FormMain frm = new idx_maker.FormMain())
+        {
+            frm.Show();
+            frm.Controls.Find("txtBDir", true)[0].Text = strDir;
+            ((CheckBox)frm.Controls.Find("chkBIgnorePrevIdx", true)[0]).Checked = isIgnorePrev;
+            ((Button)frm.Controls.Find("btnStartS", true)[0]).PerformClick();
+            Timer tmrWalk = (Timer)typeof(idx_maker.FormMain).GetField("timerMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            tmrMsg.Start();
+            for (int i = 0; i < 100 && tmrWalk.Enabled; i++) { System.Threading.Thread.Sleep(100); Application.DoEvents(); }
+            tmrMsg.Dispose();
+        }
     }
     string idxPath { get { return Path.Combine(m_strDir, "_DCM_INF", "index.txt"); } }
 
@@ -100,13 +110,11 @@ public class IdxTblTests : IDisposable
         Assert.Equal(2, File.ReadAllLines(idxPath).Length);
     }
 
-    [Fact]
-    public void TblMaker_CommandString_BuildsAndSavesTable()
+    // tbl_maker's form, its commands given as its IPC hand-over gives them (Program.strCmdByStr), run
+    // by its idle handler; paths relative to the current folder: words starting with '/' are commands.
+    void withTblMaker(Action<tbl_maker.FormMain, Func<string, string>> act)
     {
-        File.WriteAllBytes(Path.Combine(m_strDir, "a.dcm"), makeDcm("DOE^ANNA", "12", 1));
-        File.WriteAllText(Path.Combine(m_strDir, "b.txt"), "not DICOM");
         string strCwd = Environment.CurrentDirectory;
-        // Paths given relative to the current folder: words starting with '/' are commands.
         Environment.CurrentDirectory = m_strDir;
         tbl_maker.FormMain frm = new tbl_maker.FormMain();
         try
@@ -114,22 +122,49 @@ public class IdxTblTests : IDisposable
             frm.Show();
             MethodInfo miCmd = typeof(tbl_maker.FormMain).Assembly.GetType("tbl_maker.Program")
                 .GetMethod("strCmdByStr", BindingFlags.NonPublic | BindingFlags.Static);
-            Func<string, string> cmd = s => (string)miCmd.Invoke(null, new object[] { s });
-
-            Assert.Equal("normal", cmd("\"/WNDSTATE\""));
-            Assert.Equal("", cmd("\"/ADDFILE\" \"a.dcm\" \"b.txt\" \"/ADDTAG\" \"0010\" \"0010\" \"/ADDTAG\" \"0020\" \"0013\" \"/SAVETABLE\" \"t.csv\""));
-            Assert.Equal("", cmd("\"/SAVETABLE\" \"t.txt\""));
-            frm.onIdle(null, EventArgs.Empty);
-
-            Assert.Equal(new[] { "\"a.dcm\",\"DICOM\",\"DOE^ANNA\",\"12\"", "\"b.txt\",\"non DICOM\",," },
-                File.ReadAllLines(Path.Combine(m_strDir, "t.csv")));
-            Assert.Equal(new[] { "a.dcm\tDICOM\tDOE^ANNA\t12", "b.txt\tnon DICOM\t\t" },
-                File.ReadAllLines(Path.Combine(m_strDir, "t.txt")));
+            act(frm, s => { string strRet = (string)miCmd.Invoke(null, new object[] { s }); frm.onIdle(null, EventArgs.Empty); return strRet; });
         }
         finally
         {
             frm.Dispose();
             Environment.CurrentDirectory = strCwd;
         }
+    }
+
+    [Fact]
+    public void TblMaker_CommandString_BuildsAndSavesTable()
+    {
+        File.WriteAllBytes(Path.Combine(m_strDir, "a.dcm"), makeDcm("DOE^ANNA", "12", 1));
+        File.WriteAllText(Path.Combine(m_strDir, "b.txt"), "not DICOM");
+        withTblMaker((frm, cmd) =>
+        {
+            Assert.Equal("normal", cmd("\"/WNDSTATE\""));
+            Assert.Equal("", cmd("\"/ADDFILE\" \"a.dcm\" \"b.txt\" \"/ADDTAG\" \"0010\" \"0010\" \"/ADDTAG\" \"0020\" \"0013\" \"/SAVETABLE\" \"t.csv\""));
+            Assert.Equal("", cmd("\"/SAVETABLE\" \"t.txt\""));
+
+            Assert.Equal(new[] { "\"a.dcm\",\"DICOM\",\"DOE^ANNA\",\"12\"", "\"b.txt\",\"non DICOM\",," },
+                File.ReadAllLines(Path.Combine(m_strDir, "t.csv")));
+            Assert.Equal(new[] { "a.dcm\tDICOM\tDOE^ANNA\t12", "b.txt\tnon DICOM\t\t" },
+                File.ReadAllLines(Path.Combine(m_strDir, "t.txt")));
+        });
+    }
+
+    [Fact]
+    public void TblMaker_MoveUp_OrdersTheListTheSavedListAndTheTable()
+    {
+        File.WriteAllText(Path.Combine(m_strDir, "a.txt"), "");
+        File.WriteAllText(Path.Combine(m_strDir, "b.txt"), "");
+        withTblMaker((frm, cmd) =>
+        {
+            cmd("\"/ADDFILE\" \"b.txt\" \"a.txt\"");
+            ListBox lst = (ListBox)frm.Controls.Find("lstBFiles", true)[0];
+            lst.SelectedIndex = 1;      // b.txt, listed sorted after a.txt
+            typeof(tbl_maker.FormMain).GetMethod("btnSelFUp_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+            cmd("\"/SAVEFILELIST\" \"l.tbmfl\" \"/SAVETABLE\" \"t.txt\"");
+
+            Assert.Equal(new[] { "b.txt", "a.txt" }, lst.Items.Cast<string>());
+            Assert.Equal(new[] { "b.txt", "a.txt" }, File.ReadAllLines(Path.Combine(m_strDir, "l.tbmfl")).Skip(1));
+            Assert.Equal(new[] { "b.txt", "a.txt" }, File.ReadAllLines(Path.Combine(m_strDir, "t.txt")).Select(str => str.Split('\t')[0]));
+        });
     }
 }
