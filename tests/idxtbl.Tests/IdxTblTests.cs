@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -166,5 +167,44 @@ public class IdxTblTests : IDisposable
             Assert.Equal(new[] { "b.txt", "a.txt" }, File.ReadAllLines(Path.Combine(m_strDir, "l.tbmfl")).Skip(1));
             Assert.Equal(new[] { "b.txt", "a.txt" }, File.ReadAllLines(Path.Combine(m_strDir, "t.txt")).Select(str => str.Split('\t')[0]));
         });
+    }
+
+    // A second launch hands its commands to the running tbl_maker and ends, opening no window; once the
+    // first copy has ended, the next launch is the first copy. Real processes, in their own temp folder.
+    [Fact]
+    public void TblMaker_SecondLaunchHandsOverToTheRunningCopy()
+    {
+        File.WriteAllText(Path.Combine(m_strDir, "a.txt"), "");
+        string strTmp = Directory.CreateDirectory(Path.Combine(m_strDir, "tmp")).FullName;
+        string strSock = Path.Combine(strTmp, rem_obj.RemObjTableMaker.strIpcPort);
+        for (int i = 0; i < 2; i++)
+        {
+            File.Delete(strSock);
+            Process prcFirst = launch(strTmp, ""), prcSecond = null;
+            try
+            {
+                for (int j = 0; j < 200 && !File.Exists(strSock); j++) { System.Threading.Thread.Sleep(100); }
+                // a launch before the running copy's form is open gets an error back, shown in a message box: again
+                for (int j = 0; j < 5 && !(prcSecond = launch(strTmp, "/ADDFILE a.txt /SAVETABLE t" + i + ".txt /EXIT")).WaitForExit(5000); j++) { prcSecond.Kill(); }
+                Assert.True(prcSecond.HasExited);
+                Assert.True(prcFirst.WaitForExit(20000));      // /EXIT after the table
+                Assert.StartsWith("a.txt\t", File.ReadAllText(Path.Combine(m_strDir, "t" + i + ".txt")));
+            }
+            finally
+            {
+                foreach (Process prc in new[] { prcFirst, prcSecond }) { if (null != prc && !prc.HasExited) { prc.Kill(); } }
+            }
+        }
+    }
+
+    Process launch(string strTmp, string strArgs)
+    {
+        ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tbl_maker.exe") + "\" " + strArgs);
+        psi.UseShellExecute = false;
+        psi.WorkingDirectory = m_strDir;
+        psi.EnvironmentVariables["TMPDIR"] = strTmp;
+        psi.EnvironmentVariables["HOME"] = m_strDir;
+        psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+        return Process.Start(psi);
     }
 }
