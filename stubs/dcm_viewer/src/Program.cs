@@ -1,11 +1,11 @@
 // STAND-IN, not the real program: dcm_viewer.exe, the toolkit's DICOM viewer, is not in this
 // repository. This plain stand-in lets its callers (conveyer, pacs_client) run here:
 //  - it appends the command line it got (each argument in double quotes, one line per start) to the
-//    file named by $DCM_VIEWER_LOG, or /tmp/dcm_viewer.log;
+//    file named by $DCM_VIEWER_LOG, or dcm_viewer.log in the temp folder;
 //  - the first copy shows a small window and serves rem_obj.RemObjViewer on the IPC port
 //    rem_obj.RemObjViewer.strIpcPort (URL rem_obj.RemObjViewer.strIpcUrl), answering
 //    "/WNDSTATE" with "normal", "max", "min" or "none" (window not shown);
-//  - a later copy (the first holds the lock file TELSAVEX_DCM_VIEWER.lock in the temp folder) hands its
+//  - a later copy (the first holds the lock file <IPC port>.lock in the temp folder) hands its
 //    arguments to the running copy over that port and ends;
 //  - /Maximize, /Normalize, /Minimize set the window state, /Exit and /ExitApp end it; any other
 //    argument (a file or folder to view) is only shown in the window.
