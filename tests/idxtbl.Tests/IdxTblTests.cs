@@ -53,8 +53,6 @@ public class IdxTblTests : IDisposable
     // the walk is closed.
     static void index(string strDir, bool isIgnorePrev)
     {
-        Timer tmrMsg = new Timer { Interval = 100 };
-        tmrMsg.Tick += (s, e) => { foreach (Form f in Application.OpenForms) { if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; } } };
         using (idx_maker.FormMain frm = new idx_maker.FormMain())
         {
             frm.Show();
@@ -62,9 +60,7 @@ public class IdxTblTests : IDisposable
             ((CheckBox)frm.Controls.Find("chkBIgnorePrevIdx", true)[0]).Checked = isIgnorePrev;
             ((Button)frm.Controls.Find("btnStartS", true)[0]).PerformClick();
             Timer tmrWalk = (Timer)typeof(idx_maker.FormMain).GetField("timerMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-            tmrMsg.Start();
-            for (int i = 0; i < 100 && tmrWalk.Enabled; i++) { System.Threading.Thread.Sleep(100); Application.DoEvents(); }
-            tmrMsg.Dispose();
+            Dialogs.answer(() => { for (int i = 0; i < 100 && tmrWalk.Enabled; i++) { System.Threading.Thread.Sleep(100); Application.DoEvents(); } }, null);
         }
     }
     string idxPath { get { return Path.Combine(m_strDir, "_DCM_INF", "index.txt"); } }

@@ -10,8 +10,6 @@ public class MoversTests
 {
     static string P(params string[] astr) { return Path.Combine(astr); }
 
-    // Runs act while a timer answers the dialogs it opens as a user would: a message box is closed,
-    // Mono's file dialog gets strFile typed and its Save/Open button pressed.
     [Fact]
     public void FileMoverCopiesTwiceThenDeletesOnlyFilteredDicom()
     {
