@@ -90,39 +90,29 @@ public class PacsClientTests
         return objSet;
     }
 
-    static pacs_client.FormMain open(string strIdDir, int iIdPath, string strDateDir, int iDatePath)
+    static Frm<pacs_client.FormMain> open(string strIdDir, int iIdPath, string strDateDir, int iDatePath)
     {
         setting("dtInstall", DateTime.Now);     // not a first start: no Upgrade over these values
         setting("strIdDir", strIdDir); setting("iIdPath", iIdPath);
         setting("strDateDir", strDateDir); setting("iDatePath", iDatePath);
-        pacs_client.FormMain frm = new pacs_client.FormMain();
-        frm.Show();
+        Frm<pacs_client.FormMain> frm = new Frm<pacs_client.FormMain>();
+        frm.f.Show();
         Application.DoEvents();
         return frm;
     }
 
-    static object call(Form frm, string strMethod, params object[] aobj)
-    {
-        return typeof(pacs_client.FormMain).GetMethod(strMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, aobj);
-    }
-
-    static DataGridView grid(Form frm)
-    {
-        return (DataGridView)typeof(pacs_client.FormMain).GetField("gvMain", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
-    }
-
     /// <summary>Runs the switches and returns the study folder (or file) names listed, in grid order.</summary>
-    static string[] search(Form frm, params string[] astrArg)
+    static string[] search(Frm<pacs_client.FormMain> frm, params string[] astrArg)
     {
-        call(frm, "commander", new object[] { astrArg });
-        return grid(frm).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+        frm.Call("commander", new object[] { astrArg });
+        return frm.C<DataGridView>("gvMain").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
             .Select(r => r.Cells[6].Value.ToString().Substring(P("st").Length + 1)).ToArray();
     }
 
     [Fact]
     public void SearchListsTheStudiesOfEachFilter()
     {
-        using (pacs_client.FormMain frm = open(P("id"), 1, P("date"), 1))
+        using (Frm<pacs_client.FormMain> frm = open(P("id"), 1, P("date"), 1))
         {
             // by ID: .dcmvf lines (a folder, a file), a shortcut in a subfolder, no study twice; by date order
             Assert.Equal(new[] { "A", "B", Path.Combine("C", "IM1.dcm") }, search(frm, "/PTID", "P1", "/Search"));
@@ -139,7 +129,7 @@ public class PacsClientTests
     [Fact]
     public void SecondLayoutsNestTheFolders()
     {
-        using (pacs_client.FormMain frm = open(P("id2"), 2, P("date2"), 2))
+        using (Frm<pacs_client.FormMain> frm = open(P("id2"), 2, P("date2"), 2))
         {
             Assert.Equal(new[] { "A", "B" }, search(frm, "/PTID", "P1", "/Search"));
             Assert.Equal(new[] { "D" }, search(frm, "/STDATE", "2024-01-15", "/Search"));
@@ -153,7 +143,7 @@ public class PacsClientTests
         Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");   // day first: 01/03/2024 for C
         try
         {
-            using (pacs_client.FormMain frm = open(P("id"), 1, P("date"), 1))
+            using (Frm<pacs_client.FormMain> frm = open(P("id"), 1, P("date"), 1))
             {
                 Assert.Equal(new[] { "A", "B", Path.Combine("C", "IM1.dcm") }, search(frm, "/PTID", "P1", "/Search"));
             }
@@ -169,10 +159,10 @@ public class PacsClientTests
     }
 
     // the viewer answers its window state over IPC; /VP_Exit then ends it
-    static void endViewer(Form frm)
+    static void endViewer(Frm<pacs_client.FormMain> frm)
     {
         for (int i = 0; i < 100 && !viewerServes(); i++) { Thread.Sleep(100); }
-        call(frm, "commander", new object[] { new[] { "/VP_Exit" } });
+        frm.Call("commander", new object[] { new[] { "/VP_Exit" } });
         for (int i = 0; i < 100 && 0 < rem_obj.RemObjProc.aprcByName("dcm_viewer").Length; i++) { Thread.Sleep(100); }
     }
 
@@ -181,15 +171,15 @@ public class PacsClientTests
     {
         string strLog = Environment.GetEnvironmentVariable("DCM_VIEWER_LOG");
         // one list, read in its order B, A: the grid shows them by date, A first
-        using (pacs_client.FormMain frm = open(P("id2"), 2, P("date2"), 2))
+        using (Frm<pacs_client.FormMain> frm = open(P("id2"), 2, P("date2"), 2))
         {
             // the viewer is started beside the program; here that is beside the tests, not the test host
-            typeof(pacs_client.FormMain).GetField("strViewerPath").SetValue(frm, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dcm_viewer.exe"));
+            typeof(pacs_client.FormMain).GetField("strViewerPath").SetValue(frm.f, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dcm_viewer.exe"));
             search(frm, "/PTID", "P1", "/Search");
-            DataGridView gv = grid(frm);
+            DataGridView gv = frm.C<DataGridView>("gvMain");
             gv.ClearSelection();
             gv.Rows[0].Selected = true;     // a row picked by its header
-            call(frm, "openSelected", false);
+            frm.Call("openSelected", false);
             for (int i = 0; i < 100 && !File.Exists(strLog); i++) { Thread.Sleep(100); }
             Assert.Equal("\"" + P("st", "A") + "\"", File.ReadAllText(strLog).Trim());
 
@@ -206,12 +196,12 @@ public class PacsClientTests
         Environment.SetEnvironmentVariable("DCM_VIEWER_LOG", strLog);
         try
         {
-            using (pacs_client.FormMain frm = open(P("id"), 1, P("date"), 1))
+            using (Frm<pacs_client.FormMain> frm = open(P("id"), 1, P("date"), 1))
             {
-                typeof(pacs_client.FormMain).GetField("strViewerPath").SetValue(frm, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dcm_viewer.exe"));
+                typeof(pacs_client.FormMain).GetField("strViewerPath").SetValue(frm.f, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dcm_viewer.exe"));
                 search(frm, "/PTID", "P1", "/Search");
                 // Open All twice: six copies of the viewer start at the same moment, each one's line reaches the log
-                call(frm, "commander", new object[] { new[] { "/OpenAll", "/OpenAll" } });
+                frm.Call("commander", new object[] { new[] { "/OpenAll", "/OpenAll" } });
                 for (int i = 0; i < 100 && (!File.Exists(strLog) || File.ReadAllLines(strLog).Length < 6); i++) { Thread.Sleep(100); }
                 // the five later copies hand over to the first and end; none may be left to serve after /Exit
                 for (int i = 0; i < 100 && 1 < rem_obj.RemObjProc.aprcByName("dcm_viewer").Length; i++) { Thread.Sleep(100); }
