@@ -937,9 +937,16 @@ namespace buf_prinerix {
             }
 
             try {
-                // The absolute offset and length are cast to int for Stream.Read. The byte count
-                // returned is not used, so a short read leaves the rest of the range as it was.
-                fsArg.Read(m_bBuf.abyData, (int)(this.lStart + lOffsetArg), (int)lLenArg);
+                // The absolute offset and length are cast to int for Stream.Read. Reading repeats
+                // until the range is filled, and an early end of stream is reported as a failure.
+                int iDone = 0;
+                while (iDone < (int)lLenArg) {
+                    int iRead = fsArg.Read(m_bBuf.abyData, (int)(this.lStart + lOffsetArg) + iDone, (int)lLenArg - iDone);
+                    if (iRead <= 0) {
+                        throw new EndOfStreamException();
+                    }
+                    iDone += iRead;
+                }
             }
             catch(Exception ex) {
                 string strError = global::buf_prinerix.bString_str.readToFileStream_Error + "\n";
