@@ -89,7 +89,7 @@ namespace conveyer
                     strParam = strParam + str_param_c;
                     if ((str_param_c.Length < 1) || ('"' != str_param_c[str_param_c.Length - 1]))
                     {
-                        strParam = strParam + "\"";
+                        strParam = strParam + new string('\\', str_param_c.Length - str_param_c.TrimEnd('\\').Length) + "\"";
                     }
                 }
 
