@@ -43,10 +43,10 @@ namespace coor
 		{	// * declaration
 			double dVal = 0.0;
 			// * 全ての元データに対して、計算する
-			for ( int ii = 0; ii < iLen+1; ii ++ )
+			for ( int ii = 0; ii < iLen+2; ii ++ )
 			{	// Pi(y)(ii) を求める
 				double dPi = 1.0;
-				for ( int jj = 0; jj < iLen+1; jj ++ )
+				for ( int jj = 0; jj < iLen+2; jj ++ )
 				{
 					if ( ii == jj ) continue;
 					// Repeated X values among the nodes divide by zero and give infinite or NaN
