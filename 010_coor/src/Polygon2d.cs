@@ -102,7 +102,7 @@ namespace coor
 		}
 		//--------------------------------------------
 		override public Shape2d duplicateData()
-		{ return new Polygon2d( m_lstPt2d, isFinished, strExp ); }
+		{ return new Polygon2d( new List< Pt2d >( m_lstPt2d ), isFinished, strExp ); }
 		//--------------------------------------------
 		public void setEnd( Pt2d pt2dEndArg )
 		{
