@@ -1109,8 +1109,13 @@ private bool addFile(String strFileArg, bool isGuiArg )
         }
         else
         {
-            // This branch asks the user even when isGuiArg is false. A file outside the input
+            // This branch asks the user only when isGuiArg is true. A file outside the input
             // folder is never added, whatever the answer.
+            if ( ! isGuiArg )
+            {
+                return true;
+            }
+
             if ( System.Windows.Forms.DialogResult.Yes
                 != System.Windows.Forms.MessageBox.Show( this,
                                                          FormMain_str.addFile_OutOfDir + "\n" +
@@ -1211,7 +1216,8 @@ private bool addFilesFromDir( String strPathArg, bool isGuiArg )
 /// </summary>
 private bool loadIFile( String strFileArg, bool isGuiArg )
 {
-    StreamReader   sr = new StreamReader( strFileArg );
+    using ( StreamReader   sr = new StreamReader( strFileArg ) )
+    {
 
     String         strLine1 = sr.ReadLine();
     // The first line must begin with STR_DCMCI_LINE1, or the file is rejected before anything on
@@ -1265,6 +1271,7 @@ private bool loadIFile( String strFileArg, bool isGuiArg )
         }
     }
     return false;
+    }
 }
 
 /// <summary>
@@ -1291,6 +1298,7 @@ private bool loadCFile( String strCFileArg, bool isGuiArg )
             MessageBox.Show( this, FormOption_str.btnOptLoad_Click_nonOpt, FormMain_str._CONV_NAME );
         }
 
+        sr.Close();
         return true;
     }
 
@@ -1304,9 +1312,9 @@ private bool loadCFile( String strCFileArg, bool isGuiArg )
             break;
         }
 
-        // An empty line makes the index throw. A line with no '=' gives a one-element array, so
-        // arrItem[1] throws too.
-        if ( strLine [ 0 ] != '#' )
+        // Empty lines and lines with no '=' are skipped, so the split always gives a name and a
+        // value.
+        if ( strLine.IndexOf( '=' ) >= 0 && strLine [ 0 ] != '#' )
         {
             // Splits at the first '=' only, so a value may itself contain '='. For example "a=b=c"
             // gives the name "a" and the value "b=c".
