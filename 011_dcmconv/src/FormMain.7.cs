@@ -914,8 +914,8 @@ namespace dcm_conv
 				//***************************************************************************
 				if ((e.Button == MouseButtons.Right)
 				 || ((e.Button == MouseButtons.Left) && (Control.ModifierKeys == (Keys.Control)))) {
-					this.numWw.Value = this.numWw.Value + iDx;
-					this.numWl.Value = this.numWl.Value + iDy;
+					this.numWw.Value = Share.withinMaxMin<decimal>(this.numWw.Value + iDx, this.numWw.Maximum, this.numWw.Minimum);
+					this.numWl.Value = Share.withinMaxMin<decimal>(this.numWl.Value + iDy, this.numWl.Maximum, this.numWl.Minimum);
 					this.reCalcImg();
 					this.redraw();
 
