@@ -465,15 +465,16 @@ namespace dcm_lib
                     try
                     {
                         string strFilePath = m_rawParam.strFilePath;
-                        if (strFilePath == null) { return; }
-                        //
-                        string strDir, strFile;
-                        MyPath.splitPathToDirFile(strFilePath, out strDir, out strFile);
-                        string strStem, strExt;
-                        MyPath.splitPathToStemExt(strFile, out strStem, out strExt);
-                        //
-                        txtBStUid.Text = strDir;
-                        txtBSeUid.Text = strDir + strStem;
+                        if (strFilePath != null)
+                        {
+                            string strDir, strFile;
+                            MyPath.splitPathToDirFile(strFilePath, out strDir, out strFile);
+                            string strStem, strExt;
+                            MyPath.splitPathToStemExt(strFile, out strStem, out strExt);
+                            //
+                            txtBStUid.Text = strDir;
+                            txtBSeUid.Text = strDir + strStem;
+                        }
                     }
                     catch (Exception ex)
                     { Share.errMsgBox(this, ex); }
@@ -954,8 +955,8 @@ namespace dcm_lib
             if (m_isChanging)
             { return; }
             m_isChanging = true;
-            numWl.Value = decWlArg;
-            numWw.Value = decWwArg;
+            numWl.Value = Share.withinMaxMin(decWlArg, numWl.Maximum, numWl.Minimum);
+            numWw.Value = Share.withinMaxMin(decWwArg, numWw.Maximum, numWw.Minimum);
             m_isChanging = false;
             //
             m_isTaintedBrightness = isTaintArg;
