@@ -389,8 +389,8 @@ namespace dcm_lib
                                 // ends up here.
                                 System.IO.MemoryStream ms = new System.IO.MemoryStream(adBuf);
                                 // On failure this constructor throws rather than returning null.
-                                // The catch below then ends the whole load, so decoders later in
-                                // the list are not tried.
+                                // The catch below records the error, and decoders later in the
+                                // list are still tried.
                                 System.Drawing.Bitmap img = new System.Drawing.Bitmap(ms);
                                 m_plImg = new Plane(img); 
                                 break;
@@ -407,13 +407,13 @@ namespace dcm_lib
                                 + string.Format(dcmFile_str._FILE, strFileArg) + "\n"
                                 + string.Format(dcmFile_str._EX_MSG, e.Message) + "\n"
                                 + e.StackTrace + "\n");
-                        // An exception from any decoder stops the loop and reports failure, even
-                        // when other decoders remain.
-                        return true;
+                        // An exception from any decoder is recorded, and the next decoder in the
+                        // list is tried.
+                        m_plImg = null;
                         }
                     }  // while (0 < lsImgDec.Count)
 
-                // This is reached when every decoder returned null. By then each decoder's message
+                // This is reached when every decoder returned null or threw. By then each decoder's message
                 // has been collected in strError.
                 if (m_plImg == null) {
                         return true;
