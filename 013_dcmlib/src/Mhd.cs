@@ -27,7 +27,7 @@ public static RawParam loadParamFromFile(string strArg, out string strErrOut) {
                 iInd = strLn.IndexOf('=');
                 if (1<=iInd) {
                     strValTrim = strLn.Substring(iInd+1).Trim();
-                    straSplit = strValTrim.Split();
+                    straSplit = strValTrim.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                     // Each size is read only if the ones before it parsed, so "512 abc 40" sets
                     // width alone and leaves slices unchanged.
                     if (null!=straSplit && 1<=straSplit.Length && int.TryParse(straSplit[0],out iVal)) {
@@ -51,7 +51,7 @@ public static RawParam loadParamFromFile(string strArg, out string strErrOut) {
                 iInd = strLn.IndexOf('=');
                 if (1<=iInd) {
                     strValTrim = strLn.Substring(iInd+1).Trim();
-                    straSplit = strValTrim.Split();
+                    straSplit = strValTrim.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                     if (null!=straSplit && 2<=straSplit.Length) {
                         try {
                             adV = Convert.ToDouble(straSplit[0]);
@@ -76,7 +76,7 @@ public static RawParam loadParamFromFile(string strArg, out string strErrOut) {
                 iInd = strLn.IndexOf('=');
                 if (1<=iInd) {
                     strValTrim = strLn.Substring(iInd+1).Trim();
-                    straSplit = strValTrim.Split();
+                    straSplit = strValTrim.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                     // Extra values after the third are ignored; fewer than three leaves adTopLeft
                     // untouched.
                     if (null!=straSplit && 3<=straSplit.Length) {
