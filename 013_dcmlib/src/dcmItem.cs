@@ -317,10 +317,11 @@ namespace dcm_lib
             }
             catch (Exception exc)
             {
-                m_strError =
+                addError(
                     dcmElement_str.swHeader_Error + "\n" +
                     string.Format(dcmElement_str._EX_MSG, exc.Message) + "\n" +
-                    exc.StackTrace + "\n";
+                    exc.StackTrace + "\n");
+                isErr = true;
             }
             return isErr;
         }
@@ -370,10 +371,11 @@ namespace dcm_lib
             }
             catch (Exception exc)
             {
-                m_strError =
+                addError(
                     dcmElement_str.swHeader_Error + "\n" +
                     string.Format(dcmElement_str._EX_MSG, exc.Message) + "\n" +
-                    exc.StackTrace + "\n";
+                    exc.StackTrace + "\n");
+                isErr = true;
             }
             return isErr;
         }
