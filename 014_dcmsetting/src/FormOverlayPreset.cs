@@ -841,7 +841,7 @@ namespace dcm_setting {
 				string strMod = getStrModSelected();
 				if(null == strMod)	return true;
 
-				m_overSetting.dic[strMod] = m_lstOverlay;
+				m_overSetting.dic[strMod] = new List<OverlayItem>(m_lstOverlay);
 				m_isDirty = false;
 				return false;
 		}
