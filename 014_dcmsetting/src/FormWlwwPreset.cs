@@ -764,8 +764,8 @@ namespace dcm_setting
                 return null;
             }
 
-            // The selected text is trimmed before the dictionary lookup.
-            string strMod = lstBMod.SelectedItem.ToString().Trim();
+            // The selected text is used as the dictionary key exactly as listed.
+            string strMod = lstBMod.SelectedItem.ToString();
 
             if (!m_wlwwSetting.dic.ContainsKey(strMod))
             {
