@@ -116,7 +116,7 @@ namespace idx_maker {
             // root C:\a with [b, c] gives C:\a\b\c.
             string strRetVal = m_strDirRoot;
             for (int i = 0; i < m_lstStrDir.Count; i++) {
-                strRetVal += "\\" + m_lstStrDir[i];
+                strRetVal = strRetVal.TrimEnd('\\') + "\\" + m_lstStrDir[i];
             }
 
             return strRetVal;
@@ -131,7 +131,7 @@ namespace idx_maker {
         private static string[] getDirs(string strParentArg) { //{{{
             string[] strDir = System.IO.Directory.GetDirectories(strParentArg);
             for (int i = 0; i < strDir.Length; i++) {
-                strDir[i] = strParentArg + "\\" + System.IO.Path.GetFileName(strDir[i]);
+                strDir[i] = strParentArg.TrimEnd('\\') + "\\" + System.IO.Path.GetFileName(strDir[i]);
             }
             return strDir;
         } // getDirs() }}}
@@ -172,7 +172,7 @@ namespace idx_maker {
                 foreach(string strDd in strDir) { //substr after parent
                     // GetDirectories returns full paths; dropping the parent and its separator
                     // leaves the bare name.
-                    string strDi = strDd.Substring(strCurPath.Length+1); // 単なるディレクトリ名
+                    string strDi = strDd.Substring(strCurPath.TrimEnd('\\').Length+1); // 単なるディレクトリ名
                     if ("_DCM_INF" == strDi) continue;
                     isOk = true;
                     m_lstStrDir.Add(strDi);
@@ -195,7 +195,7 @@ namespace idx_maker {
             while (true) {
                 string strParent = m_strDirRoot;
                 for (int i = 0; i < m_lstStrDir.Count - 1; i++) {
-                    strParent += "\\" + m_lstStrDir[i];
+                    strParent = strParent.TrimEnd('\\') + "\\" + m_lstStrDir[i];
                 }
                 strDir = getDirs(strParent);
                 Array.Sort(strDir);
@@ -206,7 +206,7 @@ namespace idx_maker {
                     // full path greater than the current one is the next sibling in sorted order.
                     if (string.Compare(strCurPath, strDir[i]) < 0) {
                         m_lstStrDir.RemoveAt(m_lstStrDir.Count - 1);
-                        m_lstStrDir.Add(strDir[i].Substring(strParent.Length + 1));
+                        m_lstStrDir.Add(strDir[i].Substring(strParent.TrimEnd('\\').Length + 1));
                         m_lstIProgAll.RemoveAt(m_lstIProgAll.Count - 1);
                         m_lstIProgAll.Add(strDir.Length);
                         m_lstIProgCur.RemoveAt(m_lstIProgCur.Count - 1);
@@ -363,6 +363,7 @@ namespace idx_maker {
             this.m_strDirRoot = txtBDir.Text;
             if (this.m_strDirRoot.Length < 1 || !System.IO.Directory.Exists(this.m_strDirRoot)) isError = true;
             if (strCur.Length < 1 || !System.IO.Directory.Exists(strCur)) isError = true;
+            if (!strCur.StartsWith(this.m_strDirRoot.TrimEnd('\\') + "\\", StringComparison.OrdinalIgnoreCase)) isError = true;
 
             if (isError) {
                 appSetting.strCurDir = "";
@@ -377,7 +378,7 @@ namespace idx_maker {
 
             // Turns the stored full path into names relative to the root. Example: root C:\a and
             // C:\a\b\c give [b, c].
-            strCur = strCur.Substring(this.m_strDirRoot.Length+1);
+            strCur = strCur.Substring(this.m_strDirRoot.TrimEnd('\\').Length+1);
             char[] chDiv = { '\\' };
             string[] strDv = strCur.Split(chDiv);
             bool isErrd = false;
