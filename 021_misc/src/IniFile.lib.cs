@@ -140,9 +140,8 @@ namespace misc {
 						nSpl		= strSplitted.Length;
 						
 						if ( nSpl >= knOpt ) {
-							// The key is not trimmed while the value is, so "k = v" stores key "k
-							// " and a lookup for "k" misses it.
-							strK = strSplitted[ 0 ];
+							// Both the key and the value are trimmed, so "k = v" stores key "k".
+							strK = strSplitted[ 0 ].Trim();
 							strV = strSplitted[ 1 ].Trim();
 						} else {
 							continue;
