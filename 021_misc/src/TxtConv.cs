@@ -117,6 +117,16 @@ namespace misc {
 
 
 		/// <summary>
+		/// The declared default, converted from its invariant text when it is stored as a string.
+		/// </summary>
+		private static object defVal( SettingsProperty q ) {
+			if ( q.DefaultValue is string ) {
+				return System.ComponentModel.TypeDescriptor.GetConverter( q.PropertyType ).ConvertFromInvariantString( (string) q.DefaultValue );
+			}
+			return q.DefaultValue;
+		}
+
+		/// <summary>
 		/// Orders properties by name with culture-aware comparison so the output file has a stable
 		/// order.
 		/// </summary>
@@ -290,17 +300,17 @@ namespace misc {
 										// An unparsable font, colour, point or size falls back to
 										// the property's declared default rather than the current
 										// value.
-										setArg[ strN ] = toFont( strV, (Font) q.DefaultValue );
+										setArg[ strN ] = toFont( strV, (Font) defVal( q ) );
 
 							} else if ( typeof( Color ) == q.PropertyType ) {
-										setArg[ strN ] = toColor( strV, (Color) q.DefaultValue );
+										setArg[ strN ] = toColor( strV, (Color) defVal( q ) );
 
 							} else if ( typeof( Guid ) == q.PropertyType ) {
 										setArg[ strN ] = new Guid( strV );
 							} else if ( typeof( Point ) == q.PropertyType ) {
-										setArg[ strN ] = toPoint( strV, (Point) q.DefaultValue );
+										setArg[ strN ] = toPoint( strV, (Point) defVal( q ) );
 							} else if ( typeof( Size ) == q.PropertyType ) {
-										setArg[ strN ] = toSize( strV, (Size) q.DefaultValue );
+										setArg[ strN ] = toSize( strV, (Size) defVal( q ) );
 							} else if ( typeof( TimeSpan ) == q.PropertyType ) {
 										setArg[ strN ] = TimeSpan.Parse( strV );
 							}
@@ -317,9 +327,8 @@ namespace misc {
 				return true;
 			}
 
-			// Returns true even after a complete read, so the result cannot tell success from an
-			// open or read failure.
-			return true;
+			// Returns false after a complete read, and true on an open or read failure.
+			return false;
 		}
 	
 	}
