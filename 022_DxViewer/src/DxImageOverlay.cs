@@ -3038,7 +3038,7 @@ namespace DxViewer
                         pt2d.ptfStart.X - 4, pt2d.ptfStart.Y + 4, 0, 1.0f, iCol);
                     atc[3] = new CustomVertex.TransformedColored(
                         pt2d.ptfStart.X + 4, pt2d.ptfStart.Y - 4, 0, 1.0f, iCol);
-                    dxshRtn = new DxShape(PrimitiveType.LineList, 1, atc, pt2d.pt2dStart.pt);
+                    dxshRtn = new DxShape(PrimitiveType.LineList, 2, atc, pt2d.pt2dStart.pt);
                     break;
 
                 
@@ -3862,7 +3862,7 @@ namespace DxViewer
                         m_lstDxShapeDraw = new System.Collections.Generic.List<DxShape>();
 
                         // Each shape maps to one entry. A shape whose kind is unknown, or that
-                        // fails its type cast, adds null, and dxDraw would then call Draw on that
+                        // fails its type cast, adds null, and dxDraw skips that
                         // null entry.
                         foreach (Shape2d shTmp in m_lstShapeBuf)
                         {
@@ -4414,6 +4414,10 @@ namespace DxViewer
                 for (int i = 0; i < m_lstDxShapeDraw.Count; i++)
                 {
                     DxShape dxsp = m_lstDxShapeDraw[i];
+                    if (dxsp == null)
+                    {
+                        continue;
+                    }
                     dxsp.Draw(m_dxDev);
 
                     Point ptFig = dxsp.AnchorPoint;
