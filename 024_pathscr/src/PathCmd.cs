@@ -122,7 +122,7 @@ namespace path_scr {
             // Commands run in script order on one running string. Command names match
             // case-insensitively because they are upper-cased first.
             foreach (PathCmd cmd_i in lstCmdArg) {
-                string strCmd = cmd_i.strArg(0).ToUpper();
+                string strCmd = (cmd_i.strArg(0) ?? "").ToUpper();
            // simples
                 //  TAIL
                 if ("TAIL" == strCmd) {
@@ -575,7 +575,7 @@ namespace path_scr {
                     string strTmp = "";
                     if (       cmd_i.i10Arg(1) < 0 || cmd_i.i10Arg(2) < 0
                             || strPath.Length < (cmd_i.i10Arg(1))
-                            || cmd_i.i10Arg(1)+1 < cmd_i.i10Arg(2) ) {
+                            || cmd_i.i10Arg(1) < cmd_i.i10Arg(2) ) {
                         strTmp = cmd_i.strArg(3);
                         if (strTmp == null) {
                             strPath = "";
