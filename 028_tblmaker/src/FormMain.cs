@@ -1090,7 +1090,7 @@ namespace tbl_maker
                 if (0 < m_lstStrCmd.Count)
                 {
                     // The flag makes setCmd wait while this batch runs, and the queue is cleared
-                    // only after the whole batch has run.
+                    // once the whole batch has run or has failed.
                     m_isCmdUpdating = true;
                     commander(m_lstStrCmd.ToArray());
                     m_lstStrCmd.Clear();
@@ -1098,6 +1098,7 @@ namespace tbl_maker
             }
             catch
             {
+                m_lstStrCmd.Clear();
             }
             finally
             {
@@ -1561,7 +1562,8 @@ namespace tbl_maker
                 appSetting.strFileListDir = MyPath.strPathDirFromFile(sfdFile.FileName);
 
                 // ファイル一覧リストを保存
-                saveFileList(sfdFile.FileName);
+                if (saveFileList(sfdFile.FileName))
+                    throw new IOException(string.Format(FormMain_str._FILE, sfdFile.FileName));
 
                 sfdFile.Dispose();
             }
@@ -1896,7 +1898,8 @@ namespace tbl_maker
                 appSetting.strTagListDir = MyPath.strPathDirFromFile(sfdFile.FileName);
 
                 // タグ一覧リストを保存
-                saveTagList(sfdFile.FileName);
+                if (saveTagList(sfdFile.FileName))
+                    throw new IOException(string.Format(FormMain_str._FILE, sfdFile.FileName));
             }
             catch (Exception excT)
             {
@@ -1980,7 +1983,8 @@ namespace tbl_maker
                 bool isCsvT = (1 != sfdFile.FilterIndex);
 
                 // 表を保存
-                saveTable(sfdFile.FileName, isCsvT);
+                if (saveTable(sfdFile.FileName, isCsvT))
+                    throw new IOException(string.Format(FormMain_str._FILE, sfdFile.FileName));
             }
             catch (Exception excT)
             {
