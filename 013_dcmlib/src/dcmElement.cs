@@ -2344,11 +2344,12 @@ namespace dcm_lib
             }
             catch (Exception e)
             {
-                m_strError = ( dcmElement_str.swHeader_Error + "\n" +
+                addError( dcmElement_str.swHeader_Error + "\n" +
                                String.Format(dcmElement_str.ADDR, m_iTag1, m_iTag2) + "\n" +
                                String.Format(dcmElement_str._EX_MSG, e.Message) +  "\n" +
                                e.StackTrace + "\n"
                              );
+                return true;
             }
 
 
@@ -2443,11 +2444,12 @@ namespace dcm_lib
             }
             catch (Exception e)
             {
-                m_strError = (dcmElement_str.swHeader_Error + "\n" +
+                addError(dcmElement_str.swHeader_Error + "\n" +
                                String.Format(dcmElement_str.ADDR, m_iTag1, m_iTag2) + "\n" +
                                String.Format(dcmElement_str._EX_MSG, e.Message) + "\n" +
                                e.StackTrace + "\n"
                              );
+                return true;
             }
 
 
