@@ -110,6 +110,10 @@ public class DcmLibTests : IDisposable
         Assert.Null(PathCmd.analizePathCmd(lst, @"{ODIR}\{PTID}\{STDATE|SUBSTRING 0 4}\{PTAGE}_{FILE}"));
         Assert.Equal(@"/tmp/out\PID001\2024\NO_AGE_a.dcm", PathCmd.calcPath(lst, "/tmp/out", "", "a.dcm", df));
         Assert.Contains("@pos=3", PathCmd.analizePathCmd(null, "{a{b}}"));
+        // an empty pair adds nothing; RSUBSTRING longer than its offset from the end takes the fallback
+        lst.Clear();
+        Assert.Null(PathCmd.analizePathCmd(lst, "{}{PTID|RSUBSTRING 3 4 X}"));
+        Assert.Equal("X", PathCmd.calcPath(lst, "/tmp/out", "", "a.dcm", df));
     }
 
     [Fact]

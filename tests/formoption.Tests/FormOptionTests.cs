@@ -38,6 +38,8 @@ public class FormOptionTests : IDisposable
         m_frm.C<NumericUpDown>("numLocEnd").Value = 12.5m;
         string strFile = Path.Combine(m_strDir, "opt.dcmcc");
         Dialogs.answer(() => m_frm.Call("btnCSave_Click", null, EventArgs.Empty), strFile);   // Save... and its file dialog
+        string strSaved = File.ReadAllText(strFile);
+        File.WriteAllText(strFile, strSaved.Insert(strSaved.IndexOf('\n') + 1, "\n"));   // a blank line, as an editor may leave
 
         using (Frm frm2 = new Frm())
         {

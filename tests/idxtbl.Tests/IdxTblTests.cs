@@ -136,6 +136,7 @@ public class IdxTblTests : IDisposable
         withTblMaker((frm, cmd) =>
         {
             Assert.Equal("normal", cmd("\"/WNDSTATE\""));
+            Assert.Equal("", cmd("\"/SAVETABLE\""));     // no file name: this batch fails, and the next one still runs
             Assert.Equal("", cmd("\"/ADDFILE\" \"a.dcm\" \"b.txt\" \"/ADDTAG\" \"0010\" \"0010\" \"/ADDTAG\" \"0020\" \"0013\" \"/SAVETABLE\" \"t.csv\""));
             Assert.Equal("", cmd("\"/SAVETABLE\" \"t.txt\""));
 

@@ -52,7 +52,7 @@ public class FormatTests : IDisposable
     [Fact]
     public void MhdRawPairLoads()
     {
-        write("v.mhd", System.Text.Encoding.ASCII.GetBytes("NDims = 3\nDimSize = 3 2 2\nElementSpacing = 0.5 0.25 4\nElementType = MET_SHORT\nElementDataFile = v.raw\n"));
+        write("v.mhd", System.Text.Encoding.ASCII.GetBytes("NDims = 3\nDimSize = 3  2 2\nElementSpacing = 0.5  0.25 4\nElementType = MET_SHORT\nElementDataFile = v.raw\n"));
         string strRaw = write("v.raw", shorts(false, -5, 0, 5, 10, 15, 20, 100, 101, 102, 103, 104, 105));
         string strErr;
         RawParam rp = Mhd.loadParamFromFile(Path.Combine(m_strDir, "v.mhd"), out strErr);
@@ -163,5 +163,17 @@ public class FormatTests : IDisposable
             ((Button)ctl("btnOk")).PerformClick();
         }
         Assert.Equal(5, rp.iWidth);
+
+        RawParam rp2 = new RawParam();      // no file path and no UIDs: the form names none and still recalculates
+        rp2.iWidth = 5; rp2.iHeight = 3; rp2.iSlices = 2; rp2.numType = Plane.TypData.TYP_SIGN_SHORT;
+        rp2.lByLenFile = 50;
+        using (FormRawParam frm = new FormRawParam())
+        {
+            frm.rawPram = rp2;
+            frm.Show();
+            Application.DoEvents();
+            ((NumericUpDown)frm.Controls.Find("numImgWidth", true)[0]).Value = 4;
+            Assert.Equal("2", frm.Controls.Find("txtBImgSlices", true)[0].Text);
+        }
     }
 }
