@@ -59,6 +59,8 @@ public class DcmConvTests : IDisposable
         string strLogText = File.ReadAllText(strLog);
         Assert.Contains("Converted and saved as", strLogText);
         Assert.Contains("##### DICOM Converter Ended #####", strLogText);
+        // a silent run leaves out a file outside its input folder without asking
+        Assert.Empty(Dialogs.answer(() => m_frm.Commander("/SILENT", "/B", m_strIn, "/A", strLog), null));
     }
 
     [Fact]
