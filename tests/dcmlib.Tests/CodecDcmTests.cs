@@ -70,7 +70,7 @@ public class CodecDcmTests : IDisposable
         string strIn = makeDcm("1.2.840.10008.1.2", false, iBits, 1, s => DcmBytes.ele(s, 0x7FE0, 0x0010, null, abyFrame(iBits, 0)));
         dcmFile df = load(strIn);
         Plane pl = df.plImgNo(0);
-        // dcm_conv's sequence (011 FormMain.5.cs): endian, explicit VR for the uncompressed explicit syntaxes, write
+        // dcm_conv's sequence (dcm_conv FormMain.Convert.cs): endian, explicit VR for the uncompressed explicit syntaxes, write
         Assert.False(df.setEndian(fmt.isBig));
         if (fmt == FmtDcm.exLit) Assert.False(df.setExIm(true));
         Assert.False(df.writeAplToImgAll(new[] { pl }, pl.typData, fmt), df.strError);
