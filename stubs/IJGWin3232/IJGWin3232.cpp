@@ -7,7 +7,7 @@
  * codec (Debian's libdcmtk: DJDecompressIJG16Bit / DJCompressIJG16Bit, lossless JPEG process 14,
  * selection value 1, no point transform).
  *
- * Built by 019_IjgLessW32/IjgLessW32.csproj (target BuildIJGWin3232, after Build) with
+ * Built by IjgLessW32/IjgLessW32.csproj (target BuildIJGWin3232, after Build) with
  *   g++ -shared -fPIC -O2 IJGWin3232.cpp -o bin/libIJGWin3232.so -ldcmjpeg -lijg16 -ldcmimgle -ldcmdata -loflog -lofstd
  * and mapped for Mono by bin/IjgLessW32.dll.config (dllmap IJGWin3232 -> libIJGWin3232.so).
  *
