@@ -7,24 +7,24 @@ using System.Windows.Forms;
 // (private) members reached by name, and the answers to the windows an action opens.
 class Frm<TForm> : IDisposable where TForm : Form, new()
 {
-    public readonly TForm f = new TForm();
+    public readonly TForm form = new TForm();
     const BindingFlags BF = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-    public T C<T>(string strName) { return (T)typeof(TForm).GetField(strName, BF).GetValue(f); }
+    public T Field<T>(string strName) { return (T)typeof(TForm).GetField(strName, BF).GetValue(form); }
     public object Get(string strName)
     {
         PropertyInfo pi = typeof(TForm).GetProperty(strName, BF);
-        return pi != null ? pi.GetValue(f) : typeof(TForm).GetField(strName, BF).GetValue(f);
+        return pi != null ? pi.GetValue(form) : typeof(TForm).GetField(strName, BF).GetValue(form);
     }
     public object Call(string strName, params object[] aobjArg)
     {
         foreach (MethodInfo mi in typeof(TForm).GetMethods(BF))
         {
-            if (mi.Name == strName && mi.GetParameters().Length == aobjArg.Length) { return mi.Invoke(f, aobjArg); }
+            if (mi.Name == strName && mi.GetParameters().Length == aobjArg.Length) { return mi.Invoke(form, aobjArg); }
         }
         throw new MissingMethodException(strName);
     }
-    public void Dispose() { f.Dispose(); }
+    public void Dispose() { form.Dispose(); }
 }
 
 static class Dialogs

@@ -7,7 +7,7 @@ using System.Xml;
 using Xunit;
 using dcm_lib;
 
-// dcm_conv (011): the conversion jobs through FormMain's own methods, on temporary folders.
+// dcm_conv: the conversion jobs through FormMain's own methods, on temporary folders.
 public class DcmConvTests : IDisposable
 {
     readonly string m_strDir, m_strIn, m_strOut;
@@ -46,10 +46,10 @@ public class DcmConvTests : IDisposable
         Frm.Set("iFmtDcm", Array.IndexOf(FmtDcm.arW, FmtDcm.exBig));     // the syntax picked before the last close
         m_frm.Dispose(); m_frm = new Frm();                             // the program starts again
         Frm.Set("iFmtDcm", 0);
-        m_frm.C<CheckBox>("chkBConvFmtDcm").Checked = true;
+        m_frm.Field<CheckBox>("chkBConvFmtDcm").Checked = true;
         conv("/L", strLog);
 
-        Assert.Equal(3, m_frm.C<ListBox>("listBInputFiles").Items.Count);
+        Assert.Equal(3, m_frm.Field<ListBox>("listBInputFiles").Items.Count);
         dcmFile df = read(Path.Combine(m_strOut, "sub", "b.dcm"));
         Assert.Same(FmtDcm.exBig, df.fmtDcm);
         Assert.Equal("Beta^B", df.getStringAsciiPerOfTag(0x10, 0x10).Trim());
@@ -66,15 +66,15 @@ public class DcmConvTests : IDisposable
     [Fact]
     public void ConvertsToImagesWithTheirExtensionsAndToXml()
     {
-        m_frm.C<CheckBox>("chkBSaveAsDcm").Checked = false;
-        m_frm.C<CheckBox>("chkBSaveAsImg").Checked = true;
-        m_frm.C<CheckBox>("chkBSaveAsXml").Checked = true;
-        m_frm.C<ComboBox>("cmbSpin").SelectedIndex = 1;             // 90 degrees
-        m_frm.C<ComboBox>("cmBConvImg").SelectedIndex = 0;          // BMP
+        m_frm.Field<CheckBox>("chkBSaveAsDcm").Checked = false;
+        m_frm.Field<CheckBox>("chkBSaveAsImg").Checked = true;
+        m_frm.Field<CheckBox>("chkBSaveAsXml").Checked = true;
+        m_frm.Field<ComboBox>("cmbSpin").SelectedIndex = 1;             // 90 degrees
+        m_frm.Field<ComboBox>("cmBConvImg").SelectedIndex = 0;          // BMP
         conv();
         Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
-        m_frm.C<CheckBox>("chkBSaveAsDcm").Checked = true;          // now the image is made beside a turned DICOM
-        m_frm.C<ComboBox>("cmBConvImg").SelectedIndex = 2;          // PNG
+        m_frm.Field<CheckBox>("chkBSaveAsDcm").Checked = true;          // now the image is made beside a turned DICOM
+        m_frm.Field<ComboBox>("cmBConvImg").SelectedIndex = 2;          // PNG
         m_frm.Commander("/CONV");
 
         Assert.Equal("BM", File.ReadAllText(Path.Combine(m_strOut, "a.bmp")).Substring(0, 2));
@@ -104,7 +104,7 @@ public class DcmConvTests : IDisposable
         { DcmBytes.ele(msData, 0x0028, a[0], "US", BitConverter.GetBytes((ushort)a[1])); }
         DcmBytes.ele(msData, 0x7FE0, 0x0010, "OB", new byte[12]);
         DcmBytes.writeFile(Path.Combine(m_strIn, "c.dcm"), msMeta, msData);
-        m_frm.C<CheckBox>("chkBInv").Checked = true;
+        m_frm.Field<CheckBox>("chkBInv").Checked = true;
         conv();
         Assert.Equal("RGB", read(Path.Combine(m_strOut, "c.dcm")).getStringAsciiPerOfTag(0x28, 0x04).Trim());
         Assert.Equal("MONOCHROME1 ", read(Path.Combine(m_strOut, "a.dcm")).getStringAsciiPerOfTag(0x28, 0x04));
@@ -113,15 +113,15 @@ public class DcmConvTests : IDisposable
     [Fact]
     public void StudyDateFilterKeepsOrExcludesTheRange()
     {
-        m_frm.C<CheckBox>("chkBDate").Checked = true;
-        m_frm.C<DateTimePicker>("dtPkStart").Value = new DateTime(2024, 1, 15);
-        m_frm.C<DateTimePicker>("dtPkEnd").Value = new DateTime(2024, 1, 31);
+        m_frm.Field<CheckBox>("chkBDate").Checked = true;
+        m_frm.Field<DateTimePicker>("dtPkStart").Value = new DateTime(2024, 1, 15);
+        m_frm.Field<DateTimePicker>("dtPkEnd").Value = new DateTime(2024, 1, 31);
         conv();
         Assert.True(File.Exists(Path.Combine(m_strOut, "sub", "b.dcm")));
         Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
 
         Directory.Delete(m_strOut, true);
-        m_frm.C<CheckBox>("chkBDateOut").Checked = true;
+        m_frm.Field<CheckBox>("chkBDateOut").Checked = true;
         m_frm.Commander("/CONV");
         Assert.True(File.Exists(Path.Combine(m_strOut, "a.dcm")));
         Assert.False(File.Exists(Path.Combine(m_strOut, "sub", "b.dcm")));
@@ -130,9 +130,9 @@ public class DcmConvTests : IDisposable
     [Fact]
     public void SliceLocationFilterKeepsTheRange()
     {
-        m_frm.C<CheckBox>("chkBLoc").Checked = true;
-        m_frm.C<NumericUpDown>("numLocStart").Value = -1;
-        m_frm.C<NumericUpDown>("numLocEnd").Value = 1;
+        m_frm.Field<CheckBox>("chkBLoc").Checked = true;
+        m_frm.Field<NumericUpDown>("numLocStart").Value = -1;
+        m_frm.Field<NumericUpDown>("numLocEnd").Value = 1;
         conv();
         Assert.True(File.Exists(Path.Combine(m_strOut, "sub", "b.dcm")));
         Assert.False(File.Exists(Path.Combine(m_strOut, "a.dcm")));
@@ -141,7 +141,7 @@ public class DcmConvTests : IDisposable
     [Fact]
     public void WithoutExtensionOptionNamesStayAndExistingFilesAreReplaced()
     {
-        m_frm.C<CheckBox>("chkBExt").Checked = false;
+        m_frm.Field<CheckBox>("chkBExt").Checked = false;
         Directory.CreateDirectory(m_strOut);
         File.WriteAllText(Path.Combine(m_strOut, "a"), "old");
         conv();
@@ -154,9 +154,9 @@ public class DcmConvTests : IDisposable
     {
         string strScript = Path.Combine(m_strIn, "..", "blank.dcmcs");
         File.WriteAllText(strScript, "dcm_conv opt\nTAG 0010 0010=emptify\n");
-        m_frm.C<CheckBox>("chkBPath").Checked = true;
-        m_frm.C<TextBox>("txtBPath").Text = "{ODIR}\\{PTID}\\{FILE}";
-        m_frm.C<CheckBox>("chkBOptFile").Checked = true;
+        m_frm.Field<CheckBox>("chkBPath").Checked = true;
+        m_frm.Field<TextBox>("txtBPath").Text = "{ODIR}\\{PTID}\\{FILE}";
+        m_frm.Field<CheckBox>("chkBOptFile").Checked = true;
         conv("/S", strScript);
         dcmFile df = read(Path.Combine(m_strOut, "PID1", "b.dcm"));
         Assert.Equal("", df.getStringAsciiPerOfTag(0x10, 0x10).Trim('\0', ' '));
@@ -166,11 +166,11 @@ public class DcmConvTests : IDisposable
     [Fact]
     public void MessageFileInMsgFolderAddsItsFiles()
     {
-        IntPtr h = m_frm.f.Handle;          // the watcher reports on the window's thread
+        IntPtr h = m_frm.form.Handle;          // the watcher reports on the window's thread
         m_frm.Call("startWatcher");
         string strMsg = misc.EncDec.encStrToPerEsc("\"/SILENT\" \"/B\" \"" + m_strIn + "\" \"/A\" \"" + m_strIn + "\"");
         File.WriteAllText(Path.Combine(dcm_conv.FormMain.strMsgDir, strMsg), "DICOM Converter Messaging\n");
-        ListBox lb = m_frm.C<ListBox>("listBInputFiles");
+        ListBox lb = m_frm.Field<ListBox>("listBInputFiles");
         for (int i = 0; i < 100 && lb.Items.Count < 3; i++) { Application.DoEvents(); Thread.Sleep(100); }
         m_frm.Call("stopWatcher");
         Assert.Equal(3, lb.Items.Count);
@@ -230,12 +230,12 @@ public class DcmConvTests : IDisposable
     [Fact]
     public void PreviewShowsSelectedFileWithOverlayAndFollowsWlWwBoxesAndPaging()
     {
-        dmy_dx.dx dx = m_frm.C<dmy_dx.dx>("m_dx");
-        m_frm.C<CheckBox>("chkBStudy").Checked = true;
-        m_frm.C<CheckBox>("chkBPtName").Checked = true;
-        m_frm.C<CheckBox>("chkBPtID").Checked = true;
+        dmy_dx.dx dx = m_frm.Field<dmy_dx.dx>("m_dx");
+        m_frm.Field<CheckBox>("chkBStudy").Checked = true;
+        m_frm.Field<CheckBox>("chkBPtName").Checked = true;
+        m_frm.Field<CheckBox>("chkBPtID").Checked = true;
         m_frm.Commander("/SILENT", "/B", m_strIn, "/A", Path.Combine(m_strIn, "a.dcm"), Path.Combine(m_strIn, "sub", "b.dcm"));
-        ListBox lb = m_frm.C<ListBox>("listBInputFiles");
+        ListBox lb = m_frm.Field<ListBox>("listBInputFiles");
         lb.SelectedIndex = 0;                               // the user clicks the first file
 
         Assert.Equal(TestDcm.COLS, dx.bmpImg.Width);
@@ -244,12 +244,12 @@ public class DcmConvTests : IDisposable
         Assert.Contains("Name: Alpha^A", dx.strTextTopLeft);
         Assert.Contains("ID: PID0", dx.strTextTopLeft);
         // the last pixel (value 867) at WL 600 / WW 1000 is mid grey; at WL 1200 / WW 100 it is black
-        m_frm.C<NumericUpDown>("numWl").Value = 600;
-        m_frm.C<NumericUpDown>("numWw").Value = 1000;
+        m_frm.Field<NumericUpDown>("numWl").Value = 600;
+        m_frm.Field<NumericUpDown>("numWw").Value = 1000;
         m_frm.Call("btnRedraw_Click", null, EventArgs.Empty);
         Assert.InRange(dx.bmpImg.GetPixel(TestDcm.COLS - 1, TestDcm.ROWS - 1).R, 180, 210);
-        m_frm.C<NumericUpDown>("numWl").Value = 1200;
-        m_frm.C<NumericUpDown>("numWw").Value = 100;
+        m_frm.Field<NumericUpDown>("numWl").Value = 1200;
+        m_frm.Field<NumericUpDown>("numWw").Value = 100;
         m_frm.Call("btnRedraw_Click", null, EventArgs.Empty);
         Assert.Equal(0, dx.bmpImg.GetPixel(TestDcm.COLS - 1, TestDcm.ROWS - 1).R);
 

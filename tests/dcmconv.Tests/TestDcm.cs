@@ -59,7 +59,7 @@ class Frm : Frm<dcm_conv.FormMain>
     public Frm()
     {
         Call("FormMain_Load", null, EventArgs.Empty);
-        C<CheckBox>("chkBOverWrite").Checked = false;
+        Field<CheckBox>("chkBOverWrite").Checked = false;
     }
     public void Commander(params string[] astrArg) { Call("commander", new object[] { astrArg }); }
 

@@ -14,8 +14,8 @@ public class FormOptionTests : IDisposable
 
     public void Dispose() { m_frm.Dispose(); }
 
-    static FormOption opt(Frm frm) { return frm.C<FormOption>("m_FrmOpt"); }
-    static T C<T>(FormOption fo, string strName)
+    static FormOption opt(Frm frm) { return frm.Field<FormOption>("m_FrmOpt"); }
+    static T Field<T>(FormOption fo, string strName)
     {
         return (T)typeof(FormOption).GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fo);
     }
@@ -24,18 +24,18 @@ public class FormOptionTests : IDisposable
     public void OptionsSavedInTheConversionFileAreLoadedBack()
     {
         FormOption fo = opt(m_frm);
-        C<ComboBox>(fo, "cmBDate").SelectedIndex = (int)FormOption.DateType.indivi;
-        C<CheckBox>(fo, "chkBStDate").Checked = true;
-        C<DateTimePicker>(fo, "dtPkStDate").Value = new DateTime(2001, 2, 3);
-        C<CheckBox>(fo, "chkBStId").Checked = true;
-        C<ComboBox>(fo, "cmBStId").SelectedIndex = (int)FormOption.IdType.subtract;
-        C<NumericUpDown>(fo, "numStId").Value = 500;
-        C<CheckBox>(fo, "chkBInUidS").Checked = true;
-        C<ComboBox>(fo, "cmBInUidS").SelectedIndex = (int)FormOption.UidType.replace;
-        C<TextBox>(fo, "txtBInUidS").Text = "1.2.3=4";
-        C<CheckBox>(fo, "chkBName").Checked = true;
-        C<TextBox>(fo, "txtBName").Text = "ANON";
-        m_frm.C<NumericUpDown>("numLocEnd").Value = 12.5m;
+        Field<ComboBox>(fo, "cmBDate").SelectedIndex = (int)FormOption.DateType.indivi;
+        Field<CheckBox>(fo, "chkBStDate").Checked = true;
+        Field<DateTimePicker>(fo, "dtPkStDate").Value = new DateTime(2001, 2, 3);
+        Field<CheckBox>(fo, "chkBStId").Checked = true;
+        Field<ComboBox>(fo, "cmBStId").SelectedIndex = (int)FormOption.IdType.subtract;
+        Field<NumericUpDown>(fo, "numStId").Value = 500;
+        Field<CheckBox>(fo, "chkBInUidS").Checked = true;
+        Field<ComboBox>(fo, "cmBInUidS").SelectedIndex = (int)FormOption.UidType.replace;
+        Field<TextBox>(fo, "txtBInUidS").Text = "1.2.3=4";
+        Field<CheckBox>(fo, "chkBName").Checked = true;
+        Field<TextBox>(fo, "txtBName").Text = "ANON";
+        m_frm.Field<NumericUpDown>("numLocEnd").Value = 12.5m;
         string strFile = Path.Combine(m_strDir, "opt.dcmcc");
         Dialogs.answer(() => m_frm.Call("btnCSave_Click", null, EventArgs.Empty), strFile);   // Save... and its file dialog
         string strSaved = File.ReadAllText(strFile);
@@ -44,7 +44,7 @@ public class FormOptionTests : IDisposable
         using (Frm frm2 = new Frm())
         {
             Assert.Equal(false, frm2.Call("loadCFile", strFile, false));
-            Assert.Equal(12.5m, frm2.C<NumericUpDown>("numLocEnd").Value);
+            Assert.Equal(12.5m, frm2.Field<NumericUpDown>("numLocEnd").Value);
             FormOption fo2 = opt(frm2);
             Assert.Equal(FormOption.DateType.indivi, fo2.typeDate);
             Assert.True(fo2.isStDate);
@@ -81,14 +81,14 @@ public class FormOptionTests : IDisposable
         TestDcm.Write(Path.Combine(strIn, "a.dcm"), "20240110", "-5", "PID0", "Alpha^A");
         TestDcm.Write(Path.Combine(strIn, "b.dcm"), "20240131", "0", "PID1", "Beta^B");
         FormOption fo = opt(m_frm);
-        C<CheckBox>(fo, "chkBDeleVrPn").Checked = true;
-        C<ComboBox>(fo, "cmBDate").SelectedIndex = (int)FormOption.DateType.shiftAll;
-        C<NumericUpDown>(fo, "numDateShiftAll").Value = 30;
-        C<CheckBox>(fo, "chkBStUid").Checked = true;
-        C<CheckBox>(fo, "chkBSeUid").Checked = true;
-        C<CheckBox>(fo, "chkBInUid").Checked = true;
+        Field<CheckBox>(fo, "chkBDeleVrPn").Checked = true;
+        Field<ComboBox>(fo, "cmBDate").SelectedIndex = (int)FormOption.DateType.shiftAll;
+        Field<NumericUpDown>(fo, "numDateShiftAll").Value = 30;
+        Field<CheckBox>(fo, "chkBStUid").Checked = true;
+        Field<CheckBox>(fo, "chkBSeUid").Checked = true;
+        Field<CheckBox>(fo, "chkBInUid").Checked = true;
         fo.saveValFromForm();
-        m_frm.C<CheckBox>("chkBOptDlg").Checked = true;
+        m_frm.Field<CheckBox>("chkBOptDlg").Checked = true;
         m_frm.Commander("/SILENT", "/B", strIn, "/A", strIn, "/O", strOut);
         m_frm.Commander("/CONV");
 

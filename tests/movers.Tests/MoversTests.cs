@@ -22,23 +22,23 @@ public class MoversTests
         File.WriteAllText(P(strIn, "p1", "s1", "notdcm.dcm"), "not DICOM");
         using (var m = new Frm<file_mover.FormMain>())
         {
-            m.C<ListBox>("lstBTarget").Items.Add(strIn);
-            m.C<CheckBox>("chkBDate").Checked = true;
-            m.C<DateTimePicker>("dtPkStart").Value = new DateTime(2020, 1, 1);
-            m.C<DateTimePicker>("dtPkEnd").Value = new DateTime(2020, 12, 31);
-            m.C<CheckBox>("chkBName").Checked = true;
-            m.C<TextBox>("txtBName").Text = "skip";
-            m.C<CheckBox>("chkBNameOut").Checked = true;
-            m.C<CheckBox>("chkBExt").Checked = true;
-            m.C<TextBox>("txtBExt").Text = "dcm";
-            m.C<CheckBox>("chkBCopy1").Checked = true;
-            m.C<TextBox>("txtBOutDir1").Text = strO1;
-            m.C<CheckBox>("chkBCopy2").Checked = true;
-            m.C<TextBox>("txtBOutDir2").Text = strO2;
-            m.C<RadioButton>("rBtnCustom2").Checked = true;
-            m.C<TextBox>("txtBPathCmd2").Text = @"{ODIR}\{PTID}\{FILENAME}";
-            m.C<CheckBox>("chkBDele2").Checked = true;
-            m.C<RadioButton>("rBtnRepeat").Checked = true;
+            m.Field<ListBox>("lstBTarget").Items.Add(strIn);
+            m.Field<CheckBox>("chkBDate").Checked = true;
+            m.Field<DateTimePicker>("dtPkStart").Value = new DateTime(2020, 1, 1);
+            m.Field<DateTimePicker>("dtPkEnd").Value = new DateTime(2020, 12, 31);
+            m.Field<CheckBox>("chkBName").Checked = true;
+            m.Field<TextBox>("txtBName").Text = "skip";
+            m.Field<CheckBox>("chkBNameOut").Checked = true;
+            m.Field<CheckBox>("chkBExt").Checked = true;
+            m.Field<TextBox>("txtBExt").Text = "dcm";
+            m.Field<CheckBox>("chkBCopy1").Checked = true;
+            m.Field<TextBox>("txtBOutDir1").Text = strO1;
+            m.Field<CheckBox>("chkBCopy2").Checked = true;
+            m.Field<TextBox>("txtBOutDir2").Text = strO2;
+            m.Field<RadioButton>("rBtnCustom2").Checked = true;
+            m.Field<TextBox>("txtBPathCmd2").Text = @"{ODIR}\{PTID}\{FILENAME}";
+            m.Field<CheckBox>("chkBDele2").Checked = true;
+            m.Field<RadioButton>("rBtnRepeat").Checked = true;
 
             m.Call("btnStart_Click", true);
             for (int i = 0; i < 50 && (bool)m.Get("isStarted"); i++) { m.Call("timerMain_Tick", null, EventArgs.Empty); }
@@ -62,29 +62,29 @@ public class MoversTests
         using (var a = new Frm<file_mover.FormMain>())
         using (var c = new Frm<file_mover.FormMain>())
         {
-            a.C<CheckBox>("chkBDate").Checked = true;
-            a.C<DateTimePicker>("dtPkStart").Value = new DateTime(2019, 3, 4);
-            a.C<TextBox>("txtBExt").Text = "dcm \\NC";
-            a.C<CheckBox>("chkBDele1").Checked = true;
-            a.C<RadioButton>("rBtnCustom1").Checked = true;
-            a.C<TextBox>("txtBPathCmd1").Text = @"{ODIR}\{PTID}={STDATE}";
-            a.C<RadioButton>("rBtnRepeat").Checked = true;
-            a.C<NumericUpDown>("numRepeat").Value = 7;
-            a.C<CheckBox>("chkBAddExt2").Checked = false;
+            a.Field<CheckBox>("chkBDate").Checked = true;
+            a.Field<DateTimePicker>("dtPkStart").Value = new DateTime(2019, 3, 4);
+            a.Field<TextBox>("txtBExt").Text = "dcm \\NC";
+            a.Field<CheckBox>("chkBDele1").Checked = true;
+            a.Field<RadioButton>("rBtnCustom1").Checked = true;
+            a.Field<TextBox>("txtBPathCmd1").Text = @"{ODIR}\{PTID}={STDATE}";
+            a.Field<RadioButton>("rBtnRepeat").Checked = true;
+            a.Field<NumericUpDown>("numRepeat").Value = 7;
+            a.Field<CheckBox>("chkBAddExt2").Checked = false;
 
             // the Save button writes it, the command line reads it
             Dialogs.answer(() => a.Call("btnSave_Click", null, EventArgs.Empty), P(strTmp, "a.dcmm"));
             Assert.False((bool)c.Call("loadSetting", P(strTmp, "a.dcmm"), false));
 
-            Assert.True(c.C<CheckBox>("chkBDate").Checked);
-            Assert.Equal(new DateTime(2019, 3, 4), c.C<DateTimePicker>("dtPkStart").Value.Date);
-            Assert.Equal("dcm \\NC", c.C<TextBox>("txtBExt").Text);
-            Assert.True(c.C<CheckBox>("chkBDele1").Checked);
-            Assert.True(c.C<RadioButton>("rBtnCustom1").Checked);
-            Assert.Equal(@"{ODIR}\{PTID}={STDATE}", c.C<TextBox>("txtBPathCmd1").Text);
-            Assert.True(c.C<RadioButton>("rBtnRepeat").Checked);
-            Assert.Equal(7m, c.C<NumericUpDown>("numRepeat").Value);
-            Assert.False(c.C<CheckBox>("chkBAddExt2").Checked);
+            Assert.True(c.Field<CheckBox>("chkBDate").Checked);
+            Assert.Equal(new DateTime(2019, 3, 4), c.Field<DateTimePicker>("dtPkStart").Value.Date);
+            Assert.Equal("dcm \\NC", c.Field<TextBox>("txtBExt").Text);
+            Assert.True(c.Field<CheckBox>("chkBDele1").Checked);
+            Assert.True(c.Field<RadioButton>("rBtnCustom1").Checked);
+            Assert.Equal(@"{ODIR}\{PTID}={STDATE}", c.Field<TextBox>("txtBPathCmd1").Text);
+            Assert.True(c.Field<RadioButton>("rBtnRepeat").Checked);
+            Assert.Equal(7m, c.Field<NumericUpDown>("numRepeat").Value);
+            Assert.False(c.Field<CheckBox>("chkBAddExt2").Checked);
         }
         Directory.Delete(strTmp, true);
     }
@@ -97,10 +97,10 @@ public class MoversTests
         for (int i = 0; i < 4; i++) { TestDcm.Write(P(strIn, "s" + i / 2, "x" + i + ".dcm"), "P1", "20200102", "1.2.3", "1.2.3.4", "1.2.3.4." + i, "AX", "101600"); }
         using (var m = new Frm<file_mover.FormMain>())
         {
-            m.C<ListBox>("lstBTarget").Items.Add(strIn);
-            m.C<CheckBox>("chkBCopy1").Checked = true;
-            m.C<TextBox>("txtBOutDir1").Text = strOut;
-            m.C<CheckBox>("chkBDele1").Checked = true;
+            m.Field<ListBox>("lstBTarget").Items.Add(strIn);
+            m.Field<CheckBox>("chkBCopy1").Checked = true;
+            m.Field<TextBox>("txtBOutDir1").Text = strOut;
+            m.Field<CheckBox>("chkBDele1").Checked = true;
             m.Call("btnStart_Click", true);
             m.Call("timerMain_Tick", null, EventArgs.Empty);
             // closed while it runs: its autosave, which the next start hands to a new file_mover.exe
@@ -129,11 +129,11 @@ public class MoversTests
         TestDcm.Write(P(strSt, "se2", "b.dcm"), "P1", "20200102", "1.2.3", "1.2.3.9", "1.2.3.9.5", "AXIAL", "111700");
         using (var m = new Frm<folder_renamer.FormMain>())
         {
-            m.C<CheckBox>("chkBConfirm").Checked = false;
-            m.C<TextBox>("txtBDir").Text = strTmp;
-            m.C<NumericUpDown>("numDir").Value = 1;
-            m.C<RadioButton>("rBtnStCustom").Checked = true;
-            m.C<TextBox>("txtBSt").Text = "{PTID}_{STDATE}";
+            m.Field<CheckBox>("chkBConfirm").Checked = false;
+            m.Field<TextBox>("txtBDir").Text = strTmp;
+            m.Field<NumericUpDown>("numDir").Value = 1;
+            m.Field<RadioButton>("rBtnStCustom").Checked = true;
+            m.Field<TextBox>("txtBSt").Text = "{PTID}_{STDATE}";
 
             Dialogs.answer(() => m.Call("btnRename_Click", null, EventArgs.Empty), null);
 
@@ -164,12 +164,12 @@ public class MoversTests
         TestDcm.Write(P(strIn, "P2", "ST2", "se", "b.dcm"), "P2", "20210505", "1.2.7", "1.2.7.4", "1.2.7.4.5", "AX", "101600");
         using (var m = new Frm<shortcut_maker.FormMain>())
         {
-            m.C<TextBox>("txtBOrgBase").Text = strIn;
-            m.C<NumericUpDown>("numLevel").Value = 2;
-            m.C<TextBox>("txtBOutDir").Text = strOut;
-            m.C<TextBox>("txtBPathCmd").Text = @"{ODIR}\{PTID}\{STDATE}";
-            m.C<CheckBox>("chkBLnk").Checked = true;
-            m.C<CheckBox>("chkBDcmvf").Checked = true;
+            m.Field<TextBox>("txtBOrgBase").Text = strIn;
+            m.Field<NumericUpDown>("numLevel").Value = 2;
+            m.Field<TextBox>("txtBOutDir").Text = strOut;
+            m.Field<TextBox>("txtBPathCmd").Text = @"{ODIR}\{PTID}\{STDATE}";
+            m.Field<CheckBox>("chkBLnk").Checked = true;
+            m.Field<CheckBox>("chkBDcmvf").Checked = true;
 
             m.Call("btnStart_Click", false);
 

@@ -96,7 +96,7 @@ public class PacsClientTests
         setting("strIdDir", strIdDir); setting("iIdPath", iIdPath);
         setting("strDateDir", strDateDir); setting("iDatePath", iDatePath);
         Frm<pacs_client.FormMain> frm = new Frm<pacs_client.FormMain>();
-        frm.f.Show();
+        frm.form.Show();
         Application.DoEvents();
         return frm;
     }
@@ -105,7 +105,7 @@ public class PacsClientTests
     static string[] search(Frm<pacs_client.FormMain> frm, params string[] astrArg)
     {
         frm.Call("commander", new object[] { astrArg });
-        return frm.C<DataGridView>("gvMain").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+        return frm.Field<DataGridView>("gvMain").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
             .Select(r => r.Cells[6].Value.ToString().Substring(P("st").Length + 1)).ToArray();
     }
 
@@ -174,9 +174,9 @@ public class PacsClientTests
         using (Frm<pacs_client.FormMain> frm = open(P("id2"), 2, P("date2"), 2))
         {
             // the viewer is started beside the program; here that is beside the tests, not the test host
-            typeof(pacs_client.FormMain).GetField("strViewerPath").SetValue(frm.f, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dcm_viewer.exe"));
+            typeof(pacs_client.FormMain).GetField("strViewerPath").SetValue(frm.form, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dcm_viewer.exe"));
             search(frm, "/PTID", "P1", "/Search");
-            DataGridView gv = frm.C<DataGridView>("gvMain");
+            DataGridView gv = frm.Field<DataGridView>("gvMain");
             gv.ClearSelection();
             gv.Rows[0].Selected = true;     // a row picked by its header
             frm.Call("openSelected", false);
@@ -198,7 +198,7 @@ public class PacsClientTests
         {
             using (Frm<pacs_client.FormMain> frm = open(P("id"), 1, P("date"), 1))
             {
-                typeof(pacs_client.FormMain).GetField("strViewerPath").SetValue(frm.f, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dcm_viewer.exe"));
+                typeof(pacs_client.FormMain).GetField("strViewerPath").SetValue(frm.form, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dcm_viewer.exe"));
                 search(frm, "/PTID", "P1", "/Search");
                 // Open All twice: six copies of the viewer start at the same moment, each one's line reaches the log
                 frm.Call("commander", new object[] { new[] { "/OpenAll", "/OpenAll" } });
