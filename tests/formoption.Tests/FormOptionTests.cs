@@ -6,7 +6,7 @@ using Xunit;
 using dcm_lib;
 using dcm_conv;
 
-// dcm_conv's header options dialog FormOption (job J05) as FormMain joins it.
+// dcm_conv's header options dialog FormOption as FormMain joins it.
 public class FormOptionTests : IDisposable
 {
     readonly string m_strDir = TestDcm.TempDir();
