@@ -387,7 +387,13 @@ namespace cmd_conv
                             {
                                 System.Console.Error.Write("Failed to load the script; " + strArgScript + "\n" + sm_kvlstScr.strError);
                                 sm_kvlstScr = null;
+                                bHasError = true;
                             }
+                        }
+                        else
+                        {
+                            System.Console.Error.WriteLine("The script file does not exist; " + strArgScript);
+                            bHasError = true;
                         }
                     }
 

@@ -89,5 +89,11 @@ public class CmdConvTests
         Assert.Contains("/pathcmd a_path_cmd and /mode file_file cannot be specified together.", strErr);
         Assert.Contains("Usage: {/mode file_file|file_dir|dirfile_dir|dir_dir}", strErr);
         Assert.Single(Directory.GetFiles(strDir));
+
+        Directory.CreateDirectory(Path.Combine(strDir, "out"));   // DICOM output without the script it names
+        Run.Exe("cmd_conv.exe", "/mode file_dir /infile " + Path.Combine(strDir, "a.dcm") + " /outdir " + Path.Combine(strDir, "out")
+            + " /fmt dcm /script " + Path.Combine(strDir, "none.dcmcs"), out strErr);
+        Assert.Contains("The script file does not exist", strErr);
+        Assert.Empty(Directory.GetFiles(Path.Combine(strDir, "out")));
     }
 }
