@@ -27,10 +27,10 @@ namespace misc {
             char[] arr = new char[strArg.Length * 3];
             for (int i = 0; i < strArg.Length; i++) {
                 char ch = strArg[i];
-                // Chars in strEscArg, control chars and anything above '~' become "\HH". The high
-                // nibble is taken as (ch - lo) / 16, so only chars up to 0xFF round-trip; 0x100
-                // and above yield a non-hex high digit.
-                if ((null != strEscArg && 0 <= strEscArg.IndexOf(ch)) || ch < ' ' || '~' < ch) {
+                // Chars in strEscArg, control chars and chars from '~' + 1 to 0xFF become "\HH".
+                // Two hex digits hold no more than 0xFF, so chars from 0x100 up are kept as they
+                // are, and the decoder copies them back.
+                if (ch <= '\xFF' && ((null != strEscArg && 0 <= strEscArg.IndexOf(ch)) || ch < ' ' || '~' < ch)) {
                     // Example: ch = 0x1B gives chLo = 0xB and chHi = 0x1, so "\1B".
                     char chLo = (char)(ch % 16);
                     char chHi = (char)((ch - chLo) / 16);
@@ -119,20 +119,20 @@ namespace misc {
             char[] arr = new char[strArg.Length * 3];
             for (int i = 0; i < strArg.Length; i++) {
                 char ch = strArg[i];
-                // Only ASCII letters, digits and '_' pass through; every other char, including a
-                // space, is escaped.
+                // Only ASCII letters, digits, '_' and chars from 0x100 up (which "%HH" can't hold)
+                // pass through; every other char, including a space, is escaped.
                 if (
                         ('0' <= ch && ch <= '9') ||
                         ('A' <= ch && ch <= 'Z') ||
                         ('a' <= ch && ch <= 'z') ||
-                        ('_' == ch)) {
+                        ('_' == ch) ||
+                        ('\xFF' < ch)) {
                     arr[lInd++] = ch;
                 } else if ('%' == ch) {
                     arr[lInd++] = '%';
                     arr[lInd++] = '%';
                 } else {
-                    // Example: ' ' (0x20) gives "%20". Like the backslash form, this round-trips
-                    // only for chars up to 0xFF.
+                    // Example: ' ' (0x20) gives "%20".
                     char chLo = (char)(ch % 16);
                     char chHi = (char)((ch - chLo) / 16);
                     arr[lInd++] = '%';

@@ -15,6 +15,8 @@ public class MiscTests
         string strPer = EncDec.encStrToPerEsc(str);
         Assert.Matches("^[0-9A-Za-z_%]*$", strPer);
         Assert.Equal(str, EncDec.decPerEscToStr(strPer));
+        Assert.Equal("\u65e5,%", EncDec.decBsEscToStr(EncDec.encStrToBsEsc("\u65e5,%", ",")));    // past 0xFF
+        Assert.Equal("\u65e5,%", EncDec.decPerEscToStr(EncDec.encStrToPerEsc("\u65e5,%")));
         Assert.Equal(new byte[] { 0x41, 0x0D, 0x5C }, EncDec.convBsEscStrToAby("A\\0D\\NC\\\\"));
     }
 
