@@ -151,10 +151,10 @@ namespace dcm_lib {
         /// Parses the fixed 348-byte header in place. Each field is read only when the buffer
         /// reaches that field's end offset, so a short buffer leaves later fields at their previous
         /// values. Big-endian fields are reversed inside abyArg itself, so the caller's array is
-        /// changed and must not be parsed a second time.
+        /// changed and must not be parsed a second time. A buffer shorter than the size field fails.
         /// </summary>
         public bool loadFromAby(byte[] abyArg) {
-            if (null == abyArg) {
+            if (null == abyArg || abyArg.Length < 4) {
                 return true;
             }
             if (4 <= abyArg.Length) {

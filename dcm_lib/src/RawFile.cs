@@ -387,7 +387,7 @@ namespace dcm_lib
                     break;
             }
             releaseRaw (dtHandle);
-            if (pl==null) { return true; }
+            if (pl==null || isErr) { return true; }
             if (m_aplImgFrame==null) { m_aplImgFrame = new Plane[m_iFrameCount]; }
             m_aplImgFrame[iFrameArg] = pl;
             return false;
@@ -411,9 +411,9 @@ namespace dcm_lib
 
         public bool isImgFrameCachedOnMem (int iFrameArg)
         {
-            if (m_aisImgFrameCachedOnFile==null) { return false; }
-            if (m_aisImgFrameCachedOnFile.Length<=iFrameArg) { return false; }
-            return m_aisImgFrameCachedOnFile[iFrameArg];
+            if (m_aplImgFrame==null) { return false; }
+            if (m_aplImgFrame.Length<=iFrameArg) { return false; }
+            return m_aplImgFrame[iFrameArg]!=null;
         }
 
         public DateTime captureImgFrame (int iFrameArg)

@@ -99,6 +99,7 @@ public class FormatTests : IDisposable
         nif.saveAsRParam(rp);
         Assert.Equal(Plane.TypData.TYP_UNS_CHAR, rp.numType);
         Assert.Equal(3, rp.iSamples);
+        Assert.True(new NifAna(true, 0).loadFromFile(write("empty.nii", new byte[0])));    // an empty file fails
     }
 
     [Fact]
@@ -115,11 +116,19 @@ public class FormatTests : IDisposable
         raw.loadFile(strImg);
         raw.strImgCacheDir = Path.Combine(m_strDir, "cache");
         Assert.Equal(shorts(false, 258, -2), DcmBytes.pixels(frame(raw, 0)));
+        Assert.True(raw.isImgFrameCachedOnMem(0));
         // dropped from memory (and written to the file cache), then read from the file buffer again
         Assert.False(raw.saveMemImgFrame(0, true, false));
         Assert.True(raw.isImgFrameCachedOnFile(0));
+        Assert.False(raw.isImgFrameCachedOnMem(0));
         Assert.Equal(shorts(false, 258, -2), DcmBytes.pixels(frame(raw, 0)));
         Assert.Equal(shorts(false, 1000, 7), DcmBytes.pixels(frame(raw, 1)));
+
+        RawParam rp4 = new RawParam();      // four samples, but the sample order names three: no frame
+        rp4.iWidth = 1; rp4.iHeight = 1; rp4.iSamples = 4; rp4.numType = Plane.TypData.TYP_UNS_CHAR;
+        RawFile raw4 = new RawFile(rp4);
+        Assert.False(raw4.loadFile(write("c.raw", new byte[] { 1, 2, 3, 4 })));
+        Assert.True(raw4.loadImgFrame(0));
     }
 
     [Fact]
