@@ -86,8 +86,8 @@ namespace dcm_lib
         private static bool checkTags(int prevTag1Arg, int prevTag2Arg, int curTag1Arg, int curTag2Arg, bool isVrArg)
         {
             //(For work) Tag value to be combined
-            long lPrevTag = ((long)(prevTag1Arg << 16)) | (prevTag2Arg & 0xFFFF);
-            long lCurTag = ((long)(curTag1Arg << 16)) | (curTag2Arg & 0xFFFF);
+            long lPrevTag = ((long)prevTag1Arg << 16) | (prevTag2Arg & 0xFFFF);
+            long lCurTag = ((long)curTag1Arg << 16) | (curTag2Arg & 0xFFFF);
 
             //Exclude an illegal value beforehand
             if (lCurTag >= 0x80000000 &&

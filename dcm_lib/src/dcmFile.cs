@@ -2219,7 +2219,7 @@ namespace dcm_lib{
 				return null;
 			}
 			if(this.reloadDcm()) return null;
-			long ltag = (iTag1Arg<<16) | iTag2Arg;
+			long ltag = ((long)iTag1Arg<<16) | iTag2Arg;
 			List<dcmElement> lstEleRtn = new List<dcmElement>();
 			this.findAllEleWithLTagLast(ltag,isNestOkArg,true,lstEleRtn);
 			if(lstEleRtn.Count<1) return null;
@@ -2346,7 +2346,7 @@ namespace dcm_lib{
 			}
 			m_dicStrDispByLTag = null; m_dicStrAsciiBsByLTag = null; m_dicStrCwPathByLTag = null;
 			//overwrite if that already exists
-			long lTg = (tag1Arg<<16) | tag2Arg;
+			long lTg = ((long)tag1Arg<<16) | tag2Arg;
 			List<dcmElement> lstEle;
 			int iEle;
 			int ii;	//element index
@@ -2357,7 +2357,7 @@ namespace dcm_lib{
 					lstEle.Add(ele);
 				}
 				this.findAllEleWithLTagLast(
-					tag1Arg<<16 | tag2Arg,
+					(long)tag1Arg<<16 | tag2Arg,
 					false,//isNestOkArg,
 					false,//isOneArg,
 					lstEle

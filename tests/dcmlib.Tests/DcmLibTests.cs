@@ -88,6 +88,24 @@ public class DcmLibTests : IDisposable
     }
 
     [Fact]
+    public void EmptyElementBeforeTrailingPaddingIsRead()
+    {
+        var ms = new MemoryStream();
+        DcmBytes.ele(ms, 0x0008, 0x0060, "CS", "CT");
+        DcmBytes.ele(ms, 0x0010, 0x0020, "LO", "PID001");
+        DcmBytes.ele(ms, 0x0020, 0x4000, "LT", "");                   // empty, then a tag of group FFFC
+        DcmBytes.ele(ms, 0xFFFC, 0xFFFC, "OB", new byte[4]);          // Data Set Trailing Padding
+        var meta = new MemoryStream();
+        DcmBytes.ele(meta, 0x0002, 0x0010, "UI", "1.2.840.10008.1.2.1");
+        string strPath = tmpFile(new byte[0]);
+        DcmBytes.writeFile(strPath, meta, ms);
+        dcmFile df = load(strPath);
+        Assert.Equal(dcmFile.state.goodDicom, df.status);
+        Assert.NotNull(df.findOneEleOfTagLast(0x0020, 0x4000, false));
+        Assert.NotNull(df.findOneEleOfTagLast(0xFFFC, 0xFFFC, false));
+    }
+
+    [Fact]
     public void HeaderDumpNamesTagsFromDictionary()
     {
         dcmFile df = load(makeDcm(true, false, "1.2.840.10008.1.2.1"));
