@@ -889,7 +889,8 @@ namespace dcm_lib
             }
             else
             {
-                m_bstrData.writeFromBstr(bstrArg, 0, bstrArg.lLen + 1);                         //Maintain and add a "0" bytes when the length is an Odd number of bytes.
+                m_bstrData = new bString(bstrArg.lLen + 1);
+                m_bstrData.writeFromBstr(bstrArg);                                              //Maintain and add a "0" bytes when the length is an Odd number of bytes.
             }
 
             //Nested for types above 4.

@@ -76,6 +76,7 @@ public class DcmLibTests : IDisposable
         Assert.NotEqual("PID001", df.getBstrDataOfTag(0x0010, 0x0020).toStringAsciiPer().Trim());
         Assert.False(df.convEle("TAG 0010 0020", "decrypt Abcdefgh12345678"));
         Assert.True(df.convEle("TAG 0010 0020", "substring_or_add 0 zz 1 LO X"));   // a bad hex length stops the rule
+        Assert.False(df.overWriteTag(0x0008, 0x0070, new buf_prinerix.bString("ACM")));   // odd length, padded to even
         string strOut = tmpFile(new byte[0]);
         Assert.False(df.saveFile(strOut));
 
@@ -85,6 +86,7 @@ public class DcmLibTests : IDisposable
         Assert.Equal("ACC9", df2.getStringAsciiPerOfTag(0x0008, 0x0050).Trim());
         Assert.Equal("2024", df2.getStringAsciiPerOfTag(0x0008, 0x0020).Trim());
         Assert.Equal("PID001", df2.getStringAsciiPerOfTag(0x0010, 0x0020).Trim());
+        Assert.Equal(new byte[] { 0x41, 0x43, 0x4D, 0 }, df2.getBstrDataOfTag(0x0008, 0x0070).dupulicateData().abyData);
     }
 
     [Fact]
