@@ -1688,6 +1688,7 @@ namespace dcm_lib
 
             dcmItem itemNew = new dcmItem(null, this, bstrDataArg, m_isBig, false, ref m_strError);
             m_lstItemChild.Add(itemNew);
+            m_isModified = true;
 
             return false;
         }
@@ -1712,6 +1713,7 @@ namespace dcm_lib
 
             dcmItem itemNew = new dcmItem(null, this, bstrDataArg, m_isBig, false, ref m_strError);
             m_lstItemChild.Insert(iPosArg, itemNew);
+            m_isModified = true;
 
             return false;
         }
@@ -1735,6 +1737,7 @@ namespace dcm_lib
 
             dcmItem itemNew = new dcmItem(null, this, bstrDataArg, m_isBig, false, ref m_strError);
             m_lstItemChild[iPosArg] = itemNew;
+            m_isModified = true;
 
             return false;
         }
@@ -1757,8 +1760,9 @@ namespace dcm_lib
             }
 
             m_lstItemChild.RemoveAt(iPosArg);
+            m_isModified = true;
 
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -1773,8 +1777,9 @@ namespace dcm_lib
             }
 
             m_lstItemChild.Clear();
+            m_isModified = true;
 
-            return true;
+            return false;
         }
 
         /// <summary>

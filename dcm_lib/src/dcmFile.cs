@@ -2483,7 +2483,7 @@ namespace dcm_lib{
 					strErrOut = "This type of comversion is not supported.";
 					return true;
 				}
-				isErr=this.m_eleImg.overBstrNestAt(bstr,iNoArg);
+				isErr=this.m_eleImg.overBstrNestAt(bstr,(0<=iNoArg && iNoArg<m_lstINestIdx.Count)? m_lstINestIdx[iNoArg] : -1);	//image number to item index, as plImgNo reads it
 				if(false==isErr) this.m_dicPlByINo[iNoArg] = plArg;
 				return isErr;
 			}

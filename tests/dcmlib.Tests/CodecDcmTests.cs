@@ -94,6 +94,27 @@ public class CodecDcmTests : IDisposable
     }
 
     [Fact]
+    public void FrameReplacedInAReadCompressedFileIsSaved()
+    {
+        // dcm_conv's mask / rotate / mirror of one frame in the file's own syntax, on a JPEG-LS file read from disk
+        string strLs = Path.Combine(m_strDir, "ls.dcm"), strOut = Path.Combine(m_strDir, "out.dcm");
+        dcmFile df = load(makeDcm("1.2.840.10008.1.2", false, 8, 1, s => DcmBytes.ele(s, 0x7FE0, 0x0010, null, abyFrame(8, 0))));
+        Plane pl = df.plImgNo(0);
+        Assert.False(df.writeAplToImgAll(new[] { pl }, pl.typData, FmtDcm.lsLess));
+        Assert.False(df.saveFile(strLs));
+        Plane pl1 = load(makeDcm("1.2.840.10008.1.2", false, 8, 1, s => DcmBytes.ele(s, 0x7FE0, 0x0010, null, abyFrame(8, 1)))).plImgNo(0);
+        dcmFile df2 = load(strLs);
+        Assert.NotNull(df2.plImgNo(0));
+        string strErr;
+        Assert.False(df2.writePlToImgNo(0, pl1, out strErr), strErr);
+        Assert.False(df2.saveFile(strOut));
+        Assert.Equal(0, maxDiff(load(strOut).plImgNo(0), 8, 1));
+        dcmElement ele = df2.findOneEleOfTagLast(0x7FE0, 0x0010, false);   // removing an item and clearing them succeed
+        Assert.False(ele.removeNestAt(0));
+        Assert.False(ele.clearNest());
+    }
+
+    [Fact]
     public void JpegBaselineRefuses16BitSamples()
     {
         dcmFile df = load(makeDcm("1.2.840.10008.1.2", false, 12, 1, s => DcmBytes.ele(s, 0x7FE0, 0x0010, null, abyFrame(12, 0))));
